@@ -1,0 +1,7 @@
+/// <summary>
+/// Outline used for foliage shapes.
+/// </summary>
+public enum FoliageType {
+    Square,
+    Round
+}

@@ -1,0 +1,60 @@
+using UnityEngine;
+
+/// <summary>
+/// Marks every cell its collider touches as build-restricted while it exists.
+/// </summary>
+[RequireComponent(typeof(Collider))]
+[AddComponentMenu("RV3D/Visual/Undeletable")]
+public class Undeletable : MonoBehaviour {
+  UniqueList<Cell> affectedCells;
+  
+  void Start() {
+    affectedCells = The.Game.World.GetAffectedCells(gameObject);
+    foreach (var cell in affectedCells) {
+      cell.buildRestricted = true;
+    }
+  }
+
+  /// <summary>
+  /// Clears the flag on every affected cell, including cells that another Undeletable also
+  /// restricts.
+  /// </summary>
+  void Stop() {
+    if (affectedCells != null)
+    {
+      foreach (var cell in affectedCells) {
+        cell.buildRestricted = false;
+      }
+    }
+  }
+  
+  void OnDestroy() {
+    Stop();
+  }
+
+  void OnDrawGizmos() {
+    Gizmos.color = new Color(0.3f, 0.3f, 0.3f, 0.75f);
+
+    var config = GameObject.Find("Game").GetComponent<Game>().Config;
+
+    var sh = config.cellSize;
+    var y = config.railsSurfaceHeight;
+
+    var minIp = new IntPoint(
+      Mathf.FloorToInt((GetComponent<Collider>().bounds.min.x + sh * 0.5f) / sh),
+      Mathf.FloorToInt((GetComponent<Collider>().bounds.min.z + sh * 0.5f) / sh));
+      
+    var maxIp = new IntPoint(
+      Mathf.FloorToInt((GetComponent<Collider>().bounds.max.x + sh * 0.5f) / sh),
+      Mathf.FloorToInt((GetComponent<Collider>().bounds.max.z + sh * 0.5f) / sh));
+
+      for (int yi = minIp.y; yi <= maxIp.y; yi++) {
+      for (int xi = minIp.x; xi <= maxIp.x; xi++) {
+        // Drawn as full cubes at rails height, unlike Deletable's flat slabs.
+        Gizmos.DrawWireCube(new Vector3(sh * xi, y, sh * yi), new Vector3(sh, sh, sh));
+      }
+    }
+  
+    Gizmos.DrawWireCube(GetComponent<Collider>().bounds.center, GetComponent<Collider>().bounds.size);
+  }
+}
