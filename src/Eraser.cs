@@ -86,7 +86,7 @@ public class Eraser : MonoBehaviour {
     }
   }
 
-  public int EraseDeletable (Deletable deletable, bool grabMoney, bool showBullodser, It.Action callback, bool byUser) {
+  public int EraseDeletable (Deletable deletable, bool grabMoney, bool showBullodser, It.Action callback = null, bool byUser = false) {
     // Blocks the erase if the player cannot afford the penalty, unless in zen mode or no money is
     // taken.
     if (The.ZenMode || !grabMoney || deletable.penalty <= The.Game.Money.Value) {
@@ -150,7 +150,7 @@ public class Eraser : MonoBehaviour {
     }
   }
 
-  public int ClearCell (Cell cell, bool grabMoney, bool showBulldoser, It.Action callback, bool byUser) {
+  public int ClearCell (Cell cell, bool grabMoney = false, bool showBulldoser = false, It.Action callback = null, bool byUser = false) {
     int total = 0;
     // Charges and the bulldozer are applied once for the combined total instead of per part.
     total += EraseDeletables(cell, false, false, null, byUser);
@@ -159,7 +159,7 @@ public class Eraser : MonoBehaviour {
     return total;
   }
 
-	public int EraseObject (GameObject go, bool grabMoney, bool showBulldoser, It.Action callback, bool byUser) {
+	public int EraseObject (GameObject go, bool grabMoney, bool showBulldoser = false, It.Action callback = null, bool byUser = false) {
 		int total = 0;
     Deletable deletable = go.GetComponent<Deletable>();
     if (deletable != null) {

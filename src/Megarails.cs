@@ -1,5 +1,4 @@
 using UnityEngine;
-using It = Pr.Iterable;
 
 [RequireComponent(typeof(CellAligned))]
 public class Megarails : MonoBehaviour

@@ -68,11 +68,12 @@ public class Money : MonoBehaviour
 	/// Results are cached by the signed value, with separate caches for signed and unsigned text.
 	/// Entries are never removed.
 	/// </summary>
-	public static string Prepare(int v, bool sign)
+	public static string Prepare(int v, bool sign = false)
 	{
+		string value;
 		if (sign)
 		{
-			if (_signedCache.TryGetValue(v, out var value))
+			if (_signedCache.TryGetValue(v, out value))
 			{
 				return value;
 			}
@@ -89,7 +90,7 @@ public class Money : MonoBehaviour
 		value += FormatNum(v);
 		// English puts "$" after a minus but before a plus. For example, -1500 gives "-$1500" and
 		// +1500 gives "$+1500". Other languages append "$".
-		if (Locale.Current == Locale.Language.English)
+		if (Locale.Current == Locale.Locales.English)
 		{
 			if (value[0] == '-')
 			{

@@ -62,6 +62,31 @@ public class Pool : MonoBehaviour
 	}
 
 	/// <summary>
+	/// A GameObject is placed where its prefab is; any other object (a Material) is cloned and
+	/// pooled the same way, with nothing to place or wake up.
+	/// </summary>
+	public static T Create<T>(T prefab) where T : UnityEngine.Object
+	{
+		var gameObject = prefab as GameObject;
+		if (gameObject)
+		{
+			return Create(gameObject, gameObject.transform.position, gameObject.transform.rotation) as T;
+		}
+
+		var pool = GetPool(prefab, true);
+		if (pool.Count > 0)
+		{
+			var pooled = pool.First.Value as T;
+			pool.RemoveFirst();
+			return pooled;
+		}
+
+		var result = Instantiate(prefab) as T;
+		_instance._prefabsMap[result] = prefab;
+		return result;
+	}
+
+	/// <summary>
 	/// Null or already destroyed objects are ignored. With no pool instance, the object is simply
 	/// destroyed.
 	/// </summary>

@@ -10,6 +10,18 @@ public class Rail : BSpline
 		Redprint = 0x2
 	}
 
+	/// <summary>
+	/// The side of the cell a rail end touches, as one bit of a rail mask.
+	/// </summary>
+	public const int NorthRail = Dir.North;
+	public const int NorthEastRail = Dir.UpRight;
+	public const int EastRail = Dir.East;
+	public const int SouthEastRail = Dir.DownRight;
+	public const int SouthRail = Dir.South;
+	public const int SouthWestRail = Dir.DownLeft;
+	public const int WestRail = Dir.West;
+	public const int NorthWestRail = Dir.UpLeft;
+
 	private bool _used;
 
 	private Cell _cell;

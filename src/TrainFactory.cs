@@ -13,17 +13,15 @@ public class TrainFactory {
     public int price;
     public VagonType forceVagon;
     
-    public Descriptor (int minVagons, int maxVagons, float startYear, float endYear, int price, VagonType forceVagon) {
-      this.minVagons = minVagons;
-      this.maxVagons = maxVagons;
-      this.startYear = startYear;
-      this.endYear = endYear;
-      this.price = price;
-      this.forceVagon = forceVagon;
+    // players and wagons are the least and the most wagons a train of this kind pulls.
+    public Descriptor (int players, int wagons, float minDate, float maxDate, int cost, VagonType type = VagonType.UNDEFINED) {
+      this.minVagons = players;
+      this.maxVagons = wagons;
+      this.startYear = minDate;
+      this.endYear = maxDate;
+      this.price = cost;
+      this.forceVagon = type;
       this.typeIndex = -1;
-    }
-    
-    public Descriptor (int minVagons, int maxVagons, float startYear, float endYear, int price) : this (minVagons, maxVagons, startYear, endYear, price, VagonType.UNDEFINED) {
     }
   }
 

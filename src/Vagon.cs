@@ -13,7 +13,7 @@ public class Vagon : MonoBehaviour {
 
   public Vector3 pivotOffset = new Vector3(0, 0.1f, 0);
 
-  public VagonType vagonType = VagonType.Basic;
+  public VagonType vagonType = VagonType.UNDEFINED;
   
   public bool Crashed { get { return _crashed; } }
 

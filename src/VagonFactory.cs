@@ -29,7 +29,7 @@ public class VagonFactory {
   }
 
   public static GameObject Create (VagonType type) {
-    if (type == VagonType.Any) {
+    if (type == VagonType.UNDEFINED) {
       var fv = It.Filter(availableVagons, FilterByYear);
       // Throws if no descriptor covers the current year, because Random.Range(0, 0) returns 0 on
       // an empty list.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using It = Pr.Iterable;
 
 public class WWIBomb : MonoBehaviour
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using It = Pr.Iterable;
 using System;
 using System.Collections.Generic;
 

@@ -1,0 +1,72 @@
+// Stand-in for the Unity engine (UnityEngine): colours as floats (Color) and bytes (Color32).
+using System;
+
+namespace UnityEngine
+{
+	public struct Color
+	{
+		public float r;
+		public float g;
+		public float b;
+		public float a;
+
+		public Color(float r, float g, float b, float a)
+		{
+			this.r = r;
+			this.g = g;
+			this.b = b;
+			this.a = a;
+		}
+
+		public Color(float r, float g, float b) : this(r, g, b, 1f)
+		{
+		}
+
+		public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
+		public static Color black { get { return new Color(0f, 0f, 0f, 1f); } }
+		public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f, 1f); } }
+		public static Color red { get { return new Color(1f, 0f, 0f, 1f); } }
+		public static Color green { get { return new Color(0f, 1f, 0f, 1f); } }
+		public static Color blue { get { return new Color(0f, 0f, 1f, 1f); } }
+		public static Color yellow { get { return new Color(1f, 0.92156863f, 0.015686275f, 1f); } }
+
+		// t is clamped to [0, 1].
+		public static Color Lerp(Color a, Color b, float t)
+		{
+			t = Mathf.Clamp01(t);
+			return new Color(a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t);
+		}
+	}
+
+	public struct Color32
+	{
+		public byte r;
+		public byte g;
+		public byte b;
+		public byte a;
+
+		public Color32(byte r, byte g, byte b, byte a)
+		{
+			this.r = r;
+			this.g = g;
+			this.b = b;
+			this.a = a;
+		}
+
+		public static implicit operator Color(Color32 c)
+		{
+			return new Color(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f);
+		}
+
+		// Each channel clamped to [0, 1] and rounded to the nearest byte.
+		public static implicit operator Color32(Color c)
+		{
+			return new Color32(ToByte(c.r), ToByte(c.g), ToByte(c.b), ToByte(c.a));
+		}
+
+		static byte ToByte(float f)
+		{
+			return (byte)MathF.Round(Mathf.Clamp01(f) * 255f);
+		}
+	}
+}

@@ -1,0 +1,42 @@
+// Stand-in for the Unity engine (UnityEngine): two-component vector maths.
+using System;
+
+namespace UnityEngine
+{
+	public struct Vector2
+	{
+		public float x;
+		public float y;
+
+		public Vector2(float x, float y)
+		{
+			this.x = x;
+			this.y = y;
+		}
+
+		public static Vector2 zero { get { return new Vector2(0f, 0f); } }
+		public static Vector2 up { get { return new Vector2(0f, 1f); } }
+		public static Vector2 right { get { return new Vector2(1f, 0f); } }
+
+		public float magnitude { get { return MathF.Sqrt(x * x + y * y); } }
+
+		public static Vector2 Lerp(Vector2 a, Vector2 b, float t)
+		{
+			t = Mathf.Clamp01(t);
+			return new Vector2(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t);
+		}
+
+		public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
+		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
+		public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
+
+		// z is dropped one way and set to 0 the other way.
+		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
+		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
+
+		public override string ToString()
+		{
+			return "(" + Vector3.F1(x) + ", " + Vector3.F1(y) + ")";
+		}
+	}
+}
