@@ -138,23 +138,33 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>Sends the message to every running script, starting first any not yet started.</summary>
 		private static void Send(string message)
 		{
 			foreach (var c in components.ToArray())
 				if (c is MonoBehaviour b && b.enabled && b.awoken && !b.destroyed && b.gameObject.activeInHierarchy)
-					Call(b, message);
+				{
+					Start(b);
+					if (!b.destroyed)
+						Call(b, message);
+				}
+		}
+
+		private static void Start(MonoBehaviour b)
+		{
+			if (b.started)
+				return;
+			b.started = true;
+			if (Call(b, "Start") is System.Collections.IEnumerator routine)
+				b.StartCoroutine(routine);
 		}
 
 		/// <summary>One frame: Starts, FixedUpdate, triggers, Update, coroutines and invokes, LateUpdate, destroys, scene change.</summary>
 		public static void Frame()
 		{
 			foreach (var c in components.ToArray())
-				if (c is MonoBehaviour b && !b.started && b.awoken && b.enabled && !b.destroyed && b.gameObject.activeInHierarchy)
-				{
-					b.started = true;
-					if (Call(b, "Start") is System.Collections.IEnumerator routine)
-						b.StartCoroutine(routine);
-				}
+				if (c is MonoBehaviour b && b.awoken && b.enabled && !b.destroyed && b.gameObject.activeInHierarchy)
+					Start(b);
 			Send("FixedUpdate");
 			Triggers();
 			Send("Update");

@@ -109,12 +109,13 @@ namespace UnityEngine
 		public Vector3 size = new Vector3(100, 10, 100);
 	}
 
-	/// <summary>A flat ground at the object's height.</summary>
+	/// <summary>A flat ground of the given height.</summary>
 	public class Terrain : Behaviour
 	{
 		public TerrainData terrainData = new TerrainData();
+		public float height;
 
-		public float SampleHeight(Vector3 worldPosition) { return 0f; }
+		public float SampleHeight(Vector3 worldPosition) { return height; }
 	}
 
 	public static class Gizmos

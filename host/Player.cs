@@ -1,0 +1,160 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+/// <summary>
+/// Typed input, one command a line, as a player's hands and eyes: it sets the stand-in's input
+/// state, sends the UI and mouse events the engine would send, and runs frames.
+/// </summary>
+public class Player
+{
+	private readonly TextWriter _out, _err;
+
+	public Player(TextWriter output, TextWriter error)
+	{
+		_out = output;
+		_err = error;
+	}
+
+	public void Frames(int count)
+	{
+		for (var i = 0; i < count && !Application.quitRequested; i++)
+			EngineLoop.Frame();
+	}
+
+	public void Run(string line)
+	{
+		var parts = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+		if (parts.Length == 0 || parts[0].StartsWith("#"))
+			return;
+		try
+		{
+			if (!Execute(parts[0], parts.Skip(1).ToArray()))
+				_err.WriteLine("unknown command or name: " + line);
+		}
+		catch (FormatException)
+		{
+			_err.WriteLine("bad argument: " + line);
+		}
+	}
+
+	private static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+	private bool Execute(string command, string[] args)
+	{
+		switch (command)
+		{
+			case "wait":
+				Frames(Mathf.RoundToInt(Number(args[0]) / Time.deltaTime));
+				return true;
+			case "key":
+			case "hold":
+			case "release":
+				if (!Enum.TryParse(args[0], out KeyCode key))
+					return false;
+				if (command != "release")
+					Input.Press(key);
+				if (command != "hold")
+				{
+					if (command == "key")
+						Frames(1);
+					Input.Release(key);
+				}
+				Frames(1);
+				return true;
+			case "mouse":
+				Input.mousePosition = new Vector3(Number(args[0]), Number(args[1]), 0);
+				Frames(1);
+				return true;
+			case "cell":
+				var cell = The.Game != null ? The.Game.World.GetCell((int)Number(args[0]), (int)Number(args[1])) : null;
+				if (cell == null || Camera.main == null)
+					return false;
+				var screen = Camera.main.WorldToScreenPoint(cell.Bounds.center);
+				Input.mousePosition = new Vector3(screen.x, screen.y, 0);
+				Frames(1);
+				return true;
+			case "press":
+			case "lift":
+				var button = KeyCode.Mouse0 + (args.Length > 0 ? (int)Number(args[0]) : 0);
+				if (command == "press")
+					Input.Press(button);
+				foreach (var trigger in Scene<EventTrigger>().Where(t => t.name == "Map"))
+					trigger.Raise(command == "press" ? EventTriggerType.PointerDown : EventTriggerType.PointerUp);
+				if (command == "lift")
+					Input.Release(button);
+				Frames(1);
+				return true;
+			case "scroll":
+				Input.Scroll(Number(args[0]));
+				Frames(1);
+				return true;
+			case "click":
+				var nth = args.Length > 1 && int.TryParse(args[args.Length - 1], out var n) ? n : 0;
+				return Click(string.Join(" ", nth > 0 ? args.Take(args.Length - 1) : args), nth);
+			case "slider":
+				var slider = Find(string.Join(" ", args.Take(args.Length - 1)))?.GetComponent<Slider>();
+				if (slider == null)
+					return false;
+				slider.value = Number(args[args.Length - 1]);
+				Frames(1);
+				return true;
+			case "show":
+				Show();
+				return true;
+		}
+		return false;
+	}
+
+	private static T[] Scene<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectsOfType<T>(); }
+
+	/// <summary>The nth active object of that name in the order made, or with no n the last one (a dialog over the screen).</summary>
+	private static GameObject Find(string name, int nth = 0)
+	{
+		var all = EngineLoop.Objects.Where(o => o.name == name).ToList();
+		return nth > 0 ? all.ElementAtOrDefault(nth - 1) : all.LastOrDefault();
+	}
+
+	private bool Click(string name, int nth)
+	{
+		var go = Find(name, nth);
+		if (go == null)
+			return false;
+		var button = go.GetComponent<Button>();
+		var toggle = go.GetComponent<Toggle>();
+		var trigger = go.GetComponent<EventTrigger>();
+		if (button != null)
+		{
+			if (!button.interactable)
+				_err.WriteLine(name + " is disabled");
+			else
+				button.onClick.Invoke();
+		}
+		else if (toggle != null || trigger != null)
+		{
+			if (toggle != null)
+				toggle.isOn = !toggle.isOn;
+			trigger?.Raise(EventTriggerType.PointerClick);
+		}
+		else
+		{
+			foreach (var message in new[] { "OnMouseEnter", "OnMouseDown", "OnMouseUp", "OnMouseUpAsButton", "OnMouseExit" })
+				go.SendMessage(message);
+		}
+		Frames(1);
+		return true;
+	}
+
+	/// <summary>Every active text on screen, top to bottom.</summary>
+	private void Show()
+	{
+		var texts = Scene<Text>().Where(t => t.enabled && !string.IsNullOrEmpty(t.text))
+			.OrderByDescending(t => Mathf.Round(t.transform.position.y)).ThenBy(t => t.transform.position.x);
+		foreach (var text in texts)
+			_out.WriteLine(text.name + ": " + text.text.Replace("\n", " / "));
+	}
+}
