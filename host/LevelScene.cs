@@ -104,6 +104,8 @@ public static class LevelScene
 			bonus.GetType().GetField("amount")?.SetValue(bonus, _amounts.TryGetValue(bonus.GetType(), out var amount) ? amount : 1);
 			bonus.GetType().GetField("moneyAmount")?.SetValue(bonus, 2000);
 		}
+		Features.Place(season, level);
+		SpecialLevels.Place(season, level);
 	}
 
 	private static CityObject House(string name, int from, int to, int penalty)
