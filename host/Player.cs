@@ -18,6 +18,7 @@ public class Player
 	{
 		_out = output;
 		_err = error;
+		Input.mousePosition = new Vector3(Screen.width / 2f, Screen.height / 2f, 0);
 	}
 
 	public void Frames(int count)
@@ -74,9 +75,14 @@ public class Player
 				var cell = The.Game != null ? The.Game.World.GetCell((int)Number(args[0]), (int)Number(args[1])) : null;
 				if (cell == null || Camera.main == null)
 					return false;
-				var screen = Camera.main.WorldToScreenPoint(cell.Bounds.center);
-				Input.mousePosition = new Vector3(screen.x, screen.y, 0);
-				Frames(1);
+				// Aimed again after the frame, since the camera may have moved in it.
+				for (var i = 0; i < 2; i++)
+				{
+					var screen = Camera.main.WorldToScreenPoint(cell.Bounds.center);
+					Input.mousePosition = new Vector3(screen.x, screen.y, 0);
+					if (i == 0)
+						Frames(1);
+				}
 				return true;
 			case "press":
 			case "lift":
