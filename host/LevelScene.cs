@@ -75,10 +75,13 @@ public static class LevelScene
 		camera.transform.rotation = Quaternion.Euler(55, 0, 0);
 
 		var game = Obj<Game>("Game");
+		game.gameObject.AddComponent<DefeatLimiterZeroBalance>();
 		game.config.startYear = year;
 		game.config.startMoney = 30000;
 		game.config.music = new List<AudioClip> { new AudioClip { name = "music" } };
 		game.config.departureInterval = AnimationCurve.Linear(0, 30, 300, 20);
+		game.config.penaltyDepot = 0.01f;
+		game.config.penaltyMoving = 0.005f;
 
 		ScreenUi();
 		Resources();
@@ -108,7 +111,7 @@ public static class LevelScene
 		SpecialLevels.Place(season, level);
 	}
 
-	private static CityObject House(string name, int from, int to, int penalty)
+	public static CityObject House(string name, int from, int to, int penalty)
 	{
 		var go = Obj(name);
 		go.AddComponent<CellAligned>();
@@ -130,9 +133,10 @@ public static class LevelScene
 		aligned.slightlyRotated = false;
 		var depot = go.GetComponent<Depot>();
 		depot.color = colour;
-		// Just off the cell centre toward the facade, so that the cell snapping has no tie.
-		var nudge = place.dir == CellAligned.FacadeDirection.North ? -0.1f : 0.1f;
-		go.transform.position = CellCentre(place.x, place.y) + new Vector3(0, 0, nudge);
+		// Placing snaps a two-cell depot onto a cell border: a small correction toward the facade keeps
+		// it just off, so that its track cells have no tie.
+		aligned.positionCorrection = new Vector3(0, 0, place.dir == CellAligned.FacadeDirection.North ? 0.1f : -0.1f);
+		go.transform.position = CellCentre(place.x, place.y);
 		return depot;
 	}
 
@@ -220,13 +224,14 @@ public static class LevelScene
 		root.victoryDialogPrefab = Prefab(() => VictoryDialog());
 		root.defeatDialogPrefab = Prefab(() => DefeatDialog());
 		root.menuDialogPrefab = Prefab(() => MenuDialog());
+		root.optionsDialogPrefab = Prefab(OptionsScene.Dialog);
 		root.trainUiPrefab = Prefab(() => TrainUi());
 		root.cityUiPrefab = Prefab(() => CityUi());
 		root.paintingPricePrefab = Prefab(() => { var p = Ui<PaintingPrice>("PaintingPrice", null); Fill(p); return p; });
 		root.penaltyLabelPrefab = Prefab(() => { var l = Ui("PenaltyLabel", null); Ui<Image>("Background", l.transform); Text("Text", l.transform); return l; });
 		root.moneyChangeLabelPrefab = Prefab(() => Text("MoneyChange", null).gameObject);
 		root.tooltipPrefab = Prefab(() => { var t = Ui<TooltipPrototype>("Tooltip", null); Fill(t); return t; });
-		root.bridgeUiPrefab = Prefab(() => { var b = Button("BridgeIcon", null, null, null); var ui = b.gameObject.AddComponent<BridgeUI>(); b.onClick.AddPersistentListener(ui, "IconClicked"); return ui; });
+		root.bridgeUiPrefab = Prefab(() => { var ui = Ui<BridgeUI>("BridgeIcon", null); Button("BridgeButton", ui.transform, ui, "IconClicked"); Button("TunnelButton", ui.transform, ui, "IconClicked"); return ui; });
 		root.progressSprites = Sprites("Progress", 30);
 		Fill(root);
 	}
@@ -239,18 +244,24 @@ public static class LevelScene
 		bar.rightPanel = Ui("RightPanel", t, 700).GetComponent<RectTransform>();
 		var left = bar.leftPanel.transform;
 		var right = bar.rightPanel.transform;
-		bar.controlButton = new List<Button> { Button("ControlButton", left, bar, "ControlButtonClick") };
-		bar.buildButton = new List<Button> { Button("BuildButton", left, bar, "BuildButtonClick") };
-		bar.destroyButton = new List<Button> { Button("DestroyButton", left, bar, "DestroyButtonClick") };
-		bar.addTratinButton = new List<Button> { Button("AddTrainButton", left, bar, "AddTrainButtonClick") };
+		bar.controlButton = new List<Button> { Button("ControlButton", left, bar, "ControlButtonClick", -860) };
+		bar.buildButton = new List<Button> { Button("BuildButton", left, bar, "BuildButtonClick", -760) };
+		bar.destroyButton = new List<Button> { Button("DestroyButton", left, bar, "DestroyButtonClick", -660) };
+		bar.addTratinButton = new List<Button> { Button("AddTrainButton", left, bar, "AddTrainButtonClick", -560) };
 		bar.trainPriceLabel = new List<Text> { Text("TrainPrice", left) };
-		foreach (var button in new[] { "ControlButton", "BuildButton", "DestroyButton", "AddTrainButton" })
+		foreach (var (button, key) in new[] { ("ControlButton", Settings.KeyBinding.ControlMode), ("BuildButton", Settings.KeyBinding.BuildMode),
+			("DestroyButton", Settings.KeyBinding.DemolitionMode), ("AddTrainButton", Settings.KeyBinding.AddTrain) })
+		{
 			left.Find(button).gameObject.AddComponent<Tooltip>().text = button;
+			left.Find(button).gameObject.AddComponent<Hotkey>().keyBind = new[] { key };
+		}
 		bar.moneyPanel = Ui("MoneyPanel", right).GetComponent<RectTransform>();
 		bar.moneyLabel = new List<Text> { Text("Money", bar.moneyPanel) };
 		bar.moneyHightlightImage = Ui<Image>("MoneyHighlight", bar.moneyPanel);
 		bar.recipePanel = Ui("RecipePanel", right).GetComponent<RectTransform>();
 		bar.recipeLabel = Text("Tax", bar.recipePanel);
+		bar.reciepAnimator = bar.gameObject.AddComponent<Animator>();
+		bar.reciepAnimator.states["TaxAnimation"] = (0.5f, "OnTaxAnimationEnded");
 		Button("MenuButton", right, bar, "MenuButtonClick");
 		bar.pauseButton = Button("PauseButton", right, bar, "PauseButtonClick");
 		bar.resumeButton = Button("ResumeButton", right, bar, "ResumeButtonClick");
@@ -312,8 +323,8 @@ public static class LevelScene
 		var w = dialog.rootTransform.transform;
 		dialog.title = new List<Text> { Text("Title", w, 0, 300) };
 		dialog.message = new List<Text> { Text("Message", w, 0, 150) };
-		Button("RestartButton", w, dialog, "RestartButtonClick", -100, -200);
-		dialog.finishButtonText = new List<Text> { Text("Text", Button("ExitButton", w, dialog, "ExitButtonClick", 100, -200).transform) };
+		dialog.finishButtonText = new List<Text> { Text("Text", Button("RestartButton", w, dialog, "RestartButtonClick", -100, -200).transform) };
+		Button("ExitButton", w, dialog, "ExitButtonClick", 100, -200);
 		Fill(dialog);
 		return dialog;
 	}
@@ -353,8 +364,9 @@ public static class LevelScene
 		ui.countdownTarget = Ui<Image>("CountdownTarget", ui.countdown.transform);
 		ui.countdownCounter = Ui<Image>("CountdownCounter", ui.countdown.transform);
 		var counter = ui.countdownCounter.gameObject.AddComponent<AnimatedImage>();
-		counter.frames = Sprites("Count", 5).ToList();
-		counter.framesPerSecond = 1;
+		// Five seconds at the 12 frames a second that CityUI plays it at.
+		counter.frames = Sprites("Count", 60).ToList();
+		counter.framesPerSecond = 12;
 		Fill(ui);
 		return ui;
 	}

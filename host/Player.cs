@@ -69,6 +69,7 @@ public class Player
 				return true;
 			case "mouse":
 				Input.mousePosition = new Vector3(Number(args[0]), Number(args[1]), 0);
+				Point();
 				Frames(1);
 				return true;
 			case "cell":
@@ -117,6 +118,27 @@ public class Player
 	}
 
 	private static T[] Scene<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectsOfType<T>(); }
+
+	private EventTrigger _pointed;
+
+	/// <summary>The pointer leaves the UI object it was over and enters the topmost (last made) one whose rect holds it.</summary>
+	private void Point()
+	{
+		var corners = new Vector3[4];
+		var under = EngineLoop.Objects.Select(o => o.GetComponent<EventTrigger>()).LastOrDefault(t =>
+		{
+			if (t == null || !t.enabled || !(t.transform is RectTransform rt))
+				return false;
+			rt.GetWorldCorners(corners);
+			return Input.mousePosition.x >= corners[0].x && Input.mousePosition.x <= corners[2].x && Input.mousePosition.y >= corners[0].y && Input.mousePosition.y <= corners[2].y;
+		});
+		if (under == _pointed)
+			return;
+		if (_pointed)
+			_pointed.Raise(EventTriggerType.PointerExit);
+		_pointed = under;
+		under?.Raise(EventTriggerType.PointerEnter);
+	}
 
 	/// <summary>The nth active object of that name in the order made, or with no n the last one (a dialog over the screen).</summary>
 	private static GameObject Find(string name, int nth = 0)

@@ -89,13 +89,13 @@ public class CellAligned : MonoBehaviour
 					boundsCorrection = new Vector3(0.5f * (boundsWidth - cellSize), 0, -0.5f * (boundsHeight - cellSize));
 					break;
 				case FacadeDirection.East:
-					boundsCorrection = new Vector3(-0.5f * (boundsWidth - cellSize), 0, -0.5f * (boundsHeight - cellSize));
+					boundsCorrection = new Vector3(-0.5f * (boundsHeight - cellSize), 0, -0.5f * (boundsWidth - cellSize));
 					break;
 				case FacadeDirection.South:
 					boundsCorrection = new Vector3(-0.5f * (boundsWidth - cellSize), 0, 0.5f * (boundsHeight - cellSize));
 					break;
 				case FacadeDirection.West:
-					boundsCorrection = new Vector3(0.5f * (boundsWidth - cellSize), 0f, 0.5f * (boundsHeight - cellSize));
+					boundsCorrection = new Vector3(0.5f * (boundsHeight - cellSize), 0f, 0.5f * (boundsWidth - cellSize));
 					break;
 			}
 

@@ -106,7 +106,7 @@ public class Eraser : MonoBehaviour {
 
   public int EraseDeletables (Cell cell, bool grabMoney, bool showBulldoser, It.Action callback, bool byUser) {
     int total = 0;
-    for (int i = 0; i < cell.deletables.Count; i++) {
+    for (int i = cell.deletables.Count - 1; i >= 0; i--) {
       // Each object is erased without charge or visual; the summed cost is applied once for the
       // cell below.
       total += EraseDeletable(cell.deletables[i], false, false, null, byUser);

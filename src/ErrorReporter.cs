@@ -33,6 +33,7 @@ public class ErrorReporter : MonoBehaviour {
       ErrorReporter.logTypes = logTypes;
 
     if (!callbackRegistered) {
+      Application.logMessageReceived += LogCallback;
       callbackRegistered = true;
     }
   }

@@ -92,6 +92,7 @@ public class HotKeys : MonoBehaviour
 		{
 			The.Game.Paused = false;
 			The.Game.SpeedMultiplier = 1;
+			return;
 		}
 		if (The.Game.SpeedMultiplier == 2)
 		{

@@ -13,7 +13,7 @@ public class MenuDialog : MonoBehaviour
 	{
 		get
 		{
-			return _visible;
+			return _visible && instance;
 		}
 	}
 

@@ -56,6 +56,8 @@ public class RailPainter
 	/// </summary>
 	private bool CanAddRail(Cell cell, int direction, bool shouldBeUnique, int paintedMask = 0, bool checkingNotStarted=false)
 	{
+		if ((direction & cell.RailPair.AllowedDirections) == 0)
+			return false;
 		int mask = cell.RailPair.Mask | paintedMask | direction;
 		mask &= cell.RailPair.AllowedDirections;
 		bool ret = Rail.IsMaskValid(mask);
@@ -667,7 +669,7 @@ public class RailPainter
 				}
 			}
 		}
-		_railPrice = (int)(The.Game.Config.railCost * (_path.Count - 1));
+		_railPrice = (int)(The.Game.Config.railCost * Mathf.Max(0, _path.Count - 1));
 		_demolitionPrice = 0;
 		_countedDeletables.Clear();
 		foreach (Cell cell in _affectedCellsWithDeletables)

@@ -48,8 +48,7 @@ public static class Storage
     {
         List<List<LevelData>> levels;
 
-	    // An empty string means nothing is stored. Note that the shared DefaultLevels instance
-	    // itself is returned, not a copy.
+	    // An empty string means nothing is stored.
 	    if (descriptor == string.Empty)
 	    {
             levels = DefaultLevels;
@@ -218,8 +217,6 @@ public static class Storage
 
     public static void ResetPropgress()
     {
-        // The shared default instance becomes live progress, so later changes also alter what
-        // DefaultLevels holds.
         _levels = DefaultLevels;
         Save();
     }
@@ -297,7 +294,7 @@ public static class Storage
     /// Each season's level 4 opens level 5, its sandbox entry, and the first level of the next
     /// season, except in the last season. Only the very first level starts available.
     /// </summary>
-    private static readonly List<List<LevelData>> DefaultLevels = new List<List<LevelData>>
+    private static List<List<LevelData>> DefaultLevels => new List<List<LevelData>>
     {
         new List<LevelData>
         {

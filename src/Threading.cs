@@ -12,7 +12,7 @@ public class Threading : MonoBehaviour
 
 	/// <summary>
 	/// The worker runs on its own thread and must call done to report a result. Otherwise only a
-	/// timeout ends it.
+	/// timeout ends the wait for it.
 	/// </summary>
 	public delegate void Worker(It.Action<object> done);
 
@@ -82,7 +82,7 @@ public class Threading : MonoBehaviour
 		info.id = id;
 		info.callback = callback;
 		info.worker = worker;
-		info.thread = new Thread(info.Run);
+		info.thread = new Thread(info.Run) { IsBackground = true };
 		
 		// Set timeout
 		if (timeout != null)
@@ -110,11 +110,8 @@ public class Threading : MonoBehaviour
 		Info info;
 		if (_instance._threads.TryGetValue(threadId, out info))
 		{
-			// Abort?
-			if (info.thread.IsAlive)
-			{
-				info.thread.Abort();
-			}
+			// A running thread cannot be aborted on .NET: it runs out in the background and its
+			// result is dropped with its entry.
 			
 			// Remove from threads
 			_instance._threads.Remove(threadId);
@@ -204,7 +201,7 @@ public class Threading : MonoBehaviour
 				item.timeoutCallback.Invoke();
 			}
 			
-			// Stop aborts the thread if it is still running and drops its entry.
+			// Stop drops its entry; a thread still running is left to end in the background.
 			Stop(item.id);
 		}
 		

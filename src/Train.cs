@@ -422,7 +422,7 @@ public class Train : Vagon {
 			pos -= vagon.length + VAGON_CONNECTOR_LENGTH;
 		}
 
-		_position = 1.0f - pos/current.Value.Trajectory.Length;
+		_position = current.Value.Trajectory.Length - pos;
 
 		//reverse cell path
 		var reverted = new LinkedList<CellPath>();

@@ -297,12 +297,12 @@ public class TutorialUI : MonoBehaviour
 
 		if ( _requireBuildMode && The.Game.InteractionMode != InteractionMode.RailPainting )
 		{
-			_arrow.position = _buildButton.position;
+			if ( _arrow ) _arrow.position = _buildButton.position;
 			_pathPosition = 0;
 		}
 		else if ( _awaitingEvent == 12 )
 		{
-			_arrow.transform.position = _addTrainButton.position;
+			if ( _arrow ) _arrow.transform.position = _addTrainButton.position;
 			_pathPosition = 0;
 		}
 		else if ( path1.activeSelf )

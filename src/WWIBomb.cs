@@ -32,6 +32,7 @@ public class WWIBomb : MonoBehaviour
 	
 	void Update()
     {
+		if (The.Game.Paused) return;
 		// The fall always lasts one unit of game time, whatever the height.
 		progress += 1f * The.Game.TimeDelta;
 		transform.position = spline.GetPoint(progress);

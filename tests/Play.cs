@@ -17,7 +17,10 @@ public class Play
 	{
 		if (!keepPrefs)
 		{
-			var file = Path.Combine(Path.GetTempPath(), "tests-playerprefs.json");
+			// The scene before saves its progress as it ends: it ends first, into the file before.
+			EngineLoop.Clear();
+			// One file a test run, so that runs side by side do not share it.
+			var file = Path.Combine(Path.GetTempPath(), "tests-playerprefs-" + Environment.ProcessId + ".json");
 			File.Delete(file);
 			Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", file);
 			PlayerPrefs.Reload();

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): legacy animation. Clips have a name and a length;
-// playing advances their time with the frames and stops at the end (loops keep going).
+// playing advances their time with the frames and stops at the end (loops keep going), sending
+// their events as their time passes. An Animator's states end with their animation event.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -12,6 +13,16 @@ namespace UnityEngine
 	{
 		public float length = 1f;
 		public WrapMode wrapMode;
+		internal readonly List<AnimationEvent> events = new List<AnimationEvent>();
+
+		public void AddEvent(AnimationEvent evt) { events.Add(evt); }
+	}
+
+	/// <summary>A function name that the clip sends to its object when its time passes.</summary>
+	public class AnimationEvent
+	{
+		public float time;
+		public string functionName;
 	}
 
 	public class AnimationState
@@ -94,19 +105,37 @@ namespace UnityEngine
 			{
 				if (!s.playing)
 					continue;
+				var from = s.time;
 				s.time += delta * s.speed;
 				if (s.time >= s.length && s.clip.wrapMode != WrapMode.Loop)
 				{
 					s.time = s.length;
 					s.playing = false;
 				}
+				var to = s.time;
+				foreach (var e in s.clip.events)
+					if (e.time > from && e.time <= to)
+						gameObject.SendMessage(e.functionName);
 			}
 		}
 	}
 
+	/// <summary>Plays named states of a length; the end of one sends its animation event, a function name, to the object.</summary>
 	public class Animator : Behaviour
 	{
 		public string state;
-		public void Play(string stateName) { state = stateName; }
+		public Dictionary<string, (float length, string endEvent)> states = new Dictionary<string, (float, string)>();
+		private float _time;
+
+		public void Play(string stateName) { state = stateName; _time = 0f; }
+
+		internal void Advance(float delta)
+		{
+			if (state == null || !states.TryGetValue(state, out var s) || _time >= s.length)
+				return;
+			_time += delta;
+			if (_time >= s.length)
+				gameObject.SendMessage(s.endEvent);
+		}
 	}
 }

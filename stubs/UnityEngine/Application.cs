@@ -40,7 +40,7 @@ namespace UnityEngine
 
 	public static class QualitySettings
 	{
-		public static string[] names { get { return new[] { "Fastest", "Fast", "Simple", "Good", "Beautiful", "Fantastic" }; } }
+		public static string[] names { get { return new[] { "Fastest", "Good", "Fantastic", "Recommended", "iPad_Low", "iPad_Medium", "iPad_High" }; } }
 	}
 
 	public static class Debug

@@ -171,6 +171,8 @@ namespace UnityEngine
 			foreach (var c in components.ToArray())
 				if (c is Animation a && a.isActiveAndEnabled && !a.destroyed)
 					a.Advance(Time.deltaTime);
+				else if (c is Animator animator && animator.isActiveAndEnabled && !animator.destroyed)
+					animator.Advance(Time.deltaTime);
 			foreach (var co in coroutines.ToArray())
 				if (co.steppedFrame != Time.frameCount)
 					co.Step();

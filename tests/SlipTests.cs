@@ -1,0 +1,132 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Plain slips that gave a wrong result, each shown through the job it spoiled.</summary>
+public class SlipTests
+{
+	private static Play Begun(string scene = "level_1_2")
+	{
+		var play = Play.Scene(scene);
+		play.Type("wait 1", "click BeginButton", "wait 1");
+		return play;
+	}
+
+	private static void WaitUntil(Play play, Func<bool> done)
+	{
+		for (var i = 0; i < 10000 && !done(); i++)
+			play.Type("wait 0.02");
+		Assert.True(done());
+	}
+
+	[Fact]
+	public void SpeedUpFromPauseGoesToNormalSpeed()
+	{
+		var play = Begun();
+		play.Type("key Space", "key Equals");
+		Assert.False(The.Game.Paused);
+		Assert.Equal(1, The.Game.SpeedMultiplier);
+		play.Type("key Equals");
+		Assert.Equal(2, The.Game.SpeedMultiplier);
+	}
+
+	[Fact]
+	public void ReversedTrainStandsWhereItStood()
+	{
+		var play = Begun();
+		// Yellow's exit up to Red's; Yellow's train is the first to wait.
+		play.Type("click BuildButton", "cell 15 14", "press", "cell 15 11", "cell 15 8", "cell 15 5", "lift", "wait 3", "key Q");
+		WaitUntil(play, () => The.Game.Departators.Any(d => d.TrainWaiting));
+		play.Type("click CityButton 4", "wait 8", "click StopTrainButton", "wait 3");
+		var train = The.Game.Trains.Single();
+		var tail = train.Next;
+		var tailAt = tail.transform.position;
+		play.Type("click ReverseTrainButton");
+		// The head now stands just behind where the rear wagon's back was.
+		Assert.Equal(tail.length + 0.1f, (train.transform.position - tailAt).magnitude, 2);
+	}
+
+	[Fact]
+	public void ErasingACellRemovesAndChargesEveryObjectOnIt()
+	{
+		var play = Begun();
+		for (var i = 0; i < 2; i++)
+		{
+			var bush = new GameObject("Bush");
+			bush.AddComponent<Deletable>().penalty = 300;
+			bush.transform.position = LevelScene.CellCentre(10, 14) + new Vector3(0.3f * i, 0, 0);
+		}
+		play.Type("wait 0.1", "click DestroyButton", "cell 10 14", "press", "lift", "wait 4");
+		Assert.DoesNotContain(Play.All<Deletable>(), d => d.name == "Bush");
+		Assert.Equal(30000 - 600, The.Game.Money.Value);
+	}
+
+	[Fact]
+	public void BuildModeFallsBackToControlAfterTenIdleSeconds()
+	{
+		var play = Begun();
+		play.Type("click BuildButton", "wait 12");
+		Assert.Equal(InteractionMode.PathControl, The.Game.InteractionMode);
+	}
+
+	[Fact]
+	public void TutorialArrowShownFromItsOffBlinkDoesNotThrow()
+	{
+		var play = Begun("level_1_1");
+		// In build mode when the first step comes, so the blinking arrow is not made yet.
+		play.Type("click BuildButton");
+		WaitUntil(play, () => The.Game.LevelTime > 3.2f && The.Game.LevelTime % 1f > 0.75f);
+		Assert.Contains("TutorialText", play.Screen());
+		var exceptions = new List<string>();
+		Application.LogCallback log = (message, trace, type) => { if (type == LogType.Exception) exceptions.Add(message + trace); };
+		Application.logMessageReceived += log;
+		play.Type("key Q", "wait 1");
+		Application.logMessageReceived -= log;
+		Assert.Empty(exceptions);
+	}
+
+	[Theory]
+	[InlineData("RestartButton")]
+	[InlineData("QuitButton")]
+	public void EscapeOpensTheMenuInTheNextLevel(string button)
+	{
+		var play = Begun();
+		play.Type("key Escape", "wait 1", "click " + button, "wait 1");
+		play = Play.Again("level_1_2");
+		play.Type("wait 1", "click BeginButton", "wait 1", "key Escape", "wait 1");
+		Assert.Contains(Play.All<MenuDialog>(), d => d.gameObject.activeInHierarchy);
+		Assert.True(The.Game.Paused);
+	}
+
+	[Fact]
+	public void BombsHangWhilePaused()
+	{
+		var play = Begun("level_3_4");
+		play.Type("click BuildButton", "cell 6 5", "press", "cell 6 8", "cell 6 11", "lift", "wait 3", "key Q", "key Alpha4");
+		WaitUntil(play, () => Play.All<WWIBomb>().Any());
+		var bomb = Play.All<WWIBomb>().Single();
+		play.Type("key Space");
+		var at = bomb.transform.position;
+		play.Type("wait 2");
+		Assert.Equal(at, bomb.transform.position);
+		Assert.NotEqual(0, bomb.target.RailPair.Mask);
+	}
+
+	[Fact]
+	public void BuildingFacingEastStandsOnItsOwnCells()
+	{
+		var play = Play.Scene("level_1_2");
+		var house = new GameObject("LongHouse");
+		var aligned = house.AddComponent<CellAligned>();
+		aligned.width = 2;
+		aligned.direction = CellAligned.FacadeDirection.East;
+		aligned.slightlyRotated = false;
+		house.AddComponent<CityObject>();
+		house.transform.position = LevelScene.CellCentre(20, 12) + new Vector3(0.1f, 0, -0.1f);
+		play.Type("wait 1");
+		var cells = The.Game.World.Cells.Cast<Cell>().Where(c => c.City != null && c.City.gameObject == house).Select(c => (c.X, c.Y));
+		Assert.Equal(new[] { (20, 11), (20, 12) }, cells.OrderBy(c => c.Y));
+	}
+}
