@@ -177,10 +177,10 @@ public class Player
 		return true;
 	}
 
-	/// <summary>Every active text on screen, top to bottom.</summary>
+	/// <summary>Every active text on screen (not fully transparent), top to bottom.</summary>
 	private void Show()
 	{
-		var texts = Scene<Text>().Where(t => t.enabled && !string.IsNullOrEmpty(t.text))
+		var texts = Scene<Text>().Where(t => t.enabled && t.color.a > 0 && !string.IsNullOrEmpty(t.text))
 			.OrderByDescending(t => Mathf.Round(t.transform.position.y)).ThenBy(t => t.transform.position.x);
 		foreach (var text in texts)
 			_out.WriteLine(text.name + ": " + text.text.Replace("\n", " / "));

@@ -29,7 +29,6 @@ namespace UnityEngine
 	{
 		public static int width = 1920;
 		public static int height = 1080;
-		public static bool fullScreen;
 	}
 
 	public struct Resolution

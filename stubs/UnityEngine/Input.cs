@@ -5,26 +5,19 @@ namespace UnityEngine
 {
 	public static class Input
 	{
-		private static readonly HashSet<KeyCode> _held = new HashSet<KeyCode>(), _down = new HashSet<KeyCode>(), _up = new HashSet<KeyCode>();
+		private static readonly HashSet<KeyCode> _held = new HashSet<KeyCode>(), _up = new HashSet<KeyCode>();
 		private static float _wheel;
 
 		public static Vector3 mousePosition;
 
 		public static bool GetKey(KeyCode key) { return _held.Contains(key); }
-		public static bool GetKeyDown(KeyCode key) { return _down.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return _up.Contains(key); }
 		public static bool GetMouseButton(int button) { return _held.Contains(KeyCode.Mouse0 + button); }
-		public static bool GetMouseButtonDown(int button) { return _down.Contains(KeyCode.Mouse0 + button); }
-		public static bool GetMouseButtonUp(int button) { return _up.Contains(KeyCode.Mouse0 + button); }
 
 		public static float GetAxis(string axisName) { return axisName == "Mouse ScrollWheel" ? _wheel : 0f; }
 
 		/// <summary>The host presses a key (or KeyCode.Mouse0 + button) down, from the next frame on.</summary>
-		public static void Press(KeyCode key)
-		{
-			if (_held.Add(key))
-				_down.Add(key);
-		}
+		public static void Press(KeyCode key) { _held.Add(key); }
 
 		public static void Release(KeyCode key)
 		{
@@ -37,7 +30,6 @@ namespace UnityEngine
 
 		internal static void EndFrame()
 		{
-			_down.Clear();
 			_up.Clear();
 			_wheel = 0f;
 		}

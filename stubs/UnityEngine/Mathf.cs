@@ -27,33 +27,8 @@ namespace UnityEngine
 		public static float Max(float a, float b) { return a > b ? a : b; }
 		public static int Max(int a, int b) { return a > b ? a : b; }
 
-		public static float Min(params float[] values)
-		{
-			if (values.Length == 0)
-			{
-				return 0f;
-			}
-			float m = values[0];
-			for (int i = 1; i < values.Length; i++)
-			{
-				m = Min(m, values[i]);
-			}
-			return m;
-		}
-
-		public static float Max(params float[] values)
-		{
-			if (values.Length == 0)
-			{
-				return 0f;
-			}
-			float m = values[0];
-			for (int i = 1; i < values.Length; i++)
-			{
-				m = Max(m, values[i]);
-			}
-			return m;
-		}
+		public static float Min(params float[] values) { return values.Length == 0 ? 0f : System.Linq.Enumerable.Min(values); }
+		public static float Max(params float[] values) { return values.Length == 0 ? 0f : System.Linq.Enumerable.Max(values); }
 
 		public static float Clamp(float value, float min, float max)
 		{

@@ -38,7 +38,6 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public bool isKinematic;
-		public bool useGravity;
 
 		public void AddForce(Vector3 force) { }
 	}
