@@ -136,8 +136,6 @@ public class TutorialUI : MonoBehaviour
 							_tooltipHideTime = The.Game.LevelTime;
 							++_awaitingEvent;
 							_nextTriggerTime = 0.0f;
-							// Subscribed again on each pass through 6 or 8, so later year ends
-							// fire OnYearEnded once per subscription.
 							The.Game.YearEnded += OnYearEnded;
 							break;
 						case 7:
@@ -369,6 +367,7 @@ public class TutorialUI : MonoBehaviour
 
 	void OnYearEnded()
 	{
+		The.Game.YearEnded -= OnYearEnded;
 		_nextTriggerTime = The.Game.LevelTime;
 	}
 

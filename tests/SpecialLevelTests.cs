@@ -23,6 +23,27 @@ public class SpecialLevelTests
 		play.Type("click CityButton " + (The.Game.Departators.FindIndex(d => d.TrainWaiting) + 1));
 	}
 
+	/// <summary>Paints with the button held through every cell from corner to corner, as a hand drags.</summary>
+	private static void Drag(Play play, params int[] p)
+	{
+		play.Type($"cell {p[0]} {p[1]}", "press");
+		for (var i = 2; i < p.Length; i += 2)
+			for (int x = p[i - 2], y = p[i - 1]; x != p[i] || y != p[i + 1];)
+			{
+				x += System.Math.Sign(p[i] - x);
+				y += System.Math.Sign(p[i + 1] - y);
+				play.Type($"cell {x} {y}");
+			}
+		play.Type("lift");
+	}
+
+	/// <summary>Plays until the screen shows the text, for at most max seconds.</summary>
+	private static void Awaits(Play play, string text, float max)
+	{
+		Until(play, () => play.Screen().Contains(text), max);
+		Assert.Contains(text, play.Screen());
+	}
+
 	[Fact]
 	public void TutorialStepsFollowThePlayer()
 	{
@@ -38,11 +59,14 @@ public class SpecialLevelTests
 		play.Type("wait 0.5");
 		Assert.NotEqual(along, pointer.position);
 
-		play.Type("cell 6 5", "press", "cell 15 5", "lift", "wait 0.5");
+		// Red's track to Navy's, then Yellow's to Red's track: trains leave the depots on them.
+		Drag(play, 6, 5, 6, 6, 7, 7, 14, 7, 15, 6, 15, 5);
+		play.Type("wait 0.5");
 		Assert.DoesNotContain("TutorialText", play.Screen());
 		play.Type("wait 5");
 		Assert.Contains("TutorialText: Track construction", play.Screen());
-		play.Type("cell 23 14", "press", "cell 16 8", "lift", "wait 6");
+		Drag(play, 23, 14, 23, 13, 22, 12, 12, 12, 7, 7);
+		play.Type("wait 6");
 		Assert.Contains("TutorialText: Create junctions", play.Screen());
 		play.Type("click CloseButton");
 		Assert.DoesNotContain("TutorialText", play.Screen());
@@ -59,6 +83,25 @@ public class SpecialLevelTests
 		Assert.True(Shown("TutorialImageDialog(Clone)") && The.Game.Paused);
 		play.Type("click CloseButton");
 		Assert.False(The.Game.Paused);
+
+		// The train's arrival, then two year ends, bring the tooltips; then the add-train dialog.
+		Awaits(play, "text: The sooner a train arrives", 20);
+		Awaits(play, "text: Taxes are automatically paid", 30);
+		Awaits(play, "text: Your primary objective", 30);
+		Awaits(play, "TutorialText: For a fee, you can send a train out early.", 15);
+		// A year end leaves the step to the player: the arrow still blinks on the add-train button.
+		var year = (int)The.Game.Year;
+		Until(play, () => The.Game.Year > year + 1.1f, 20);
+		Until(play, () => pointer.gameObject.activeSelf, 1);
+		Assert.Equal(GameObject.Find("AddTrainButton").transform.position, pointer.position);
+		Assert.True(pointer.gameObject.activeSelf);
+
+		// A train is bought for a depot with none waiting; then the hints come.
+		Dispatch(play);
+		play.Type("click AddTrainButton");
+		Until(play, () => pointer.gameObject.activeSelf, 1);
+		Assert.False(pointer.gameObject.activeSelf);
+		Assert.DoesNotMatch("text: ", play.Screen());
 		Until(play, () => play.Screen().Contains("text: "), 20);
 		Assert.Matches("text: (Train standing by|Get the train to)", play.Screen());
 	}
