@@ -28,13 +28,6 @@ public class LevelTests
 		["TealBlue"] = 1.09f, ["RedBlue"] = 1.12f, ["TealYellow"] = 1.03f, ["YellowRed"] = 0.94f, ["TealRed"] = 1.62f, ["YellowBlue"] = 1.4f,
 	};
 
-	private static Play Begin()
-	{
-		var play = Play.Scene("level_1_2");
-		play.Type("wait 1", "click BeginButton", "wait 1");
-		return play;
-	}
-
 	private static T Pair<T>(Dictionary<string, T> table, Departator a, Departator b)
 	{
 		string ca = a.GetComponent<Depot>().color.ToString(), cb = b.GetComponent<Depot>().color.ToString();
@@ -44,15 +37,8 @@ public class LevelTests
 	/// <summary>Build mode, then a drag through every cell from one corner to the next.</summary>
 	private static void Drag(Play play, params int[] p)
 	{
-		play.Type("key W", $"cell {p[0]} {p[1]}", "press");
-		for (var i = 2; i < p.Length; i += 2)
-			for (int x = p[i - 2], y = p[i - 1]; x != p[i] || y != p[i + 1];)
-			{
-				x += Math.Sign(p[i] - x);
-				y += Math.Sign(p[i + 1] - y);
-				play.Type($"cell {x} {y}");
-			}
-		play.Type("lift");
+		play.Type("key W");
+		play.Drag(p);
 	}
 
 	/// <summary>The first train of the level, scheduled at 30 s, and a built route to its destination.</summary>
@@ -76,13 +62,6 @@ public class LevelTests
 		var track = d.GetComponent<Depot>().StartPath;
 		int dx = track.NextCell.X - track.Cell.X, dy = track.NextCell.Y - track.Cell.Y;
 		return (Cell(track.NextCell.X + dx, track.NextCell.Y + dy), dx, dy);
-	}
-
-	private static bool Until(Play play, Func<bool> done, float seconds)
-	{
-		for (var i = 0; i < seconds * 50 && !done(); i++)
-			play.Player.Frames(1);
-		return done();
 	}
 
 	private static float Clock(Play play, params string[] commands)
@@ -139,7 +118,7 @@ public class LevelTests
 	[Fact]
 	public void FirstTrainIsScheduledWithTheLevelsRewardAndRunsAlongTheRailsWhenItsIconIsClicked()
 	{
-		var play = Begin();
+		var play = Play.Begin();
 		play.Type("wait 28");
 		Assert.DoesNotContain(The.Game.Departators, d => d.TrainWaiting);
 		var (from, to) = FirstTrainRouted(play);
@@ -151,7 +130,7 @@ public class LevelTests
 		Assert.Equal(0, train.TypeIndex);
 		Assert.Equal((1000 + 1000 * train.Vagons.Count()) * Pair(Factors, from, to), train.descriptor.reward, 1);
 		var cells = new List<Cell> { The.Game.World.GetCellAtPoint(train.transform.position) };
-		Until(play, () =>
+		play.Until(() =>
 		{
 			var cell = The.Game.World.GetCellAtPoint(train.transform.position);
 			if (cell != cells.Last())
@@ -170,7 +149,7 @@ public class LevelTests
 	[Fact]
 	public void WaitingTrainLeavesByItselfFiveSecondsAfterAnotherIsScheduledAtItsDepot()
 	{
-		var play = Begin();
+		var play = Play.Begin();
 		play.Type("wait 5");
 		for (var i = 0; i < 3; i++)
 			play.Type("click AddTrainButton", "wait 5.1");
@@ -180,7 +159,7 @@ public class LevelTests
 		play.Type("click SpeedX4", "wait 7.5");
 		Assert.Single(Play.All<CityUI>(), ui => ui.countdown.activeSelf);
 		Assert.Empty(The.Game.Trains);
-		Assert.True(Until(play, () => The.Game.Trains.Count == 1, 1));
+		Assert.True(play.Until(() => The.Game.Trains.Count == 1, 1));
 		Assert.All(The.Game.Departators, d => Assert.True(d.TrainWaiting));
 	}
 
@@ -189,7 +168,7 @@ public class LevelTests
 	[Fact]
 	public void TrainPaysItsRewardAtItsDepotAndTheCityGrows()
 	{
-		var play = Begin();
+		var play = Play.Begin();
 		var (from, _) = FirstTrainRouted(play);
 		play.Type(Dispatch(from));
 		var train = The.Game.Trains[0];
@@ -197,7 +176,7 @@ public class LevelTests
 		The.Game.Money.Changed += changes.Add;
 		var buildings = Play.All<CityObject>().Length;
 
-		Assert.True(Until(play, () => The.Game.DeliveredTrains == 1, 50));
+		Assert.True(play.Until(() => The.Game.DeliveredTrains == 1, 50));
 		Assert.True(train.Reward > 1000);
 		Assert.Contains(train.Reward, changes);
 		Assert.True(Play.All<CityObject>().Length > buildings);
@@ -206,7 +185,7 @@ public class LevelTests
 	[Fact]
 	public void TrainAtAWrongDepotIsSentOnToItsOwn()
 	{
-		var play = Begin();
+		var play = Play.Begin();
 		play.Type("wait 30");
 		var from = The.Game.Departators.Single(d => d.TrainWaiting);
 		var to = from.SheduledDestination;
@@ -216,7 +195,7 @@ public class LevelTests
 		var wrong = 0;
 		The.Game.TrainArrivedWrongCity += () => wrong++;
 
-		Assert.True(Until(play, () => wrong == 1, 50));
+		Assert.True(play.Until(() => wrong == 1, 50));
 		play.Type("wait 0.1");
 		var train = Assert.Single(The.Game.Trains);
 		Assert.Equal(to, train.Destination);
@@ -229,7 +208,7 @@ public class LevelTests
 	[Fact]
 	public void PaintedPathIsPricedPaidAndBuiltOverTime()
 	{
-		var play = Begin();
+		var play = Play.Begin();
 		var money = The.Game.Money.Value;
 		var screen = play.Type("click BuildButton", "cell 6 5", "press", "cell 6 6", "cell 10 10", "show");
 		Assert.Equal(5 * 200 + 500, The.Game.Painter.TotalPrice);
@@ -249,7 +228,7 @@ public class LevelTests
 	[Fact]
 	public void RightButtonCancelsThePath()
 	{
-		var play = Begin();
+		var play = Play.Begin();
 		play.Type("click BuildButton", "cell 15 5", "press", "cell 15 10", "press 1");
 		Assert.Equal(0, The.Game.Painter.TotalPrice);
 		play.Type("lift 1", "lift", "wait 4");
@@ -260,7 +239,7 @@ public class LevelTests
 	[Fact]
 	public void PathThatCannotBePaidShowsRedAndIsNotLaid()
 	{
-		var play = Begin();
+		var play = Play.Begin();
 		The.Game.Money.Set(1500);
 		play.Type("click BuildButton", "cell 15 5", "press", "cell 15 14");
 		Assert.Equal(1600, The.Game.Painter.TotalPrice);
@@ -277,7 +256,7 @@ public class LevelTests
 	[Fact]
 	public void ClickOnASwitchSendsTheNextTrainDownTheOtherBranch()
 	{
-		var play = Begin();
+		var play = Play.Begin();
 		play.Type("wait 30");
 		var from = The.Game.Departators.Single(d => d.TrainWaiting);
 		var (cell, dx, dy) = Beyond(from);
@@ -291,7 +270,7 @@ public class LevelTests
 		Assert.Same(rail, cell.RailPair.Secondary);
 		play.Type(Dispatch(from));
 		var branch = Cell(cell.X + dx, cell.Y + dy);
-		Assert.True(Until(play, () => The.Game.Trains.Any(t => t.AffectedCells.Contains(branch)), 10));
+		Assert.True(play.Until(() => The.Game.Trains.Any(t => t.AffectedCells.Contains(branch)), 10));
 
 		// A switch under a train stays as it is.
 		Assert.True(cell.RailPair.Used);
@@ -304,7 +283,7 @@ public class LevelTests
 	[Fact]
 	public void ErasingPaysTheObjectsRefundsTheRailsAndPlaysTheBulldozer()
 	{
-		var play = Begin();
+		var play = Play.Begin();
 		play.Type("click DestroyButton", "cell 10 9", "press", "lift");
 		Assert.Equal(30000 - 500, The.Game.Money.Value);
 		Assert.Empty(Cell(10, 9).deletables);
@@ -321,7 +300,7 @@ public class LevelTests
 	[Fact]
 	public void ErasingIsRefusedWhenTheMoneyDoesNotCoverThePenalties()
 	{
-		var play = Begin();
+		var play = Play.Begin();
 		The.Game.Money.Set(500);
 		play.Type("click DestroyButton", "cell 10 9", "press", "lift");
 		Assert.Equal(500, The.Game.Money.Value);
@@ -334,7 +313,7 @@ public class LevelTests
 	[Fact]
 	public void TrainButtonsStopResumeAndReverseARunningTrain()
 	{
-		var play = Begin();
+		var play = Play.Begin();
 		var (from, _) = FirstTrainRouted(play);
 		play.Type(Dispatch(from), "wait 5");
 		var train = The.Game.Trains[0];
@@ -363,7 +342,7 @@ public class LevelTests
 	[Fact]
 	public void AddTrainSchedulesAnAdvancedTrainForItsPriceAndWaitsFiveSeconds()
 	{
-		var play = Begin();
+		var play = Play.Begin();
 		var button = UIRoot.instance.toolbar.addTratinButton[0];
 		play.Type("wait 5");
 		Assert.True(button.interactable);
@@ -385,7 +364,7 @@ public class LevelTests
 	[Fact]
 	public void AddTrainStaysDisabledWhileItsPriceCannotBePaid()
 	{
-		var play = Begin();
+		var play = Play.Begin();
 		play.Type("wait 5");
 		The.Game.Money.Set(1000);
 		play.Type("wait 0.1", "click AddTrainButton", "key R");
@@ -399,7 +378,7 @@ public class LevelTests
 	[Fact]
 	public void SpeedButtonsSliderAndKeysSetTheRateOfLevelTime()
 	{
-		var play = Begin();
+		var play = Play.Begin();
 		Assert.Equal(1, Clock(play), 3);
 		Assert.Equal(2, Clock(play, "click SpeedX2"), 3);
 		Assert.Equal(4, Clock(play, "click SpeedX4"), 3);
@@ -422,7 +401,7 @@ public class LevelTests
 	[Fact]
 	public void PauseFreezesTheRunningAnimationsAndResumeGoesOn()
 	{
-		var play = Begin();
+		var play = Play.Begin();
 		play.Type("wait 1");
 		Drag(play, 15, 5, 15, 10);
 		play.Type("wait 0.3", "key Space");

@@ -48,6 +48,36 @@ public class Play
 		return Output.ToString().Substring(start);
 	}
 
+	/// <summary>A level begun: its briefing closed with Begin, a second after the scene starts.</summary>
+	public static Play Begin(string scene = "level_1_2")
+	{
+		var play = Scene(scene);
+		play.Type("wait 1", "click BeginButton", "wait 1");
+		return play;
+	}
+
+	/// <summary>Runs frames until done holds, for at most that many seconds; says whether it holds.</summary>
+	public bool Until(Func<bool> done, float seconds)
+	{
+		for (var i = 0; i < seconds * 50 && !done(); i++)
+			Player.Frames(1);
+		return done();
+	}
+
+	/// <summary>Paints with the button held through every cell from corner to corner, as a hand drags.</summary>
+	public void Drag(params int[] p)
+	{
+		Type($"cell {p[0]} {p[1]}", "press");
+		for (var i = 2; i < p.Length; i += 2)
+			for (int x = p[i - 2], y = p[i - 1]; x != p[i] || y != p[i + 1];)
+			{
+				x += Math.Sign(p[i] - x);
+				y += Math.Sign(p[i + 1] - y);
+				Type($"cell {x} {y}");
+			}
+		Type("lift");
+	}
+
 	/// <summary>What the screen shows now: the active texts, one a line.</summary>
 	public string Screen() { return Type("show"); }
 

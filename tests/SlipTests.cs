@@ -7,24 +7,10 @@ using Xunit;
 /// <summary>Plain slips that gave a wrong result, each shown through the job it spoiled.</summary>
 public class SlipTests
 {
-	private static Play Begun(string scene = "level_1_2")
-	{
-		var play = Play.Scene(scene);
-		play.Type("wait 1", "click BeginButton", "wait 1");
-		return play;
-	}
-
-	private static void WaitUntil(Play play, Func<bool> done)
-	{
-		for (var i = 0; i < 10000 && !done(); i++)
-			play.Type("wait 0.02");
-		Assert.True(done());
-	}
-
 	[Fact]
 	public void SpeedUpFromPauseGoesToNormalSpeed()
 	{
-		var play = Begun();
+		var play = Play.Begin();
 		play.Type("key Space", "key Equals");
 		Assert.False(The.Game.Paused);
 		Assert.Equal(1, The.Game.SpeedMultiplier);
@@ -35,10 +21,10 @@ public class SlipTests
 	[Fact]
 	public void ReversedTrainStandsWhereItStood()
 	{
-		var play = Begun();
+		var play = Play.Begin();
 		// Yellow's exit up to Red's; Yellow's train is the first to wait.
 		play.Type("click BuildButton", "cell 15 14", "press", "cell 15 11", "cell 15 8", "cell 15 5", "lift", "wait 3", "key Q");
-		WaitUntil(play, () => The.Game.Departators.Any(d => d.TrainWaiting));
+		Assert.True(play.Until(() => The.Game.Departators.Any(d => d.TrainWaiting), 200));
 		play.Type("click CityButton 4", "wait 8", "click StopTrainButton", "wait 3");
 		var train = The.Game.Trains.Single();
 		var tail = train.Next;
@@ -51,7 +37,7 @@ public class SlipTests
 	[Fact]
 	public void ErasingACellRemovesAndChargesEveryObjectOnIt()
 	{
-		var play = Begun();
+		var play = Play.Begin();
 		for (var i = 0; i < 2; i++)
 		{
 			var bush = new GameObject("Bush");
@@ -66,7 +52,7 @@ public class SlipTests
 	[Fact]
 	public void BuildModeFallsBackToControlAfterTenIdleSeconds()
 	{
-		var play = Begun();
+		var play = Play.Begin();
 		play.Type("click BuildButton", "wait 12");
 		Assert.Equal(InteractionMode.PathControl, The.Game.InteractionMode);
 	}
@@ -74,10 +60,10 @@ public class SlipTests
 	[Fact]
 	public void TutorialArrowShownFromItsOffBlinkDoesNotThrow()
 	{
-		var play = Begun("level_1_1");
+		var play = Play.Begin("level_1_1");
 		// In build mode when the first step comes, so the blinking arrow is not made yet.
 		play.Type("click BuildButton");
-		WaitUntil(play, () => The.Game.LevelTime > 3.2f && The.Game.LevelTime % 1f > 0.75f);
+		Assert.True(play.Until(() => The.Game.LevelTime > 3.2f && The.Game.LevelTime % 1f > 0.75f, 200));
 		Assert.Contains("TutorialText", play.Screen());
 		var exceptions = new List<string>();
 		Application.LogCallback log = (message, trace, type) => { if (type == LogType.Exception) exceptions.Add(message + trace); };
@@ -92,7 +78,7 @@ public class SlipTests
 	[InlineData("QuitButton")]
 	public void EscapeOpensTheMenuInTheNextLevel(string button)
 	{
-		var play = Begun();
+		var play = Play.Begin();
 		play.Type("key Escape", "wait 1", "click " + button, "wait 1");
 		play = Play.Again("level_1_2");
 		play.Type("wait 1", "click BeginButton", "wait 1", "key Escape", "wait 1");
@@ -103,9 +89,9 @@ public class SlipTests
 	[Fact]
 	public void BombsHangWhilePaused()
 	{
-		var play = Begun("level_3_4");
+		var play = Play.Begin("level_3_4");
 		play.Type("click BuildButton", "cell 6 5", "press", "cell 6 8", "cell 6 11", "lift", "wait 3", "key Q", "key Alpha4");
-		WaitUntil(play, () => Play.All<WWIBomb>().Any());
+		Assert.True(play.Until(() => Play.All<WWIBomb>().Any(), 200));
 		var bomb = Play.All<WWIBomb>().Single();
 		play.Type("key Space");
 		var at = bomb.transform.position;

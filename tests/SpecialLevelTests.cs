@@ -10,37 +10,16 @@ public class SpecialLevelTests
 
 	private static bool Shown(string name) { return EngineLoop.Objects.Any(o => o.name == name); }
 
-	/// <summary>Runs frames a tenth of a second at a time until done holds, for at most max seconds.</summary>
-	private static void Until(Play play, System.Func<bool> done, float max = 60)
-	{
-		for (var t = 0f; t < max && !done(); t += 0.1f)
-			play.Type("wait 0.1");
-	}
-
 	/// <summary>Clicks the icon of the first depot with a train waiting (the icons are made in depot order).</summary>
 	private static void Dispatch(Play play)
 	{
 		play.Type("click CityButton " + (The.Game.Departators.FindIndex(d => d.TrainWaiting) + 1));
 	}
 
-	/// <summary>Paints with the button held through every cell from corner to corner, as a hand drags.</summary>
-	private static void Drag(Play play, params int[] p)
-	{
-		play.Type($"cell {p[0]} {p[1]}", "press");
-		for (var i = 2; i < p.Length; i += 2)
-			for (int x = p[i - 2], y = p[i - 1]; x != p[i] || y != p[i + 1];)
-			{
-				x += System.Math.Sign(p[i] - x);
-				y += System.Math.Sign(p[i + 1] - y);
-				play.Type($"cell {x} {y}");
-			}
-		play.Type("lift");
-	}
-
 	/// <summary>Plays until the screen shows the text, for at most max seconds.</summary>
 	private static void Awaits(Play play, string text, float max)
 	{
-		Until(play, () => play.Screen().Contains(text), max);
+		play.Until(() => play.Screen().Contains(text), max);
 		Assert.Contains(text, play.Screen());
 	}
 
@@ -60,12 +39,12 @@ public class SpecialLevelTests
 		Assert.NotEqual(along, pointer.position);
 
 		// Red's track to Navy's, then Yellow's to Red's track: trains leave the depots on them.
-		Drag(play, 6, 5, 6, 6, 7, 7, 14, 7, 15, 6, 15, 5);
+		play.Drag(6, 5, 6, 6, 7, 7, 14, 7, 15, 6, 15, 5);
 		play.Type("wait 0.5");
 		Assert.DoesNotContain("TutorialText", play.Screen());
 		play.Type("wait 5");
 		Assert.Contains("TutorialText: Track construction", play.Screen());
-		Drag(play, 23, 14, 23, 13, 22, 12, 12, 12, 7, 7);
+		play.Drag(23, 14, 23, 13, 22, 12, 12, 12, 7, 7);
 		play.Type("wait 6");
 		Assert.Contains("TutorialText: Create junctions", play.Screen());
 		play.Type("click CloseButton");
@@ -91,18 +70,18 @@ public class SpecialLevelTests
 		Awaits(play, "TutorialText: For a fee, you can send a train out early.", 15);
 		// A year end leaves the step to the player: the arrow still blinks on the add-train button.
 		var year = (int)The.Game.Year;
-		Until(play, () => The.Game.Year > year + 1.1f, 20);
-		Until(play, () => pointer.gameObject.activeSelf, 1);
+		play.Until(() => The.Game.Year > year + 1.1f, 20);
+		play.Until(() => pointer.gameObject.activeSelf, 1);
 		Assert.Equal(GameObject.Find("AddTrainButton").transform.position, pointer.position);
 		Assert.True(pointer.gameObject.activeSelf);
 
 		// A train is bought for a depot with none waiting; then the hints come.
 		Dispatch(play);
 		play.Type("click AddTrainButton");
-		Until(play, () => pointer.gameObject.activeSelf, 1);
+		play.Until(() => pointer.gameObject.activeSelf, 1);
 		Assert.False(pointer.gameObject.activeSelf);
 		Assert.DoesNotMatch("text: ", play.Screen());
-		Until(play, () => play.Screen().Contains("text: "), 20);
+		play.Until(() => play.Screen().Contains("text: "), 20);
 		Assert.Matches("text: (Train standing by|Get the train to)", play.Screen());
 	}
 
@@ -136,9 +115,9 @@ public class SpecialLevelTests
 		play.Type("key Alpha4", "wait 50");
 		Assert.False(Shown("Plane(Clone)"));
 
-		Until(play, () => Shown("Plane(Clone)"));
+		play.Until(() => Shown("Plane(Clone)"), 60);
 		Assert.True(The.Game.Year >= 1939);
-		Until(play, () => Play.All<WWIBomb>().Any());
+		play.Until(() => Play.All<WWIBomb>().Any(), 60);
 		var bomb = Play.All<WWIBomb>().Single();
 		Assert.Contains(bomb.target, painted);
 		play.Type("wait 0.5");
@@ -178,7 +157,7 @@ public class SpecialLevelTests
 		var play = Play.Scene("level_3_5");
 		play.Type("wait 1", "click BeginButton", "key Alpha4", "wait 36");
 		Assert.False(The.Game.Ended);
-		Until(play, () => The.Game.Ended, 10);
+		play.Until(() => The.Game.Ended, 10);
 		Assert.Contains(The.Game.Trains, t => t.SpecialTrainId != 0 && t.Crashed);
 		Assert.Contains("Message: The special train crashed.", play.Screen());
 	}
@@ -210,23 +189,23 @@ public class SpecialLevelTests
 		var play = Play.Scene("level_4_5");
 		var level = Play.All<MegatrainLevel>().Single();
 		play.Type("wait 1", "click BeginButton");
-		Until(play, () => The.Game.Departators.Any(d => d.TrainWaiting));
+		play.Until(() => The.Game.Departators.Any(d => d.TrainWaiting), 60);
 		var depot = The.Game.Departators.First(d => d.TrainWaiting);
 		var exit = CellOf(depot).Y + (depot.GetComponent<CellAligned>().direction == CellAligned.FacadeDirection.North ? 1 : -1);
 		play.Type("click BuildButton", "cell " + CellOf(depot).X + " " + exit, "press", "cell 1 10", "lift", "wait 2", "click ControlButton");
 		Dispatch(play);
 		var train = The.Game.Trains.Single();
 		var edge = The.Game.World.GetCell(1, 10);
-		Until(play, () => CellOf(train) == edge);
-		Until(play, () => (train.Dir & (Dir.Left | Dir.UpLeft | Dir.DownLeft)) == 0, 2);
+		play.Until(() => CellOf(train) == edge, 60);
+		play.Until(() => (train.Dir & (Dir.Left | Dir.UpLeft | Dir.DownLeft)) == 0, 2);
 		Assert.False(train.Crashed);
 		Assert.Contains(train.AffectedCells, c => c.Y == 10);
 		play.Type("click StopTrainButton");
 
-		Until(play, () => train.Crashed || The.Game.Year >= 2004.3f, 100);
+		play.Until(() => train.Crashed || The.Game.Year >= 2004.3f, 100);
 		Assert.True(The.Game.Year > 2004);
 		Assert.True(train.Crashed && The.Game.MegatrainCrash);
-		Until(play, () => The.Game.Year >= 2007.8f, 100);
+		play.Until(() => The.Game.Year >= 2007.8f, 100);
 		Assert.True(level.notifier.image.gameObject.activeSelf);
 	}
 
