@@ -282,17 +282,28 @@ public static class LevelScene
 		return bar;
 	}
 
+	/// <summary>A dialog prefab: the shader that dims the screen, and the window.</summary>
+	private static T Dialog<T>(out RectTransform window) where T : Component
+	{
+		var dialog = Ui<T>(typeof(T).Name, null);
+		Ui<Image>("Shader", dialog.transform);
+		window = Ui("Window", dialog.transform).GetComponent<RectTransform>();
+		return dialog;
+	}
+
+	private static List<Text> Title(Transform window) { return new List<Text> { Text("Title", window, 0, 300) }; }
+
+	private static List<Text> Objective(Transform window, int i) { return new List<Text> { Text("Objective" + i, window, 0, 200 - 50 * i) }; }
+
 	private static ObjectivesDialog ObjectivesDialog()
 	{
-		var dialog = Ui<ObjectivesDialog>("ObjectivesDialog", null);
-		Ui<Image>("Shader", dialog.transform);
-		dialog.rootTransform = Ui("Window", dialog.transform).GetComponent<RectTransform>();
-		var w = dialog.rootTransform.transform;
-		dialog.title = new List<Text> { Text("Title", w, 0, 300) };
+		var dialog = Dialog<ObjectivesDialog>(out var w);
+		dialog.rootTransform = w;
+		dialog.title = Title(w);
 		dialog.levelName = Text("LevelName", w, 0, 250);
-		dialog.text1 = new List<Text> { Text("Objective1", w, 0, 150) };
-		dialog.text2 = new List<Text> { Text("Objective2", w, 0, 100) };
-		dialog.text3 = new List<Text> { Text("Objective3", w, 0, 50) };
+		dialog.text1 = Objective(w, 1);
+		dialog.text2 = Objective(w, 2);
+		dialog.text3 = Objective(w, 3);
 		dialog.beginButtonText = new List<Text> { Text("Text", Button("BeginButton", w, dialog, "BeginButtonClick", 0, -200).transform) };
 		Fill(dialog);
 		return dialog;
@@ -300,14 +311,12 @@ public static class LevelScene
 
 	private static VictoryDialog VictoryDialog()
 	{
-		var dialog = Ui<VictoryDialog>("VictoryDialog", null);
-		Ui<Image>("Shader", dialog.transform);
-		dialog.rootTransform = Ui("Window", dialog.transform).GetComponent<RectTransform>();
-		var w = dialog.rootTransform.transform;
-		dialog.title = new List<Text> { Text("Title", w, 0, 300) };
-		dialog.text1 = new List<Text> { Text("Objective1", w, 0, 150) };
-		dialog.text2 = new List<Text> { Text("Objective2", w, 0, 100) };
-		dialog.text3 = new List<Text> { Text("Objective3", w, 0, 50) };
+		var dialog = Dialog<VictoryDialog>(out var w);
+		dialog.rootTransform = w;
+		dialog.title = Title(w);
+		dialog.text1 = Objective(w, 1);
+		dialog.text2 = Objective(w, 2);
+		dialog.text3 = Objective(w, 3);
 		dialog.continueButton = Button("ContinueButton", w, dialog, "ContinueButtonClick", -200, -200);
 		Button("RestartButton", w, dialog, "RestartButtonClick", 0, -200);
 		dialog.finishButtonText = new List<Text> { Text("Text", Button("FinishButton", w, dialog, "FinishButtonClick", 200, -200).transform) };
@@ -317,11 +326,9 @@ public static class LevelScene
 
 	private static DefeatDialog DefeatDialog()
 	{
-		var dialog = Ui<DefeatDialog>("DefeatDialog", null);
-		Ui<Image>("Shader", dialog.transform);
-		dialog.rootTransform = Ui("Window", dialog.transform).GetComponent<RectTransform>();
-		var w = dialog.rootTransform.transform;
-		dialog.title = new List<Text> { Text("Title", w, 0, 300) };
+		var dialog = Dialog<DefeatDialog>(out var w);
+		dialog.rootTransform = w;
+		dialog.title = Title(w);
 		dialog.message = new List<Text> { Text("Message", w, 0, 150) };
 		dialog.finishButtonText = new List<Text> { Text("Text", Button("RestartButton", w, dialog, "RestartButtonClick", -100, -200).transform) };
 		Button("ExitButton", w, dialog, "ExitButtonClick", 100, -200);
@@ -331,10 +338,9 @@ public static class LevelScene
 
 	private static MenuDialog MenuDialog()
 	{
-		var dialog = Ui<MenuDialog>("MenuDialog", null);
-		dialog.shader = Ui<Image>("Shader", dialog.transform);
-		dialog.rootTransform = Ui("Window", dialog.transform).GetComponent<RectTransform>();
-		var w = dialog.rootTransform.transform;
+		var dialog = Dialog<MenuDialog>(out var w);
+		dialog.shader = dialog.transform.Find("Shader").GetComponent<Image>();
+		dialog.rootTransform = w;
 		Button("ContinueButton", w, dialog, "OnCloseButtonClick", 0, 100);
 		Button("RestartButton", w, dialog, "OnRestartButtonClick", 0, 50);
 		Button("SettingsButton", w, dialog, "OnSettingsButtonClick", 0, 0);
