@@ -182,6 +182,7 @@ public static class SpecialLevels
 		var river = Obj("River", null, CellCentre(3, 10));
 		var reducer = river.AddComponent<WaterReducer>();
 		reducer.water = Obj<Water>("Water", river.transform);
+		reducer.water.GetComponent<Renderer>().material.SetVector("WaveSpeed", new Vector4(1, 1, -1, -1));
 		reducer.planes = new[] { Obj("WaterPlane0", river.transform), Obj("WaterPlane1", river.transform) };
 		river.AddComponent<MeshRenderer>();
 		river.AddComponent<ScrollTexture>().speed = new Vector2(0.001f, 0);
