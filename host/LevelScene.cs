@@ -95,7 +95,9 @@ public static class LevelScene
 		};
 		Obj<DelayedCityObjectSheduler>("DelayedObjectSheduler");
 
-		var depots = colours.Split(' ').Select((c, i) => Depot((Depot.DepotColor)Enum.Parse(typeof(Depot.DepotColor), c), _depotPlaces[i])).ToList();
+		var places = 0;
+		foreach (var colour in colours.Split(' '))
+			Depot((Depot.DepotColor)Enum.Parse(typeof(Depot.DepotColor), colour), _depotPlaces[places++]);
 		foreach (var (x, y) in new[] { (10, 9), (12, 11), (20, 8), (3, 10), (26, 12) })
 			House("Building", 1700, 3000, 500).transform.position = CellCentre(x, y);
 
@@ -123,21 +125,19 @@ public static class LevelScene
 		return city;
 	}
 
-	private static Depot Depot(Depot.DepotColor colour, (int x, int y, CellAligned.FacadeDirection dir) place)
+	private static void Depot(Depot.DepotColor colour, (int x, int y, CellAligned.FacadeDirection dir) place)
 	{
 		var go = Obj("Depot" + colour);
-		var departator = go.AddComponent<Departator>();
+		go.AddComponent<Departator>();
 		var aligned = go.GetComponent<CellAligned>();
 		aligned.height = 2;
 		aligned.direction = place.dir;
 		aligned.slightlyRotated = false;
-		var depot = go.GetComponent<Depot>();
-		depot.color = colour;
+		go.GetComponent<Depot>().color = colour;
 		// Placing snaps a two-cell depot onto a cell border: a small correction toward the facade keeps
 		// it just off, so that its track cells have no tie.
 		aligned.positionCorrection = new Vector3(0, 0, place.dir == CellAligned.FacadeDirection.North ? 0.1f : -0.1f);
 		go.transform.position = CellCentre(place.x, place.y);
-		return depot;
 	}
 
 	/// <summary>The train, wagon, rail, effect and material prefabs, in the order the code indexes them.</summary>
