@@ -46,6 +46,14 @@ public static class Build
 		return Ui<Text>(name, parent, x, y);
 	}
 
+	/// <summary>A text that shows the Locale entry of this key, named after it unless named otherwise.</summary>
+	public static Localize Label(string key, Transform parent, float x, float y, string name = null)
+	{
+		var label = Text(name ?? key, parent, x, y).gameObject.AddComponent<Localize>();
+		label.text = key;
+		return label;
+	}
+
 	/// <summary>A button with its image, its click wired to target's method by name.</summary>
 	public static Button Button(string name, Transform parent, UnityEngine.Object target, string method, float x = 0, float y = 0)
 	{

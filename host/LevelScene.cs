@@ -238,10 +238,13 @@ public static class LevelScene
 
 	private static ToolBar Toolbar(Transform parent)
 	{
-		var bar = Ui<ToolBar>("Toolbar", parent, 0, -500);
+		// Along the top of the screen: tooltips hang below it, and the receipt drops from it.
+		var bar = Ui<ToolBar>("Toolbar", parent, 0, 500);
 		var t = bar.transform;
 		bar.leftPanel = Ui("LeftPanel", t, -700).GetComponent<RectTransform>();
 		bar.rightPanel = Ui("RightPanel", t, 700).GetComponent<RectTransform>();
+		// Each panel is as wide as the screen, so that Hide, which slides it by its width, takes it off the screen.
+		bar.leftPanel.sizeDelta = bar.rightPanel.sizeDelta = new Vector2(Screen.width, 100);
 		var left = bar.leftPanel.transform;
 		var right = bar.rightPanel.transform;
 		bar.controlButton = new List<Button> { Button("ControlButton", left, bar, "ControlButtonClick", -860) };
@@ -271,10 +274,16 @@ public static class LevelScene
 		bar.speedX4 = Toggle("SpeedX4", right, bar, "SpeedX4ButtonClick", true);
 		bar.timeSlider = Slider("TimeSlider", right, bar, "TimeSliderValueChanged");
 		bar.timeLabel = new List<Text> { Text("Year", right) };
-		bar.bonusPanel = Ui("BonusPanel", t).GetComponent<RectTransform>();
+		// The objectives stand by the screen's right edge; their notices slide out over it.
+		bar.bonusPanel = Ui("BonusPanel", t, Screen.width / 2f - 50, -440).GetComponent<RectTransform>();
 		bar.bonusInfos = Enumerable.Range(1, 3).Select(i =>
 		{
 			var info = Ui<SideScreenBonusInfo>("Objective" + i, bar.bonusPanel, 0, -60 * i);
+			info.notifierBackground = Ui<Image>("notifierBackground", info.transform);
+			info.notifierText = Text("notifierText", info.notifierBackground.transform);
+			var pointer = info.gameObject.AddComponent<EventTrigger>();
+			pointer.triggers.Add(Entry(EventTriggerType.PointerEnter, info, "OnPointerEnter"));
+			pointer.triggers.Add(Entry(EventTriggerType.PointerExit, info, "OnPointerExit"));
 			Fill(info);
 			return info;
 		}).ToList();
@@ -341,10 +350,10 @@ public static class LevelScene
 		var dialog = Dialog<MenuDialog>(out var w);
 		dialog.shader = dialog.transform.Find("Shader").GetComponent<Image>();
 		dialog.rootTransform = w;
-		Button("ContinueButton", w, dialog, "OnCloseButtonClick", 0, 100);
-		Button("RestartButton", w, dialog, "OnRestartButtonClick", 0, 50);
-		Button("SettingsButton", w, dialog, "OnSettingsButtonClick", 0, 0);
-		Button("QuitButton", w, dialog, "OnQuitButtonClick", 0, -50);
+		Label("Continue", Button("ContinueButton", w, dialog, "OnCloseButtonClick", 0, 100).transform, 0, 0);
+		Label("Restart", Button("RestartButton", w, dialog, "OnRestartButtonClick", 0, 50).transform, 0, 0);
+		Label("Settings", Button("SettingsButton", w, dialog, "OnSettingsButtonClick", 0, 0).transform, 0, 0);
+		Label("Quit", Button("QuitButton", w, dialog, "OnQuitButtonClick", 0, -50).transform, 0, 0);
 		return dialog;
 	}
 
@@ -354,6 +363,7 @@ public static class LevelScene
 		ui.pauseButton = Button("StopTrainButton", ui.transform, ui, "PauseClick");
 		ui.resumeButton = Button("ResumeTrainButton", ui.transform, ui, "ResumeClick");
 		ui.reverseButton = Button("ReverseTrainButton", ui.transform, ui, "ReverseClick");
+		ColourSprites(ui);
 		Fill(ui);
 		return ui;
 	}
@@ -373,7 +383,22 @@ public static class LevelScene
 		// Five seconds at the 12 frames a second that CityUI plays it at.
 		counter.frames = Sprites("Count", 60).ToList();
 		counter.framesPerSecond = 12;
+		ColourSprites(ui);
 		Fill(ui);
 		return ui;
+	}
+
+	/// <summary>
+	/// Blank sprites named after the depot colour they stand for in each of the icon's sprite lists:
+	/// one a colour in colour order, or in a colour's own list (buttonSpritesRed ...) six of that colour.
+	/// </summary>
+	private static void ColourSprites(Component icon)
+	{
+		foreach (var f in icon.GetType().GetFields().Where(f => f.FieldType == typeof(List<Sprite>)))
+		{
+			var own = f.Name.StartsWith("buttonSprites") ? f.Name.Substring("buttonSprites".Length) : null;
+			var names = own != null ? Enumerable.Repeat(own, 6) : Enum.GetNames(typeof(Depot.DepotColor));
+			f.SetValue(icon, names.Select(n => new Sprite { name = n }).ToList());
+		}
 	}
 }

@@ -100,14 +100,6 @@ public static class OptionsScene
 		return panel;
 	}
 
-	/// <summary>A text that shows the Locale entry of this key, named after it unless named otherwise.</summary>
-	private static Localize Label(string key, Transform parent, float x, float y, string name = null)
-	{
-		var label = Text(name ?? key, parent, x, y).gameObject.AddComponent<Localize>();
-		label.text = key;
-		return label;
-	}
-
 	private static T At<T>(T control, float x, float y) where T : Component
 	{
 		control.transform.localPosition = new Vector3(x, y, 0);

@@ -177,12 +177,32 @@ public class Player
 		return true;
 	}
 
-	/// <summary>Every active text on screen (not fully transparent), top to bottom.</summary>
+	/// <summary>
+	/// What lies on the screen, top to bottom: every active text (not fully transparent), and each
+	/// depot's and train's icon with the colour that its sprite stands for and its depot's or train's cell.
+	/// </summary>
 	private void Show()
 	{
-		var texts = Scene<Text>().Where(t => t.enabled && t.color.a > 0 && !string.IsNullOrEmpty(t.text))
-			.OrderByDescending(t => Mathf.Round(t.transform.position.y)).ThenBy(t => t.transform.position.x);
-		foreach (var text in texts)
-			_out.WriteLine(text.name + ": " + text.text.Replace("\n", " / "));
+		var lines = Scene<Text>().Where(t => t.enabled && t.color.a > 0 && !string.IsNullOrEmpty(t.text))
+			.Select(t => (t.transform, text: t.text.Replace("\n", " / ")))
+			.Concat(Scene<CityUI>().Select(c => (c.transform, text: Icon(c.cityButton, c.Departator))))
+			.Concat(Scene<TrainUI>().Select(t => (t.transform, text: Icon(t.pauseButton, t.Train))))
+			.Where(l => OnScreen(l.transform))
+			.OrderByDescending(l => Mathf.Round(l.transform.position.y)).ThenBy(l => l.transform.position.x);
+		foreach (var (transform, text) in lines)
+			_out.WriteLine(transform.name + ": " + text);
+	}
+
+	private static string Icon(Button button, Component of)
+	{
+		var cell = The.Game.World.GetCellAtPoint(of.transform.position);
+		return button.image.sprite.name + " at " + cell.X + "," + cell.Y;
+	}
+
+	/// <summary>Whether it lies on the screen: the screen UI by its pixel position, texts on 3D objects (the menu's marks) as the camera sees them.</summary>
+	private static bool OnScreen(Transform t)
+	{
+		var p = t.root is RectTransform ? t.position : Camera.main.WorldToScreenPoint(t.position);
+		return p.x >= 0 && p.x <= Screen.width && p.y >= 0 && p.y <= Screen.height;
 	}
 }

@@ -235,5 +235,6 @@ public static class SpecialLevels
 		yamato.destinations = new[] { DepotOf("Red"), DepotOf("Navy"), DepotOf("Yellow") };
 		yamato.trainSpawnYears = new[] { 1903f, 1906f, 1909f, 1912f, 1915f, 1918f };
 		yamato.trainNotifier = Notifier("TimetableNotifier", Width - 2, 10);
+		yamato.trainNotifier.reverseCellAligned = yamato.startCell;
 	}
 }

@@ -77,13 +77,13 @@ public class LevelRulesTests
 	public void PointingAtAToolbarButtonShowsItsTooltipWithItsKeyAfterTheDelay()
 	{
 		var play = Begin();
-		play.Type("wait 2", "mouse 200 40", "wait 0.5");
+		play.Type("wait 2", "mouse 200 1040", "wait 0.5");
 		Assert.DoesNotContain("Build mode", play.Screen());
 		play.Type("wait 0.5");
 		Assert.Contains("text: Build mode [W]", play.Screen());
 		play.Type("mouse 600 600");
 		Assert.DoesNotContain("Build mode", play.Screen());
-		play.Type("mouse 100 40", "wait 0.5", "mouse 600 600", "wait 1");
+		play.Type("mouse 100 1040", "wait 0.5", "mouse 600 600", "wait 1");
 		Assert.DoesNotContain("Switch mode", play.Screen());
 	}
 
@@ -127,7 +127,7 @@ public class LevelRulesTests
 	{
 		var play = Begin();
 		The.Game.Money.Set(500);
-		play.Type("wait 16");
+		play.Type("wait 17");
 		var screen = play.Screen();
 		Assert.Contains("Title: Mission failed", screen);
 		Assert.Contains("Message: You are bankrupt.", screen);
@@ -145,6 +145,7 @@ public class LevelRulesTests
 		var play = Begin();
 		play.Type("wait 2", "key Escape", "wait 1");
 		Assert.True(MenuDialog.Visible && The.Game.Paused);
+		Assert.Contains("Continue: Continue\nRestart: Restart\nSettings: Settings\nQuit: Quit", play.Screen().Replace("\r", ""));
 		play.Type("click ContinueButton", "wait 1");
 		Assert.False(MenuDialog.Visible || The.Game.Paused);
 
@@ -168,11 +169,17 @@ public class LevelRulesTests
 		play.Type("click BuildButton", "cell 6 5", "press", "cell 6 6", "cell 15 5", "lift", "wait 3", "click ControlButton", "wait 3", "click AddTrainButton", "wait 1");
 		var infos = UIRoot.instance.toolbar.bonusInfos;
 		Assert.EndsWith("0 / 2", infos[0].label.text);
-		Assert.EndsWith("3000 / 5000", infos[2].label.text);
+		// Pointing at an objective by the screen's right edge shows its progress.
+		Assert.Contains("label: Spend at least $5000. / 3000 / 5000", play.Type("mouse 1870 420", "wait 1", "show"));
+		Assert.DoesNotContain("label:", play.Type("mouse 960 540", "wait 1", "show"));
 		Assert.Equal("Progress17", infos[2].progress.sprite.name);
 
-		// The added train goes to Blue and comes in at Red; two taxes make the spending.
-		play.Type("click CityButton 1", "wait 24");
+		// The added train goes to Blue and comes in at Red; two taxes make the spending. A notice
+		// slides in, stays, and slides out beyond the edge.
+		play.Type("click CityButton 1");
+		Assert.True(play.Until(() => play.Screen().Contains("notifierText: Achieved"), 24));
+		play.Type("wait 3");
+		Assert.DoesNotContain("notifierText: Achieved", play.Screen());
 		Assert.Equal(new[] { "Failed", "Achieved" }, new[] { infos[1].notifierText.text, infos[2].notifierText.text });
 		Assert.Equal(new[] { false, false, true }, The.Game.LevelBonuses.Select(b => b.Passed));
 	}

@@ -87,12 +87,14 @@ public class LevelTests
 		Assert.Equal(InteractionMode.PathControl, The.Game.InteractionMode);
 		var toolbar = UIRoot.instance.toolbar.leftPanel;
 		Assert.True(toolbar.anchoredPosition.x < 0);
+		Assert.DoesNotContain("Money:", screen);
 		var camera = Camera.main.transform.position;
 
 		play.Type("click BeginButton", "wait 2", "key W");
 		Assert.False(The.Game.Paused);
 		Assert.Empty(Play.All<ObjectivesDialog>());
 		Assert.Equal(0, toolbar.anchoredPosition.x, 3);
+		Assert.Contains("Money: $30\u00a0000", play.Screen());
 		Assert.NotEqual(camera, Camera.main.transform.position);
 		Assert.Equal(InteractionMode.RailPainting, The.Game.InteractionMode);
 	}
@@ -122,11 +124,15 @@ public class LevelTests
 		play.Type("wait 28");
 		Assert.DoesNotContain(The.Game.Departators, d => d.TrainWaiting);
 		var (from, to) = FirstTrainRouted(play);
-		Assert.Contains("Reward: $", play.Screen());
+		var screen = play.Screen();
+		Assert.Contains("Reward: $", screen);
+		Assert.Contains("CityIcon(Clone): Blue at 23,15", screen);
 		Assert.Empty(The.Game.Trains);
 
 		play.Type(Dispatch(from));
 		var train = Assert.Single(The.Game.Trains);
+		var at = The.Game.World.GetCellAtPoint(train.transform.position);
+		Assert.Contains($"TrainIcon(Clone): {to.GetComponent<Depot>().color} at {at.X},{at.Y}", play.Screen());
 		Assert.Equal(0, train.TypeIndex);
 		Assert.Equal((1000 + 1000 * train.Vagons.Count()) * Pair(Factors, from, to), train.descriptor.reward, 1);
 		var cells = new List<Cell> { The.Game.World.GetCellAtPoint(train.transform.position) };
@@ -284,7 +290,8 @@ public class LevelTests
 	public void ErasingPaysTheObjectsRefundsTheRailsAndPlaysTheBulldozer()
 	{
 		var play = Play.Begin();
-		play.Type("click DestroyButton", "cell 10 9", "press", "lift");
+		Assert.Contains("Text: -$500", play.Type("click DestroyButton", "cell 10 9", "show"));
+		play.Type("press", "lift");
 		Assert.Equal(30000 - 500, The.Game.Money.Value);
 		Assert.Empty(Cell(10, 9).deletables);
 		Assert.Contains(EngineLoop.Objects, o => o.name.StartsWith("Bulldozer"));
@@ -292,7 +299,8 @@ public class LevelTests
 		Drag(play, 15, 5, 15, 8);
 		play.Type("wait 3");
 		var money = The.Game.Money.Value;
-		play.Type("key E", "cell 15 7", "press", "lift");
+		Assert.Contains("Text: $+170", play.Type("key E", "cell 15 7", "show"));
+		play.Type("press", "lift");
 		Assert.Equal(money + 170, The.Game.Money.Value);
 		Assert.Equal(0, Cell(15, 7).RailPair.Mask);
 	}

@@ -117,6 +117,18 @@ public class SettingsTests
 	}
 
 	[Fact]
+	public void WhatTheGameSetsWithoutSavingIsWrittenWhenItsProcessEnds()
+	{
+		var file = Path.Combine(Path.GetTempPath(), "tests-exit-playerprefs-" + Environment.ProcessId + ".json");
+		File.Delete(file);
+		var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Tests.dll")) { UseShellExecute = false };
+		start.Environment["PLAYERPREFS_FILE"] = file;
+		using (var run = Process.Start(start))
+			Assert.True(run.WaitForExit(60000), "the run did not end");
+		Assert.Contains("unity-plus-error-reporter-user-id", File.ReadAllText(file));
+	}
+
+	[Fact]
 	public void StatsAndAchievementsOfAPlayedLevelReachTheService()
 	{
 		var before = Stats();
@@ -258,5 +270,17 @@ public class SettingsTests
 		var output = host.StandardOutput.ReadToEndAsync();
 		Assert.True(host.WaitForExit(60000), "the host did not end");
 		return output.Result;
+	}
+}
+
+/// <summary>
+/// The tests' own program, which a test runs as a process of its own: the error reporter, started
+/// as the game's start would, sets its user id without saving it, and the process ends.
+/// </summary>
+public static class ReporterRun
+{
+	public static void Main()
+	{
+		ErrorReporter.Init("http://localhost/", "Trains", "test", logTypes: new LogType[0]);
 	}
 }

@@ -159,6 +159,7 @@ public class SpecialLevelTests
 		Assert.False(The.Game.Ended);
 		play.Until(() => The.Game.Ended, 10);
 		Assert.Contains(The.Game.Trains, t => t.SpecialTrainId != 0 && t.Crashed);
+		play.Type("wait 1");
 		Assert.Contains("Message: The special train crashed.", play.Screen());
 	}
 
@@ -181,6 +182,25 @@ public class SpecialLevelTests
 		Assert.Contains(train.Destination, yamato.destinations);
 		play.Type("wait 8");
 		Assert.True(station.IsPlaying("Clip0"));
+	}
+
+	[Fact]
+	public void TimetabledTrainSentOnFromAnotherDepotIsTurnedBackAtTheEastEdge()
+	{
+		var play = Play.Scene("level_4_6");
+		play.Type("wait 1", "click BeginButton", "wait 1", "click BuildButton");
+		// The timetable's track west, then down to Navy's rail end.
+		play.Drag(28, 10, 24, 10, 23, 11, 23, 14);
+		play.Type("wait 3", "click ControlButton", "key Alpha4");
+		play.Until(() => The.Game.Trains.Any(), 30);
+		var train = The.Game.Trains.Single(t => t.Vagons.Contains(VagonType.PassengerJap4));
+		Assert.NotEqual(Depot.DepotColor.Navy, train.Destination.color);
+		Assert.True(play.Until(() => CellOf(train).Y == 15, 10));
+		// Sent on, it runs east to the edge's track and comes back from it.
+		Assert.True(play.Until(() => CellOf(train).X == 28, 10));
+		Assert.True(play.Until(() => CellOf(train).X < 26, 5));
+		Assert.Contains(train, The.Game.Trains);
+		Assert.False(train.Crashed);
 	}
 
 	[Fact]

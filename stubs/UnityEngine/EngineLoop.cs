@@ -19,6 +19,9 @@ namespace UnityEngine
 		private static int _assetScopes, _loading;
 		private static readonly List<Component> _toAwake = new List<Component>();
 
+		/// <summary>The project's script execution order: scripts of a type set here below 0 get their messages before the rest, above 0 after.</summary>
+		public static readonly Dictionary<Type, int> ExecutionOrder = new Dictionary<Type, int>();
+
 		/// <summary>While the returned scope is open, new objects are assets (prefabs): outside the scene, given no messages.</summary>
 		public static IDisposable Assets()
 		{
@@ -141,7 +144,7 @@ namespace UnityEngine
 		/// <summary>Sends the message to every running script, starting first any not yet started.</summary>
 		private static void Send(string message)
 		{
-			foreach (var c in components.ToArray())
+			foreach (var c in components.OrderBy(c => ExecutionOrder.TryGetValue(c.GetType(), out var order) ? order : 0).ToArray())
 				if (c is MonoBehaviour b && b.enabled && b.awoken && !b.destroyed && b.gameObject.activeInHierarchy)
 				{
 					Start(b);

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): PlayerPrefs, kept in one file whose path the
-// environment variable PLAYERPREFS_FILE names (playerprefs.json in the working folder if unset).
+// environment variable PLAYERPREFS_FILE names (playerprefs.json in the working folder if unset),
+// written on Save and when the process exits.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -10,6 +11,9 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		private static Dictionary<string, string> _values;
+
+		// As the engine does when the program quits, what was set is written when the process exits.
+		static PlayerPrefs() { AppDomain.CurrentDomain.ProcessExit += (sender, e) => { if (_values != null) Save(); }; }
 
 		private static string Path { get { return Environment.GetEnvironmentVariable("PLAYERPREFS_FILE") ?? "playerprefs.json"; } }
 

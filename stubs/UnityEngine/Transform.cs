@@ -17,6 +17,7 @@ namespace UnityEngine
 		public Vector3 localScale = Vector3.one;
 
 		public Transform parent { get { return _parent; } set { SetParent(value, true); } }
+		public Transform root { get { return _parent != null ? _parent.root : this; } }
 		public Transform GetChild(int index) { return children[index]; }
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
