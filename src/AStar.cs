@@ -25,15 +25,13 @@ public static class AStar
 		public int y;
 		public int heading;
 		public int cost;
-		public int steps;
 		public int parent;
 	}
 
 	/// <summary>
 	/// Returns the directions of the steps from start to goal, start left out. The first step is
-	/// one of firstSteps (any direction when it is null) and no step enters start again. With
-	/// maxSteps above 0, longer ways are not looked at. When there is no way, the result is empty,
-	/// or with closestIfBlocked the way to the reached cell nearest the goal.
+	/// one of firstSteps (any direction when it is null) and no step enters start again. When
+	/// there is no way, the result is empty.
 	/// </summary>
 	public static List<int> Find(IntPoint start, IntPoint goal, Passable passable, int maxSteps, bool closestIfBlocked, UniqueList<int> firstSteps)
 	{
@@ -42,7 +40,7 @@ public static class AStar
 		var open = new PriorityQueue<int, int>();
 		nodes.Add(new Node { x = start.x, y = start.y, heading = NoHeading, parent = -1 });
 		open.Enqueue(0, Estimate(start.x, start.y, goal));
-		int closest = 0;
+		int reached = -1;
 		while (open.Count > 0)
 		{
 			int index = open.Dequeue();
@@ -54,16 +52,8 @@ public static class AStar
 			}
 			if (node.x == goal.x && node.y == goal.y)
 			{
-				closest = index;
+				reached = index;
 				break;
-			}
-			if (Estimate(node.x, node.y, goal) < Estimate(nodes[closest].x, nodes[closest].y, goal))
-			{
-				closest = index;
-			}
-			if (maxSteps > 0 && node.steps >= maxSteps)
-			{
-				continue;
 			}
 			for (int h = 0; h < 8; h++)
 			{
@@ -101,17 +91,17 @@ public static class AStar
 					continue;
 				}
 				best[(x, y, h)] = cost;
-				nodes.Add(new Node { x = x, y = y, heading = h, cost = cost, steps = node.steps + 1, parent = index });
+				nodes.Add(new Node { x = x, y = y, heading = h, cost = cost, parent = index });
 				open.Enqueue(nodes.Count - 1, cost + Estimate(x, y, goal));
 			}
 		}
 
 		var result = new List<int>();
-		if ((nodes[closest].x != goal.x || nodes[closest].y != goal.y) && !closestIfBlocked)
+		if (reached == -1)
 		{
 			return result;
 		}
-		for (int i = closest; nodes[i].parent != -1; i = nodes[i].parent)
+		for (int i = reached; nodes[i].parent != -1; i = nodes[i].parent)
 		{
 			result.Add(1 << nodes[i].heading);
 		}

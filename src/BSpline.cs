@@ -27,14 +27,6 @@ public class BSpline
 		_length = ArcLength();
 	}
 
-	private BSpline(Vector3 p0, Vector3 p1, Vector3 p2, float length)
-	{
-		_p0 = p0;
-		_p1 = p1;
-		_p2 = p2;
-		_length = length;
-	}
-
 	/// <summary>
 	/// Arc length in world units, so a distance divided by it gives u.
 	/// </summary>
@@ -51,17 +43,11 @@ public class BSpline
 	}
 
 	/// <summary>
-	/// The unit tangent at u, pointing from p0 towards p2. Where the tangent vanishes (all points
-	/// equal, or a curve folding back on itself) the chord direction is used.
+	/// The unit tangent at u, pointing from p0 towards p2.
 	/// </summary>
 	public Vector3 GetForward(float u)
 	{
-		Vector3 d = Derivative(u);
-		if (d.x * d.x + d.y * d.y + d.z * d.z < 1e-12f)
-		{
-			d = _p2 - _p0;
-		}
-		return d.normalized;
+		return Derivative(u).normalized;
 	}
 
 	/// <summary>
@@ -69,7 +55,7 @@ public class BSpline
 	/// </summary>
 	public BSpline GetReversed()
 	{
-		return new BSpline(_p2, _p1, _p0, _length);
+		return new BSpline(_p2, _p1, _p0);
 	}
 
 	/// <summary>
@@ -84,17 +70,7 @@ public class BSpline
 
 	public override int GetHashCode()
 	{
-		HashCode hash = new HashCode();
-		hash.Add(_p0.x);
-		hash.Add(_p0.y);
-		hash.Add(_p0.z);
-		hash.Add(_p1.x);
-		hash.Add(_p1.y);
-		hash.Add(_p1.z);
-		hash.Add(_p2.x);
-		hash.Add(_p2.y);
-		hash.Add(_p2.z);
-		return hash.ToHashCode();
+		return HashCode.Combine(_p0, _p1, _p2);
 	}
 
 	private static bool Same(Vector3 a, Vector3 b)

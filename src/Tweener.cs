@@ -50,10 +50,6 @@ public static class Tweener
 
 		private void Update()
 		{
-			if (tweens.Count == 0)
-			{
-				return;
-			}
 			float deltaTime = Time.deltaTime;
 			// Callbacks may start and stop tweens, so the loop runs over a copy: tweens started now
 			// begin next frame, and stopped ones are skipped.
@@ -61,18 +57,9 @@ public static class Tweener
 			for (int i = 0; i < current.Length; i++)
 			{
 				Tween tween = current[i];
-				try
+				if (!tween.stopped && (tween.paused == null || !tween.paused()))
 				{
-					if (!tween.stopped && (tween.paused == null || !tween.paused()))
-					{
-						Tick(tween, deltaTime);
-					}
-				}
-				catch (Exception e)
-				{
-					// A failing tween is dropped, so it does not fail again every frame.
-					Remove(tween);
-					Debug.LogError(e.ToString());
+					Tick(tween, deltaTime);
 				}
 			}
 		}
@@ -110,14 +97,6 @@ public static class Tweener
 		{
 			tween.stopped = true;
 			tweens.Remove(tween);
-		}
-
-		private void OnDestroy()
-		{
-			if (ReferenceEquals(_runner, this))
-			{
-				_runner = null;
-			}
 		}
 	}
 
@@ -217,13 +196,8 @@ public static class Tweener
 
 	public static float CircEaseIn(float t)
 	{
-		return CircEaseIn(t, 0f, 1f, 1f);
-	}
-
-	public static float CircEaseIn(float t, float b, float c, float d)
-	{
-		double x = t / d;
-		return (float)(c * (1.0 - Math.Sqrt(Math.Max(0.0, 1.0 - x * x))) + b);
+		double x = t;
+		return (float)(1.0 - Math.Sqrt(Math.Max(0.0, 1.0 - x * x)));
 	}
 
 	public static float CircEaseInOut(float t, float b, float c, float d)
