@@ -170,11 +170,16 @@ public class FeatureTests
 	[Fact]
 	public void NoRailsOnUndeletableGroundAndMegarailsTakeOnlyTheirDirection()
 	{
-		// A track drawn across the cliff goes round it; one drawn up the megarails is laid, a branch off them is refused.
+		// A track drawn across the cliff goes round it, in steps to neighbours and rail turns only; one
+		// drawn up the megarails is laid, a branch off them is refused.
 		var play = Play.Scene("level_2_6");
-		play.Type("wait 1", "click BeginButton", "click BuildButton", "cell 6 12", "press", "cell 7 12", "cell 12 12", "lift",
-			"cell 23 5", "press", "cell 23 6", "cell 23 11", "lift", "wait 6", "cell 23 8", "press", "cell 24 9", "cell 26 9", "lift", "wait 4");
-		Assert.NotEqual(0, At(12, 12).RailPair.Mask);
+		play.Type("wait 1", "click BeginButton", "click BuildButton", "cell 6 12", "press", "cell 7 12", "cell 12 12");
+		var path = The.Game.Painter.PathCells;
+		Assert.Equal(At(12, 12), path.Last());
+		for (var i = 1; i < path.Count; i++)
+			Assert.True(System.Math.Abs(path[i].X - path[i - 1].X) <= 1 && System.Math.Abs(path[i].Y - path[i - 1].Y) <= 1);
+		play.Type("lift", "cell 23 5", "press", "cell 23 6", "cell 23 11", "lift", "wait 6", "cell 23 8", "press", "cell 24 9", "cell 26 9", "lift", "wait 4");
+		Assert.All(path, c => Assert.True(c.RailPair.Mask != 0 && Rail.IsMaskValid(c.RailPair.Mask)));
 		Assert.All(new[] { At(9, 12), At(10, 12), At(11, 12) }, c => Assert.Equal(0, c.RailPair.Mask));
 		Assert.All(Enumerable.Range(6, 6).Select(y => At(23, y)), c => Assert.Equal(Dir.Up | Dir.Down, c.RailPair.Mask));
 		Assert.Equal(0, At(24, 9).RailPair.Mask);

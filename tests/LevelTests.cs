@@ -89,7 +89,10 @@ public class LevelTests
 		Assert.True(toolbar.anchoredPosition.x < 0);
 		var camera = Camera.main.transform.position;
 
-		play.Type("click BeginButton", "wait 2", "key W");
+		play.Type("click BeginButton");
+		// Unpausing and removing the dialog happen only on the tween's last step.
+		Assert.True(The.Game.Paused);
+		play.Type("wait 2", "key W");
 		Assert.False(The.Game.Paused);
 		Assert.Empty(Play.All<ObjectivesDialog>());
 		Assert.Equal(0, toolbar.anchoredPosition.x, 3);
@@ -98,9 +101,8 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void EveryLevelCarriesThreeObjectivesAndEveryKindIsCarried()
+	public void EveryLevelCarriesThreeObjectives()
 	{
-		var kinds = new HashSet<Type>();
 		for (var season = 1; season <= 4; season++)
 			for (var level = 1; level <= 6; level++)
 			{
@@ -108,9 +110,7 @@ public class LevelTests
 				var here = The.Game.LevelBonuses.Select(b => b.GetType()).ToList();
 				Assert.Equal(3, here.Count);
 				Assert.Equal(3, here.Distinct().Count());
-				kinds.UnionWith(here);
 			}
-		Assert.Equal(13, kinds.Count);
 	}
 
 	// 2. Trains

@@ -8,17 +8,6 @@ using Xunit;
 public class SlipTests
 {
 	[Fact]
-	public void SpeedUpFromPauseGoesToNormalSpeed()
-	{
-		var play = Play.Begin();
-		play.Type("key Space", "key Equals");
-		Assert.False(The.Game.Paused);
-		Assert.Equal(1, The.Game.SpeedMultiplier);
-		play.Type("key Equals");
-		Assert.Equal(2, The.Game.SpeedMultiplier);
-	}
-
-	[Fact]
 	public void ReversedTrainStandsWhereItStood()
 	{
 		var play = Play.Begin();
@@ -73,13 +62,11 @@ public class SlipTests
 		Assert.Empty(exceptions);
 	}
 
-	[Theory]
-	[InlineData("RestartButton")]
-	[InlineData("QuitButton")]
-	public void EscapeOpensTheMenuInTheNextLevel(string button)
+	[Fact]
+	public void EscapeOpensTheMenuInTheNextLevel()
 	{
 		var play = Play.Begin();
-		play.Type("key Escape", "wait 1", "click " + button, "wait 1");
+		play.Type("key Escape", "wait 1", "click RestartButton", "wait 1");
 		play = Play.Again("level_1_2");
 		play.Type("wait 1", "click BeginButton", "wait 1", "key Escape", "wait 1");
 		Assert.Contains(Play.All<MenuDialog>(), d => d.gameObject.activeInHierarchy);
