@@ -195,7 +195,10 @@ public class Eraser : MonoBehaviour {
         ui.DrawCellPriceLabel(target.Bounds.center, -cost);
       }
       else if (showPriceForRails && atPoint.RailPair.Mask != 0 && atPoint.RailPair.AutoRecreateMask != atPoint.RailPair.Mask) {
-        ui.DrawCellPriceLabel(target.Bounds.center, (int)The.Game.config.railRefund);
+        // What erasing pays back: a refund for each rail piece but an auto-recreated one, as EraseRails counts.
+        RailPair rails = atPoint.RailPair;
+        int pieces = (rails.Primary != null ? 1 : 0) + (rails.Secondary != null ? 1 : 0) - (rails.AutoRecreateMask != 0 ? 1 : 0);
+        ui.DrawCellPriceLabel(target.Bounds.center, (int)(pieces * The.Game.config.railRefund));
       }
     }
     

@@ -37,6 +37,12 @@ public class Money : MonoBehaviour
 		_signedCache = new Dictionary<int, string>();
 		// A non-breaking space groups the digits, so a label never wraps inside a number.
 		numFormat.NumberGroupSeparator = "\u00a0";
+		// The format depends on the language, so a change of language drops the cached amounts.
+		Localize.LocaleChanged += () =>
+		{
+			_unsignedCache.Clear();
+			_signedCache.Clear();
+		};
 	}
 
 	/// <summary>
@@ -65,8 +71,8 @@ public class Money : MonoBehaviour
 	public string StringValue => Prepare(_money, false);
 
 	/// <summary>
-	/// Results are cached by the signed value, with separate caches for signed and unsigned text.
-	/// Entries are never removed.
+	/// Results are cached by the signed value, with separate caches for signed and unsigned text,
+	/// until the language changes.
 	/// </summary>
 	public static string Prepare(int v, bool sign = false)
 	{

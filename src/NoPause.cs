@@ -15,8 +15,9 @@ public class NoPause : LevelBonus
 
 	private void Update()
 	{
-		// A pause during the first second of level time does not fail the bonus.
-		if (The.Game.Paused && The.Game.LevelTime > 1f)
+		// A pause during the first second of level time, or once the level has ended (its closing
+		// dialog pauses the game), does not fail the bonus.
+		if (The.Game.Paused && !The.Game.Ended && The.Game.LevelTime > 1f)
 		{
 			_passed = false;
 		}

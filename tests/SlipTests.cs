@@ -102,4 +102,45 @@ public class SlipTests
 		var cells = The.Game.World.Cells.Cast<Cell>().Where(c => c.City != null && c.City.gameObject == house).Select(c => (c.X, c.Y));
 		Assert.Equal(new[] { (20, 11), (20, 12) }, cells.OrderBy(c => c.Y));
 	}
+
+	[Fact]
+	public void AmountsTakeTheFormatOfALanguageChosenInPlay()
+	{
+		try
+		{
+			var play = Play.Begin();
+			play.Type("click MenuButton", "wait 1", "click SettingsButton", "wait 1", "click LanguageCombobox", "click LanguageButton(Clone) 2",
+				"click CloseButton", "wait 1", "click RestartButton", "wait 1", "click BeginButton", "wait 1");
+			Assert.Contains("Money: 30\u00a0000$", play.Screen());
+		}
+		finally
+		{
+			Settings.Language = Locale.Locales.English;
+		}
+	}
+
+	[Fact]
+	public void EraseLabelShowsWhatErasingASwitchPaysBack()
+	{
+		var play = Play.Begin();
+		// A track up from Red's rail end, and a branch off it on 15,7.
+		play.Type("click BuildButton");
+		play.Drag(15, 5, 15, 9);
+		play.Drag(15, 7, 17, 9);
+		play.Type("wait 4");
+		var money = The.Game.Money.Value;
+		Assert.Contains("Text: $+340", play.Type("click DestroyButton", "cell 15 7", "show"));
+		play.Type("press", "lift");
+		Assert.Equal(money + 340, The.Game.Money.Value);
+	}
+
+	[Fact]
+	public void WinningKeepsNoPause()
+	{
+		var play = Play.Scene("level_1_3");
+		The.Game.config.levelLength = 20;
+		play.Type("wait 1", "click BeginButton", "wait 22");
+		Assert.Contains("Title: Mission accomplished", play.Screen());
+		Assert.True(The.Game.LevelBonuses.OfType<NoPause>().Single().Passed);
+	}
 }
