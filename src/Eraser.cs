@@ -115,15 +115,22 @@ public class Eraser : MonoBehaviour {
     return total;
   }
 
-  public int EraseRails (Cell cell, bool grabMonew, bool showBulldoser, It.Action callback) {
+  /// <summary>
+  /// What erasing a cell's rails pays back.
+  /// </summary>
+  int RailsRefund (RailPair rails) {
     int tmp = 0;
+    if (rails.Primary != null) { tmp++; }
+    if (rails.Secondary != null) { tmp++; }
+    // An auto-recreated rail piece earns no refund.
+    if (rails.AutoRecreateMask != 0) { tmp--; }
+    return (int)(tmp * The.Game.config.railRefund);
+  }
+
+  public int EraseRails (Cell cell, bool grabMonew, bool showBulldoser, It.Action callback) {
     int total = 0;
     if (cell.RailPair.CanDelete) {
-      if (cell.RailPair.Primary != null) { tmp++; }
-      if (cell.RailPair.Secondary != null) { tmp++; }
-      // An auto-recreated rail piece earns no refund.
-      if (cell.RailPair.AutoRecreateMask != 0) { tmp--; }
-      total = (int)(tmp * The.Game.config.railRefund);
+      total = RailsRefund(cell.RailPair);
       foreach (int dir in Dir.All) {
         if ((cell.RailPair.Mask & dir) == dir) {
           // Neighbouring cells lose the connection back to this cell only if what is left still
@@ -195,10 +202,7 @@ public class Eraser : MonoBehaviour {
         ui.DrawCellPriceLabel(target.Bounds.center, -cost);
       }
       else if (showPriceForRails && atPoint.RailPair.Mask != 0 && atPoint.RailPair.AutoRecreateMask != atPoint.RailPair.Mask) {
-        // What erasing pays back: a refund for each rail piece but an auto-recreated one, as EraseRails counts.
-        RailPair rails = atPoint.RailPair;
-        int pieces = (rails.Primary != null ? 1 : 0) + (rails.Secondary != null ? 1 : 0) - (rails.AutoRecreateMask != 0 ? 1 : 0);
-        ui.DrawCellPriceLabel(target.Bounds.center, (int)(pieces * The.Game.config.railRefund));
+        ui.DrawCellPriceLabel(target.Bounds.center, RailsRefund(atPoint.RailPair));
       }
     }
     
