@@ -74,7 +74,7 @@ public static class OptionsScene
 		dialog.keysPanelExpandable = new List<RectTransform> { dialog.keysPanel, dialog.controlsPanel, dialog.container };
 		dialog.keyPanelPrefab = Prefab(KeyPanel);
 
-		dialog.deleteProgressPanel = Ui("DeleteProgressPanel", c, 0, -220).GetComponent<RectTransform>();
+		dialog.deleteProgressPanel = Ui("DeleteProgressPanel", c, 0, -180).GetComponent<RectTransform>();
 		var d = dialog.deleteProgressPanel.transform;
 		dialog.deleteProgressButton = Button("DeleteProgressButton", d, dialog, "ShowDeleteConfirmation");
 		Label("DeleteProgress", dialog.deleteProgressButton.transform, 0, 0);

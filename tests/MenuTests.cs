@@ -201,7 +201,9 @@ public class MenuTests
 	{
 		var play = Play.Scene("menu");
 		Storage.GetLevel(0, 1).available = true;
-		play.Type("wait 3", "click OptionsButton", "click DeleteProgressButton");
+		play.Type("wait 3", "click OptionsButton", "wait 1");
+		Assert.Contains("DeleteProgress: Clear game progress", play.Screen());
+		play.Type("click DeleteProgressButton");
 		Assert.NotNull(Active("DeleteProgressConfirmButton"));
 		play.Type("click DeleteProgressCancelButton");
 		Assert.Null(Active("DeleteProgressConfirmButton"));

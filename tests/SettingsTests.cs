@@ -39,7 +39,7 @@ public class SettingsTests
 		}
 		finally
 		{
-			Locale.Current = Locale.Locales.English;
+			Settings.Language = Locale.Locales.English;
 		}
 	}
 
