@@ -126,7 +126,7 @@ public class CityUI : MonoBehaviour
 
 	/// <summary>
 	/// Keeps the button on screen; a button pushed in from the edge is drawn at half alpha to show
-	/// that the depot lies off screen.
+	/// that the depot lies off screen, as is one whose dispatch is disabled.
 	/// </summary>
 	private void Update()
 	{
@@ -159,7 +159,7 @@ public class CityUI : MonoBehaviour
 		screenPos.x = clampedX;
 		screenPos.y = clampedY;
 		transform.position = screenPos;
-		cityButton.image.color = new Color(1f, 1f, 1f, isClamped ? 0.5f : 1f);
+		cityButton.image.color = new Color(1f, 1f, 1f, isClamped || !_dispatchEnabled ? 0.5f : 1f);
 	}
 
 	private void CountdownStarted()

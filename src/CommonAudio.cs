@@ -44,12 +44,11 @@ public class CommonAudio : MonoBehaviour {
   void OnSoundVolumeChanged() { GetComponent<AudioSource>().volume = _volume = Settings.SoundVolume; }
 
   /// <summary>
-  /// _volume is used twice: as the source volume and as the one-shot scale. A setting of 0.5
-  /// therefore plays at 0.25.
+  /// _volume is the source volume, so the one-shot plays at the setting itself.
   /// </summary>
   public static void PlaySound(AudioClip clip) {
     if (instance)
-      instance.GetComponent<AudioSource>().PlayOneShot(clip, instance._volume);
+      instance.GetComponent<AudioSource>().PlayOneShot(clip);
   }
 
   public static void StartBuilding() {

@@ -947,8 +947,8 @@ public static class Locale
         translation[Locales.Spanish]["ResolutionPattern"] = "{0} x {1}";
         translation[Locales.Spanish]["Quality"] = "Calidad";
         translation[Locales.Spanish]["InterfaceScale"] = "Escala de interfaz";
-        translation[Locales.Spanish]["ColorblindMode"] = "Modo";
-        translation[Locales.Spanish]["Fullscreen"] = "Modo para daltónicos";
+        translation[Locales.Spanish]["ColorblindMode"] = "Modo para daltónicos";
+        translation[Locales.Spanish]["Fullscreen"] = "Pantalla completa";
         translation[Locales.Spanish]["Controls"] = "Controles";
         translation[Locales.Spanish]["InvertZoom"] = "Zoom inverso";
         translation[Locales.Spanish]["ScrollSpeed"] = "Veloc. Scroll";

@@ -577,10 +577,10 @@ public class MenuController : MonoBehaviour {
     void ShowFirstPage() {
         // Season choice: a level with new bonuses wins. Otherwise, on first launch, the last
         // available season is used. Otherwise the last played season is reopened. levelIndex
-        // starts at lastPlayedSeason, so on first launch the outer loop keeps running through
-        // every season.
+        // stays -1 until a level with new bonuses is found, so the outer loop runs through every
+        // season until then.
         int seasonIndex = lastPlayedSeason;
-        int levelIndex = lastPlayedSeason;
+        int levelIndex = -1;
         for (int i = 0; i < seasonsCount; i++) {
             for (int j = 0; j < _levels[i].Count; j++) {
                 var level = _levels[i][j];

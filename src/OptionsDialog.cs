@@ -208,7 +208,7 @@ public class OptionsDialog : MonoBehaviour {
 			deleteProgressPanel.localPosition = deletePosition + new Vector3(0, 45 + 90, 0);
 			applyButton.transform.localPosition += new Vector3(0, 45, 0);
 			size = container.sizeDelta;
-			size.y -= 1;
+			size.y -= movement + 45;
 			container.sizeDelta = size;
 		}
 

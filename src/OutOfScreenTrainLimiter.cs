@@ -17,6 +17,8 @@ public class OutOfScreenTrainLimiter : MonoBehaviour {
   }
 
   bool visible;
+  // The train year whose warning the cell's rails being used put away; it does not come back.
+  float dismissedYear;
 
   Cell cell;
   Cell reverseCell;
@@ -30,8 +32,9 @@ public class OutOfScreenTrainLimiter : MonoBehaviour {
 
   void Update() {
     // The warning shows from 0.3 years before nextTrainYear, and 0 means no train. Once shown, it
-    // stays until this cell's rails are used or megatrain progress passes 0.2.
-    if (!visible && nextTrainYear != 0f && nextTrainYear > The.Game.Year) {
+    // stays until this cell's rails are used, which puts it away for that year, or megatrain
+    // progress passes 0.2.
+    if (!visible && nextTrainYear != 0f && nextTrainYear > The.Game.Year && nextTrainYear != dismissedYear) {
       visible = (nextTrainYear - 0.3f) <= The.Game.Year;
     }
 
@@ -48,6 +51,7 @@ public class OutOfScreenTrainLimiter : MonoBehaviour {
 
       if (cell != null && cell.RailPair != null && cell.RailPair.Used) {
         visible = false;
+        dismissedYear = nextTrainYear;
       }
       
       if (megatrainLevel != null && megatrainLevel.Progress > 0.2f) {

@@ -14,6 +14,7 @@ public class SideScreenBonusInfo : MonoBehaviour
     public Sprite bonusFailedBg;
 
     bool _tooltipVisible;
+    Sprite _passedBg;
     int _tweener = -1;
     int _animation = -1;
 
@@ -35,6 +36,7 @@ public class SideScreenBonusInfo : MonoBehaviour
         label.color = new Color(1, 1, 1, 0);
         label.gameObject.SetActive(false);
         notifierBackground.gameObject.SetActive(false);
+        _passedBg = notifierBackground.sprite;
     }
 
     public void OnPointerEnter()
@@ -79,13 +81,13 @@ public class SideScreenBonusInfo : MonoBehaviour
 
         if (failed)
         {
-            // Only the failed case swaps the background sprite; a later pass keeps the failed
-            // sprite once set.
+            // The failed case swaps the background sprite; a later pass puts the first one back.
             notifierBackground.sprite = bonusFailedBg;
             notifierText.text = Locale.Failed; 
         }
         else
         {
+            notifierBackground.sprite = _passedBg;
             notifierText.text = Locale.Passed;
         }
 

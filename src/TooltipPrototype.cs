@@ -73,7 +73,7 @@ public class TooltipPrototype:MonoBehaviour
 
 		// In the upper half the body is flipped downward and moved down by twice its height to sit
 		// below the target.
-		if (rect.position.y > Screen.height * 0.5f) // get above
+		if (rect.position.y < Screen.height * 0.5f) // get above
 		{
 			body.transform.localScale = new Vector3(1, 1, 1);
 			text.transform.localScale = new Vector3(1, 1, 1);

@@ -20,7 +20,7 @@ public class UIUtils
 	{
 		var cam = Camera.main;
 		var ray = cam.ScreenPointToRay( screenPos );
-		var plane = new Plane( Vector3.up, The.Game.Config.railsSurfaceHeight );
+		var plane = new Plane( Vector3.up, -The.Game.Config.railsSurfaceHeight );
 		float t;
 		plane.Raycast( ray, out t );
 		return( ray.GetPoint( t ) );

@@ -170,6 +170,8 @@ public class MenuTests
 			Assert.Contains("Effects: Эффекты", screen);
 			Assert.Contains("Year: янв 1830", screen);
 			Assert.Equal(Locale.TooltipBuildButton + " [W]", Active("BuildButton").GetComponent<Tooltip>().text);
+			play.Type("click LanguageCombobox", "click LanguageButton(Clone) 7");
+			Assert.Contains("ColorblindMode: Modo para daltónicos", play.Screen());
 
 			play.Type("click CloseButton", "wait 1");
 			Assert.True(MenuDialog.Visible);

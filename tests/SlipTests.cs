@@ -143,4 +143,45 @@ public class SlipTests
 		Assert.Contains("Title: Mission accomplished", play.Screen());
 		Assert.True(The.Game.LevelBonuses.OfType<NoPause>().Single().Passed);
 	}
+
+	[Fact]
+	public void TrainOnTheSignsCellPutsItsWarningAway()
+	{
+		var play = Play.Scene("level_4_5");
+		var notifier = Play.All<MegatrainLevel>().Single().notifier;
+		play.Type("wait 1", "click BeginButton");
+		play.Until(() => The.Game.Departators.Any(d => d.TrainWaiting), 60);
+		var depot = The.Game.Departators.First(d => d.TrainWaiting);
+		var at = The.Game.World.GetCellAtPoint(depot.transform.position);
+		var exit = at.Y + (depot.GetComponent<CellAligned>().direction == CellAligned.FacadeDirection.North ? 1 : -1);
+		play.Type("click BuildButton", "cell " + at.X + " " + exit, "press", "cell 1 10", "lift", "wait 2", "click ControlButton");
+		play.Type("click CityButton " + (The.Game.Departators.IndexOf(depot) + 1));
+		var train = The.Game.Trains.Single();
+		var sign = The.Game.World.GetCell(1, 10);
+		// Stopped a cell short of the sign, and sent on as its warning shows.
+		play.Until(() => The.Game.World.GetCellAtPoint(train.transform.position).X == 2 && train.ControlAvailable, 60);
+		play.Type("click StopTrainButton");
+		Assert.True(play.Until(() => notifier.image.gameObject.activeSelf, 100));
+		play.Type("click ResumeTrainButton");
+		Assert.True(play.Until(() => sign.RailPair.Used, 10));
+		// The train on its cell puts the warning away, and it stays away when the train has gone.
+		play.Until(() => !sign.RailPair.Used, 10);
+		play.Type("wait 1");
+		Assert.True(The.Game.Year < 2004);
+		Assert.False(notifier.image.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void TooltipOfATargetLowOnTheScreenStaysOnTheScreen()
+	{
+		var play = Play.Begin();
+		var target = Build.Ui("LowTarget", UIRoot.instance.transform);
+		target.SetActive(false);
+		target.AddComponent<Tooltip>().text = "BuildButton";
+		target.SetActive(true);
+		target.transform.position = new Vector3(960, 30, 0);
+		target.GetComponent<RectTransform>().sizeDelta = new Vector2(100, 40);
+		play.Type("wait 0.1", "mouse 960 30", "wait 1");
+		Assert.Contains("text: Build mode", play.Screen());
+	}
 }
