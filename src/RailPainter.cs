@@ -152,7 +152,7 @@ public class RailPainter
 			// pointing back into it.
 			_pathClosed = pathCount > 1 && 
 					   !Rail.IsCrossroad(pathMask | lastCell.RailPair.Mask) &&
-				(lastElement.cell.RailPair.Mask != 0 || (lastCell.GetSibling(Dir.GetOpposite(backDirection)).RailPair.Mask & backDirection) == backDirection);
+				(lastElement.cell.RailPair.Mask != 0 || (lastCell.GetSibling(Dir.GetOpposite(backDirection))?.RailPair.Mask & backDirection) == backDirection);
 			foreach (int d in Dir.All)
 			{
 				Cell _cell = lastCell.GetSibling(d);
@@ -372,6 +372,7 @@ public class RailPainter
 				}
 				UpdateVisualData();
 				RebuildPathRails();
+				UpdateVisualData();
 				The.Game.GridMeshIsDirty = true;
 				return true;
 			}
@@ -397,6 +398,7 @@ public class RailPainter
 			_path.Add(pathElement);
 			UpdateVisualData();
 			RebuildPathRails();
+			UpdateVisualData();
 			The.Game.GridMeshIsDirty = true;
 			// Search steps pass allowSearch false, so one sound plays after the whole search.
 			if (_path.Count == 2)

@@ -425,4 +425,13 @@ public class LevelTests
 		play.Type("wait 5");
 		Assert.True(Cell(15, 9).RailPair.Primary.Built);
 	}
+
+	[Fact]
+	public void PathPaintedCellByCellIsChargedForWhatItsLastPieceDemolishes()
+	{
+		var play = Play.Begin();
+		// The last piece, on 9,9 toward 10,10, is the only one to touch the building on 10,9.
+		play.Type("click BuildButton", "cell 6 5", "press", "cell 6 6", "cell 7 7", "cell 8 8", "cell 9 9", "lift", "wait 1");
+		Assert.Equal(30000 - 4 * 200 - 500, The.Game.Money.Value);
+	}
 }
