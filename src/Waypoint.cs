@@ -7,8 +7,8 @@ public class Waypoint : MonoBehaviour {
     public Depot depot;
 
     /// <summary>
-    /// Static list shared by every waypoint; entries are only added, so the index is the order of
-    /// Awake.
+    /// Static list shared by every waypoint; a waypoint joins it at Awake and leaves it when
+    /// destroyed, so the index is the order of Awake among the waypoints there then.
     /// </summary>
     private static List<Waypoint> _waypointList = new List<Waypoint>();
     private int index;
@@ -25,6 +25,10 @@ public class Waypoint : MonoBehaviour {
     public void Awake() {
         WaypointList.Add(this);
         index = WaypointList.Count - 1;
+    }
+
+    public void OnDestroy() {
+        WaypointList.Remove(this);
     }
 
     public void Update() {

@@ -232,4 +232,13 @@ public class FeatureTests
 		var wagons = departures.SelectMany(d => d.vagonTypes).ToList();
 		Assert.InRange(wagons.Count(t => t == VagonType.Wood), wagons.Count * 0.3, wagons.Count * 0.8);
 	}
+
+	[Fact]
+	public void SandboxRoutesReloadedKeepOnlyTheLiveWaypoints()
+	{
+		Play.Scene("level_1_5");
+		Play.Scene("level_1_5").Type("wait 0.1");
+		// The four crossings and a waypoint at each of the six depots.
+		Assert.Equal(10, Waypoint.WaypointList.Count);
+	}
 }
