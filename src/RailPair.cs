@@ -86,8 +86,8 @@ public class RailPair {
         UpdateRailPointTypes();
     }
     /// <summary>
-    /// Bits listed here are always merged back into the mask, so those directions cannot be removed
-    /// by setting Mask.
+    /// Setting it merges its bits into the mask, and a Mask set to zero falls back to them, so
+    /// clearing the cell cannot remove those directions; a nonzero Mask replaces them.
     /// </summary>
     public int AutoRecreateMask {
         get {
@@ -117,10 +117,9 @@ public class RailPair {
                 _mask = value == 0 ? _autoRecreateMask : value;
                 int maskA = 0;
                 int maskB = 0;
-                // Scans pairs of the 8 direction bits in order; the break only leaves the inner
-                // loop, but maskB is fixed once set because later matches go to the else branch
-                // anyway.
-                for (int i = 0; i < 7; ++i) {
+                // Scans pairs of the 8 direction bits in order; the break leaves the inner loop
+                // and the outer one stops too once maskB is set.
+                for (int i = 0; i < 7 && maskB == 0; ++i) {
                     for (int j = i + 1; j < 8; ++j) {
                         int mask = (1 << i) | (1 << j);
                         if ((_mask & mask) == mask && Rail.IsMaskValid(mask)) {

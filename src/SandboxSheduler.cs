@@ -78,6 +78,9 @@ public abstract class SandboxSheduler : MonoBehaviour
 				notSpawned.Add(id);
 			}
 		}
+		// With every listed group spawned already, nothing more spawns.
+		if (notSpawned.Count == 0)
+			return 0;
 		int selected = notSpawned[UnityEngine.Random.Range(0, notSpawned.Count)];
 		_sheduler.Spawn(selected);
 		return selected;

@@ -31,11 +31,9 @@ public class World {
         float railsSurfaceHeight = The.Game.Config.railsSurfaceHeight;
         Vector3 cellSize = new Vector3(CellSize, 0, CellSize);
         _cells = new Cell[width, height];
-        // z starts from offset.x and x from offset.y, while lookups use offset.x for x, so this
-        // matches only for equal offsets.
-        float z = offset.x;
+        float z = offset.y;
         for (int y = 0; y < height; ++y) {
-            float x = offset.y;
+            float x = offset.x;
             for (int i = 0; i < width; ++i) {
                 // Each cell sits at rail surface height with its center on the grid point; lookups
                 // add half a cell to round to it.
