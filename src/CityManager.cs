@@ -91,8 +91,7 @@ public class CityManager : MonoBehaviour
 		}
 		List<CityObject> availableObjects = FilterByRareness(FilterByPrice(availableBuildings,
 							removablePenalty, cell.cityInvestitions - restorePenalty), cell);
-		// More than one candidate is required, so a single match builds nothing.
-		if (availableObjects.Count > 1) {
+		if (availableObjects.Count > 0) {
 			GameObject obj = availableObjects[UnityEngine.Random.Range(0, availableObjects.Count)].gameObject;
 			List<Cell> affectedCells = new List<Cell>(The.Game.World.GetAffectedCells(obj, cell.Bounds.center));
 			if (It.Every(affectedCells, CanBuild)) {
@@ -185,9 +184,8 @@ public class CityManager : MonoBehaviour
 					// Instantiated copies are named with "(Clone)", removed so they match prefab
 					// names.
 					if (cellObjName.EndsWith("(Clone)")) cellObjName = cellObjName.Substring(0, cellObjName.Length - "(Clone)".Length);
-					// The smaller axis offset is used as distance, so any object on the same row
-					// or column counts as distance 0.
-					int distance = Mathf.Min(Mathf.Abs(y), Mathf.Abs(x));
+					// The larger axis offset is used as distance, the ring of the search square.
+					int distance = Mathf.Max(Mathf.Abs(y), Mathf.Abs(x));
 					if (!found.ContainsKey(cellObjName))
 						found[cellObjName] = distance;
 					else if (found[cellObjName] > distance)

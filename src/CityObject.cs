@@ -153,6 +153,11 @@ public class CityObject : MonoBehaviour
                 Pool.Recycle(buildTweenerCrane);
             }
         }
+        else if (info.last)
+        {
+            // A destroyed object still hands its crane back to the pool.
+            Pool.Recycle(buildTweenerCrane);
+        }
     }
 
     /// <summary>

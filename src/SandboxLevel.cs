@@ -190,8 +190,9 @@ public class SandboxLevel : MonoBehaviour
                 var linkForWaypoint = FindLinksForWaypoint(currentWaypoint);
                 foreach (var item in linkForWaypoint)
                 {
+                    // The predecessor is the settled neighbour whose cost plus link weight is least.
                     if (item.b.Used)
-                        if (link == null || item.b.Cost < link.b.Cost)
+                        if (link == null || item.b.Cost + item.Weight < link.b.Cost + link.Weight)
                             link = item;
                 }
 

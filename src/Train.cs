@@ -203,6 +203,7 @@ public class Train : Vagon {
 				}
 
 				Crash(null, null);
+				return;
 			}
 
 			if(first != next && next != null) {

@@ -16,14 +16,21 @@ public class Undeletable : MonoBehaviour {
   }
 
   /// <summary>
-  /// Clears the flag on every affected cell, including cells that another Undeletable also
-  /// restricts.
+  /// Clears the flag on every affected cell, then sets it again on the cells of the other
+  /// Undeletables.
   /// </summary>
   void Stop() {
     if (affectedCells != null)
     {
       foreach (var cell in affectedCells) {
         cell.buildRestricted = false;
+      }
+      foreach (var other in FindObjectsOfType<Undeletable>()) {
+        if (other != this && other.affectedCells != null) {
+          foreach (var cell in other.affectedCells) {
+            cell.buildRestricted = true;
+          }
+        }
       }
     }
   }
