@@ -120,10 +120,10 @@ public class Settings
 		var safemode = false;
 		if (args != null)
 		{
-			for (var i = 0; i < args.Length; i++)
+			for (var i = 1; i < args.Length; i++)
 			{
-				// Any argument that contains "lowres" or "window" forces the 1024x768 windowed
-				// fallback, so even a longer argument such as "windowed" matches.
+				// Any argument after the program's own path that contains "lowres" or "window" forces
+				// the 1024x768 windowed fallback, so even a longer argument such as "windowed" matches.
 				if (args[i].IndexOf ("lowres") != -1 || args[i].IndexOf ("window") != -1)
 					safemode = true;
 			}

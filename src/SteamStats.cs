@@ -291,7 +291,7 @@ static public class SteamStats
 
         Debug.Log(string.Format("SetStat({0}) = {1}", name, value));
 
-        Vnd.Env.Gog.GogEnvironment.Instance.StatAdd(name, value);
+        Vnd.Env.Gog.GogEnvironment.Instance.StatSet(name, value);
     }
 
     /// <summary>

@@ -20,7 +20,8 @@ public static class Storage
         string[] args = Environment.GetCommandLineArgs();
         if (args != null)
         {
-            for (int i = 0; i < args.Length; i++)
+            // The first argument is the program's own path, which may hold the word too.
+            for (int i = 1; i < args.Length; i++)
             {
                 // A "demo" argument replaces saved progress with all-unlocked levels. Progress is
                 // still written by Save and EndSession.

@@ -19,6 +19,7 @@ public class Threading : MonoBehaviour
 	protected class Info
 	{
 		public int id;
+		public Threading owner;
 		public It.Action<object> callback;
 		public Thread thread;
 		public bool done;
@@ -30,8 +31,8 @@ public class Threading : MonoBehaviour
 		public void WorkerDone(object result)
 		{
 			// This runs on the worker thread and only records the result. The callback runs later
-			// in Update.
-			_instance.Done(id, result);
+			// in Update of the instance that started it, which drops it if it is gone.
+			owner.Done(id, result);
 		}
 
 		public void Run()
@@ -80,6 +81,7 @@ public class Threading : MonoBehaviour
 		// Create info
 		var info = new Info();
 		info.id = id;
+		info.owner = _instance;
 		info.callback = callback;
 		info.worker = worker;
 		info.thread = new Thread(info.Run) { IsBackground = true };
@@ -93,7 +95,8 @@ public class Threading : MonoBehaviour
 		}
 		
 		// Save and start
-		_instance._threads[id] = info;
+		lock (_instance._threads)
+			_instance._threads[id] = info;
 		info.thread.Start();
 		
 		// Done
@@ -108,6 +111,7 @@ public class Threading : MonoBehaviour
 	{
 		// Look up thread
 		Info info;
+		lock (_instance._threads)
 		if (_instance._threads.TryGetValue(threadId, out info))
 		{
 			// A running thread cannot be aborted on .NET: it runs out in the background and its
@@ -126,9 +130,10 @@ public class Threading : MonoBehaviour
 	/// <param name="result">Result.</param>
 	protected void Done(int threadId, object result)
 	{
-		// Look up thread
+		// Look up thread; the worker threads and the main thread share the table under its lock.
 		Info info;
-		if (_instance._threads.TryGetValue(threadId, out info))
+		lock (_threads)
+		if (_threads.TryGetValue(threadId, out info))
 		{
 			// Done
 			info.done = true;
@@ -176,6 +181,8 @@ public class Threading : MonoBehaviour
 		
 		// Get work out of the way
 		var it = _threads.GetEnumerator();
+		// Under the lock that Done takes, so each done and result is seen whole.
+		lock (_threads)
 		while (it.MoveNext())
 		{
 			// Done is checked before the deadline, so a worker that finishes late still gets its

@@ -110,6 +110,19 @@ public class SettingsTests
 	}
 
 	[Fact]
+	public void AGameInstalledInAFolderNamedDemoOrWindowIsNoDemoNorSafeMode()
+	{
+		var folder = Path.Combine(Path.GetTempPath(), "tests-" + Environment.ProcessId, "demo-window");
+		Directory.CreateDirectory(folder);
+		foreach (var file in new[] { "Host.dll", "Host.runtimeconfig.json", "Program.dll", "Stubs.dll" })
+			File.Copy(Path.Combine(AppContext.BaseDirectory, file), Path.Combine(folder, file), true);
+		var screen = HostIn(folder, "menu", "english", "wait 5", "click Title001", "wait 3", "show");
+		Directory.Delete(Path.GetDirectoryName(folder), true);
+		Assert.Single(Names(screen));
+		Assert.DoesNotContain("Entering safe mode", screen);
+	}
+
+	[Fact]
 	public void AFirstRunSpeaksThePlatformsLanguageOrEnglish()
 	{
 		Assert.Contains("LevelName: See", Host("level_1_1", "GERMAN", "wait 1", "show"));
@@ -143,9 +156,23 @@ public class SettingsTests
 		Assert.Equal(11, added["railTilesBuilt"]);
 		Assert.Equal(1, added["trainsDelivered"]);
 		Assert.True(added["moneyEarned"] > 0);
-		Assert.Equal(1, added["stampsCollected"]);
+		Assert.Equal(1, Stats()["stampsCollected"]);
 		Assert.True(added["paused"] >= 1);
 		Assert.Contains("firstTrainWentLast", GogEnvironment.Instance.Achievements);
+	}
+
+	[Fact]
+	public void AWonLevelSetsItsRailCountAsTheStatNotAddsIt()
+	{
+		for (var i = 0; i < 2; i++)
+		{
+			var play = Play.Scene("level_1_2");
+			play.Type("wait 1", "click BeginButton", "click BuildButton", "cell 6 5", "press", "cell 6 8", "lift", "wait 1");
+			The.Game.EndWithVictory(false);
+			play.Type("wait 1");
+		}
+		Assert.True(The.Game.Rails.Count > 0);
+		Assert.Equal(The.Game.Rails.Count, GogEnvironment.Instance.Stats["maxRailsOnWonLevel"]);
 	}
 
 	[Fact]
@@ -229,6 +256,24 @@ public class SettingsTests
 	}
 
 	[Fact]
+	public void AWorkerThatEndsAfterItsSceneIsGoneLeavesTheNextScenesWorkerAlone()
+	{
+		Play.Scene("level_1_1");
+		var results = new List<object>();
+		using ManualResetEventSlim goOld = new(), ended = new(), goNew = new();
+		Threading.Start(done => { goOld.Wait(); done("old"); ended.Set(); }, results.Add);
+		var play = Play.Scene("level_1_2");
+		Threading.Start(done => { goNew.Wait(); done("new"); }, results.Add);
+		goOld.Set();
+		Assert.True(ended.Wait(5000));
+		play.Type("wait 0.1");
+		Assert.Empty(results);
+		goNew.Set();
+		Assert.True(play.Until(() => results.Count > 0, 5));
+		Assert.Equal(new object[] { "new" }, results);
+	}
+
+	[Fact]
 	public void TheLoggerWritesToTheEnginesLog()
 	{
 		var logged = new List<(string, LogType)>();
@@ -257,7 +302,13 @@ public class SettingsTests
 	/// <summary>A run of the host program itself, with fresh saved settings, typed commands and what it printed.</summary>
 	private static string Host(string arguments, string locale, params string[] commands)
 	{
-		var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Host.dll") + " " + arguments)
+		return HostIn(AppContext.BaseDirectory, arguments, locale, commands);
+	}
+
+	/// <summary>The same, with the host program run from the given folder.</summary>
+	private static string HostIn(string folder, string arguments, string locale, params string[] commands)
+	{
+		var start = new ProcessStartInfo("dotnet", Path.Combine(folder, "Host.dll") + " " + arguments)
 		{
 			RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false,
 		};

@@ -40,7 +40,7 @@ namespace Vnd.Env.Gog
 		}
 
 		/// <summary>
-		/// Sum of the values added to each stat so far.
+		/// Each stat's last set value plus the values added to it since.
 		/// </summary>
 		public IReadOnlyDictionary<string, int> Stats
 		{
@@ -57,6 +57,11 @@ namespace Vnd.Env.Gog
 			int sum;
 			_stats.TryGetValue(name, out sum);
 			_stats[name] = sum + value;
+		}
+
+		public void StatSet(string name, int value)
+		{
+			_stats[name] = value;
 		}
 	}
 }
