@@ -97,8 +97,10 @@ public class Drawing
 		Matrix4x4 matrix = GUI.matrix;
 		if (!lineTex)
 		{
-			// A new 1x1 texture is white, so GUI.color alone gives the line its colour.
+			// The 1x1 texture is made white, so GUI.color alone gives the line its colour.
 			lineTex = new Texture2D(1, 1);
+			lineTex.SetPixel(0, 0, Color.white);
+			lineTex.Apply();
 		}
 		Color savedColor = GUI.color;
 		GUI.color = color;

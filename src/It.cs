@@ -135,7 +135,7 @@ public static class It {
                       ? new List<T>()
                       : new List<T>(count);
 
-    for (int i = offset; i < list.Count; i++) {
+    for (int i = offset; i < list.Count && count != 0; i++) {
       result.Add(list[i]);
       if (count != -1)
         count -= 1;

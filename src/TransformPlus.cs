@@ -153,16 +153,16 @@ public static class TransformPlus
 			childIndex++;
 		}
 			
-		// Set the new index of the child
+		// Set the new index of the child (its parent set again keeps the old order)
 		child.SetParent(transform, true);
+		child.SetAsLastSibling();
 
 		// Re-enter the rest of the children after the assigned child
 		// in the hierarchy in the now rebuilt index
 		foreach (var item in children)
 		{
-			// Collected children are re-parented in their old order after child, keeping their
-			// world placement.
-			item.SetParent(transform, true);
+			// Collected children are moved in their old order after child.
+			item.SetAsLastSibling();
 		}
 	}
 	

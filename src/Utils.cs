@@ -48,8 +48,7 @@ public class Utils
     {
         for (int i = 0; i < array.Count; i++)
         {
-			// j ranges over the whole list rather than only i..Count-1.
-			int j = UnityEngine.Random.Range(0, array.Count);
+			int j = UnityEngine.Random.Range(i, array.Count);
             T tmp = array[j];
             array[j] = array[i];
             array[i] = tmp;

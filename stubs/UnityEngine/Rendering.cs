@@ -15,6 +15,9 @@ namespace UnityEngine
 	{
 		public Texture2D(int width, int height) { }
 
+		public void SetPixel(int x, int y, Color color) { }
+		public void Apply() { }
+
 		public byte[] EncodeToPNG() { return new byte[0]; }
 	}
 

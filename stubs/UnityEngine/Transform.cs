@@ -38,6 +38,12 @@ namespace UnityEngine
 			}
 		}
 
+		public void SetAsLastSibling()
+		{
+			_parent?.children.Remove(this);
+			_parent?.children.Add(this);
+		}
+
 		public Vector3 lossyScale
 		{
 			get { return _parent == null ? localScale : Vector3.Scale(_parent.lossyScale, localScale); }
