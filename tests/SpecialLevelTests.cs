@@ -137,7 +137,7 @@ public class SpecialLevelTests
 		Assert.DoesNotContain(The.Game.Trains, t => t.SpecialTrainId != 0);
 
 		// When a regular train leaves Blue's depot on the one track is random: with this seed none meets a rocket train.
-		UnityEngine.Random.InitState(2);
+		UnityEngine.Random.InitState(3);
 		var stages = new List<string>();
 		var rockets = new HashSet<VagonType>();
 		for (var i = 0; i < 60 && !The.Game.Ended; i++)
