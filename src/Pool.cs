@@ -51,7 +51,7 @@ public class Pool : MonoBehaviour
 		else
 		{
 			// Instantiate new object
-			result = Instantiate(prefab, position, rotation) as GameObject;
+			result = Instantiate(prefab, position, rotation);
 
 			// Save prefab mapping
 			_instance._prefabsMap[result] = prefab;
@@ -81,7 +81,7 @@ public class Pool : MonoBehaviour
 			return pooled;
 		}
 
-		var result = Instantiate(prefab) as T;
+		var result = Instantiate(prefab);
 		_instance._prefabsMap[result] = prefab;
 		return result;
 	}
