@@ -52,8 +52,7 @@ public static class Storage
 	    // An empty string means nothing is stored.
 	    if (descriptor == string.Empty)
 	    {
-            levels = DefaultLevels;
-	        return levels;
+	        return DefaultLevels;
 	    }
 
 		byte[] bytes = Convert.FromBase64String(descriptor);

@@ -71,8 +71,7 @@ public class Threading : MonoBehaviour
 		if (_instance == null)
 		{
 			// Create the object
-			var instanceObject = new GameObject("Threading");
-			_instance = instanceObject.AddComponent<Threading>();
+			_instance = new GameObject("Threading").AddComponent<Threading>();
 		}
 		
 		// New id

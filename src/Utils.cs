@@ -35,8 +35,7 @@ public class Utils
         float raycastDistance = 0.0f;
         if (plane.Raycast(ray, out raycastDistance))
         {
-            Vector3 point = ray.GetPoint(raycastDistance);
-            return point;
+            return ray.GetPoint(raycastDistance);
         }
 
         // When the ray misses the plane, for example when it is parallel to it, the result is
