@@ -25,13 +25,13 @@ public static class IEnumerablePlus {
   /// Returns default(T) for an empty list. Ties keep the earliest item because only a strictly
   /// smaller score replaces it; scores 3, 1, 1 pick the second item.
   /// </summary>
-  public static T MinItem<T,R>(this IList<T> enumeration, System.Func<T, R> action) where R : System.IComparable {
+  public static T MinItem<T,R>(this IList<T> enumeration, System.Func<T, R> selector) where R : System.IComparable {
     bool foundItem = false;
     R bestScore = default(R);
     T bestItem = default(T);
     for (int i = 0; i < enumeration.Count; i++) {
       T item = enumeration[i];
-      R score = action(item);
+      R score = selector(item);
       if (foundItem) {
         if (System.Collections.Generic.Comparer<R>.Default.Compare(score, bestScore) < 0) {
           bestScore = score;
@@ -50,13 +50,13 @@ public static class IEnumerablePlus {
   /// Same as MinItem with a strictly greater test. An empty list gives default(T), and ties keep
   /// the first item.
   /// </summary>
-  public static T MaxItem<T,R>(this IList<T> enumeration, System.Func<T, R> action) where R : System.IComparable {
+  public static T MaxItem<T,R>(this IList<T> enumeration, System.Func<T, R> selector) where R : System.IComparable {
     bool foundItem = false;
     R bestScore = default(R);
     T bestItem = default(T);
     for (int i = 0; i < enumeration.Count; i++) {
       T item = enumeration[i];
-      R score = action(item);
+      R score = selector(item);
       if (foundItem) {
         if (System.Collections.Generic.Comparer<R>.Default.Compare(score, bestScore) > 0) {
           bestScore = score;
