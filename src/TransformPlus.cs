@@ -111,7 +111,7 @@ public static class TransformPlus
 		}
 		
 		// Child not found
-		return Threading.InvalidId;
+		return -1;
 	}
 
 	public static int GetChildIndex(this Transform transform)
@@ -123,7 +123,7 @@ public static class TransformPlus
 		}
 		
 		// No parent
-		return Threading.InvalidId;
+		return -1;
 	}
 
 	/// <summary>
