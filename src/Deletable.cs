@@ -63,12 +63,12 @@ public class Deletable: MonoBehaviour {
     var has  = false;
     foreach (var cell in AffectedCells) {
       has |= cell.RailPair.Mask != 0;
-      // A neighbour in direction 1, 4, 16 or 64 counts if its rail mask has either bit rotated 3
+      // A neighbour Up, Right, Down or Left counts if its rail mask has either bit rotated 3
       // steps from dir.
-      has |= HasRailsOnDirection(cell, 1);
-      has |= HasRailsOnDirection(cell, 4);
-      has |= HasRailsOnDirection(cell, 16);
-      has |= HasRailsOnDirection(cell, 64);
+      has |= HasRailsOnDirection(cell, Dir.Up);
+      has |= HasRailsOnDirection(cell, Dir.Right);
+      has |= HasRailsOnDirection(cell, Dir.Down);
+      has |= HasRailsOnDirection(cell, Dir.Left);
     }
     return has;
   }

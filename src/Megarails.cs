@@ -13,7 +13,7 @@ public class Megarails : MonoBehaviour
         for (int i = 0; i < affectedCells.Count; i++)
         {
             var cell = affectedCells[i];
-            cell.RailPair.AllowedDirections = 17;
+            cell.RailPair.AllowedDirections = Dir.Up | Dir.Down;
             cell.buildingPlanned = true;
         }
     }
