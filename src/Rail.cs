@@ -45,18 +45,18 @@ public class Rail : BSpline
 	/// </summary>
 	private static readonly int[] masks = new int[12]
 	{
-		1 + 8,
-		1 + 16,
-		2 + 16,
-		1 + 32,
-		2 + 32,
-		4 + 32,
-		2 + 64,
-		4 + 64,
-		8 + 64,
-		4 + 128,
-		8 + 128,
-		16 + 128
+		NorthRail | SouthEastRail,
+		NorthRail | SouthRail,
+		NorthEastRail | SouthRail,
+		NorthRail | SouthWestRail,
+		NorthEastRail | SouthWestRail,
+		EastRail | SouthWestRail,
+		NorthEastRail | WestRail,
+		EastRail | WestRail,
+		SouthEastRail | WestRail,
+		EastRail | NorthWestRail,
+		SouthEastRail | NorthWestRail,
+		SouthRail | NorthWestRail
 	};
 
 	/// <summary>
@@ -160,10 +160,10 @@ public class Rail : BSpline
 			{
 				return false;
 			}
-			RailBuilder component = _railRoadway.GetComponent<RailBuilder>();
-			if (component != null)
+			RailBuilder builder = _railRoadway.GetComponent<RailBuilder>();
+			if (builder != null)
 			{
-				return component.Built;
+				return builder.Built;
 			}
 			return true;
 		}
@@ -183,10 +183,10 @@ public class Rail : BSpline
 		}
 		if (!simulate)
 		{
-			bool flag = IsSimple(cell.RailPair.Mask);
+			bool fullRoadway = IsSimple(cell.RailPair.Mask);
 			// When the cell's combined mask has more than two bits, the other rails in the cell
 			// are rebuilt as wire-only roadways.
-			if (!flag)
+			if (!fullRoadway)
 			{
 				if (cell.RailPair.Primary != null && cell.RailPair.Primary.Mask != railMask)
 				{
@@ -197,13 +197,13 @@ public class Rail : BSpline
 					cell.RailPair.Secondary.RecreateRoadwayAsAlternative();
 				}
 			}
-			// Masks 68 and 17 on cells whose X and Y have equal parity also get the wire-only
-			// roadway.
-			if (flag && (railMask == 68 || railMask == 17) && ((cell.X % 2 == 0 && cell.Y % 2 == 0) || (cell.X % 2 == 1 && cell.Y % 2 == 1)))
+			// Straight east-west and north-south rails on cells whose X and Y have equal parity
+			// also get the wire-only roadway.
+			if (fullRoadway && (railMask == (EastRail | WestRail) || railMask == (NorthRail | SouthRail)) && ((cell.X % 2 == 0 && cell.Y % 2 == 0) || (cell.X % 2 == 1 && cell.Y % 2 == 1)))
 			{
-				flag = false;
+				fullRoadway = false;
 			}
-			CreateRoadway(buildTime, !flag);
+			CreateRoadway(buildTime, !fullRoadway);
 		}
 	}
 
@@ -237,33 +237,33 @@ public class Rail : BSpline
 
 	private void CreateRoadway(float buildTime, bool onlyWires)
 	{
-		GameObject[] array = ResourceRefs.instance.rails;
+		GameObject[] prefabs = ResourceRefs.instance.rails;
 		if (_visualMode == VisualMode.Blueprint)
 		{
-			array = ResourceRefs.instance.railsBluePrint;
+			prefabs = ResourceRefs.instance.railsBluePrint;
 		}
 		else if (_visualMode == VisualMode.Redprint)
 		{
-			array = ResourceRefs.instance.railsRedPrint;
+			prefabs = ResourceRefs.instance.railsRedPrint;
 		}
-		int num = Array.IndexOf(masks, Mask);
-		if (onlyWires && AlternativeRailsSupported && array == ResourceRefs.instance.rails)
+		int index = Array.IndexOf(masks, Mask);
+		if (onlyWires && AlternativeRailsSupported && prefabs == ResourceRefs.instance.rails)
 		{
 			// The shifted index is also used for staticRails.
-			num += masks.Length;
+			index += masks.Length;
 		}
-		_railRoadway = Pool.Create(array[num]);
+		_railRoadway = Pool.Create(prefabs[index]);
 		if (_railRoadway != null)
 		{
 			// The roadway sits 0.2 below the cell centre and arrows sit 0.2 above, which keeps
 			// them from overlapping.
 			_railRoadway.transform.position = Cell.Bounds.center - Vector3.up * 0.2f;
-			RailBuilder component = _railRoadway.GetComponent<RailBuilder>();
-			if (component != null)
+			RailBuilder builder = _railRoadway.GetComponent<RailBuilder>();
+			if (builder != null)
 			{
-				component.buildTime = buildTime;
-				component.staticRails = ((_visualMode == VisualMode.Constant) ? ResourceRefs.instance.staticRails[num] : null);
-				component.rail = this;
+				builder.buildTime = buildTime;
+				builder.staticRails = ((_visualMode == VisualMode.Constant) ? ResourceRefs.instance.staticRails[index] : null);
+				builder.rail = this;
 			}
 		}
 	}
@@ -346,11 +346,11 @@ public class Rail : BSpline
 			go.GetComponent<Renderer>().enabled = enable;
 			return;
 		}
-		foreach (Transform item in go.transform)
+		foreach (Transform child in go.transform)
 		{
-			if (item.GetComponent<Renderer>() != null)
+			if (child.GetComponent<Renderer>() != null)
 			{
-				item.GetComponent<Renderer>().enabled = enable;
+				child.GetComponent<Renderer>().enabled = enable;
 			}
 		}
 	}
@@ -365,15 +365,15 @@ public class Rail : BSpline
 		{
 			return go.GetComponent<Renderer>().enabled;
 		}
-		bool flag = true;
-		foreach (Transform item in go.transform)
+		bool enabled = true;
+		foreach (Transform child in go.transform)
 		{
-			if (item.GetComponent<Renderer>() != null)
+			if (child.GetComponent<Renderer>() != null)
 			{
-				flag = flag && item.GetComponent<Renderer>().enabled;
+				enabled = enabled && child.GetComponent<Renderer>().enabled;
 			}
 		}
-		return flag;
+		return enabled;
 	}
 
 	/// <summary>
@@ -385,28 +385,28 @@ public class Rail : BSpline
 	{
 		for (int i = 0; i < 8; i++)
 		{
-			int num = 1 << ((!start) ? (7 - i) : i);
-			if ((railMask & num) != 0)
+			int end = 1 << (start ? i : 7 - i);
+			if ((railMask & end) != 0)
 			{
-				float num2 = 0.5f;
-				float num3 = 0.5f;
-				if ((num & 0x83) != 0)
+				float xPart = 0.5f;
+				float zPart = 0.5f;
+				if ((end & (NorthWestRail | NorthRail | NorthEastRail)) != 0)
 				{
-					num3 = 1f;
+					zPart = 1f;
 				}
-				else if ((num & 0x38) != 0)
+				else if ((end & (SouthEastRail | SouthRail | SouthWestRail)) != 0)
 				{
-					num3 = 0f;
+					zPart = 0f;
 				}
-				if ((num & 0xE0) != 0)
+				if ((end & (SouthWestRail | WestRail | NorthWestRail)) != 0)
 				{
-					num2 = 0f;
+					xPart = 0f;
 				}
-				else if ((num & 0xE) != 0)
+				else if ((end & (NorthEastRail | EastRail | SouthEastRail)) != 0)
 				{
-					num2 = 1f;
+					xPart = 1f;
 				}
-				return cell.Bounds.min + new Vector3(cell.Bounds.size.x * num2, cell.Bounds.size.y, cell.Bounds.size.z * num3);
+				return cell.Bounds.min + new Vector3(cell.Bounds.size.x * xPart, cell.Bounds.size.y, cell.Bounds.size.z * zPart);
 			}
 		}
 		return Vector3.zero;
@@ -464,12 +464,12 @@ public class Rail : BSpline
 	/// </summary>
 	public static bool IsSimple(int mask)
 	{
-		int num = 0;
+		int bits = 0;
 		while (mask != 0)
 		{
-			num += (mask & 1);
+			bits += (mask & 1);
 			mask >>= 1;
 		}
-		return num == 2;
+		return bits == 2;
 	}
 }
