@@ -119,12 +119,12 @@ public class Eraser : MonoBehaviour {
   /// What erasing a cell's rails pays back.
   /// </summary>
   int RailsRefund (RailPair rails) {
-    int tmp = 0;
-    if (rails.Primary != null) { tmp++; }
-    if (rails.Secondary != null) { tmp++; }
+    int pieces = 0;
+    if (rails.Primary != null) { pieces++; }
+    if (rails.Secondary != null) { pieces++; }
     // An auto-recreated rail piece earns no refund.
-    if (rails.AutoRecreateMask != 0) { tmp--; }
-    return (int)(tmp * The.Game.config.railRefund);
+    if (rails.AutoRecreateMask != 0) { pieces--; }
+    return (int)(pieces * The.Game.config.railRefund);
   }
 
   public int EraseRails (Cell cell, bool grabMonew, bool showBulldoser, It.Action callback) {
@@ -180,20 +180,19 @@ public class Eraser : MonoBehaviour {
 	}
 
   public UniqueList<Cell> DrawDeletablesNearCursor (bool showPriceForRails) {
-    Vector3 mousePos = Utils.MousePos;
-    Vector3 position = Utils.GetPointUnderCursor((Vector2)mousePos);
-    World World = The.Game.World;
+    Vector3 position = Utils.GetPointUnderCursor(Utils.MousePos);
+    World world = The.Game.World;
     RailPainterUI ui = The.Game.Painter.UI;
-    Cell atPoint = World.GetCellAtPoint(position);
+    Cell atPoint = world.GetCellAtPoint(position);
     UniqueList<Cell> victims = new UniqueList<Cell>();
 
     if (atPoint != null) {
-      Cell target = World.GetCell(atPoint.X, atPoint.Y);
+      Cell target = world.GetCell(atPoint.X, atPoint.Y);
       int cost = 0;
       if (target != null && !target.OutOfBuildArea) {
         for (int j = 0; j < target.deletables.Count; j++) {
-          Deletable item2 = target.deletables[j];
-          cost += item2.penalty;
+          Deletable deletable = target.deletables[j];
+          cost += deletable.penalty;
         }
         victims.Add(target);
       }
