@@ -130,8 +130,8 @@ public class RailPainter
 				Rail rail = rails[i];
 				foreach (int d in Dir.All)
 				{
-					Cell _cell = rail.Cell.GetSibling(d);
-					if (CanBuildRails(rail.Cell, _cell))
+					Cell sibling = rail.Cell.GetSibling(d);
+					if (CanBuildRails(rail.Cell, sibling))
 					{
 						_availableCells.Add(rail.Cell);
 						break;
@@ -155,15 +155,15 @@ public class RailPainter
 				(lastElement.cell.RailPair.Mask != 0 || (lastCell.GetSibling(Dir.GetOpposite(backDirection))?.RailPair.Mask & backDirection) == backDirection);
 			foreach (int d in Dir.All)
 			{
-				Cell _cell = lastCell.GetSibling(d);
+				Cell sibling = lastCell.GetSibling(d);
 				// Skips turns that cannot form a valid piece with the side the path entered from.
 				if (backDirection != 0 && !Rail.IsMaskValid(backDirection | d))
 				{
 					continue;
 				}
-				if (CanBuildRails(lastCell, _cell, pathMask))
+				if (CanBuildRails(lastCell, sibling, pathMask))
 				{
-					_availableCells.Add(_cell);
+					_availableCells.Add(sibling);
 				}
 			}
 		}
@@ -181,14 +181,14 @@ public class RailPainter
 		}
 		if (_path.Count == 1)
 		{
-			PathElement item = _path[0];
-			if (item.rail != null)
+			PathElement first = _path[0];
+			if (first.rail != null)
 			{
-				if (item.rail != item.cell.RailPair.Primary && item.rail != item.cell.RailPair.Secondary)
+				if (first.rail != first.cell.RailPair.Primary && first.rail != first.cell.RailPair.Secondary)
 				{
-					item.rail.Destroy();
+					first.rail.Destroy();
 				}
-				item.rail = null;
+				first.rail = null;
 			}
 		}
 		else
@@ -676,14 +676,14 @@ public class RailPainter
 		_countedDeletables.Clear();
 		foreach (Cell cell in _affectedCellsWithDeletables)
 		{
-			foreach (Deletable box in cell.deletables)
+			foreach (Deletable deletable in cell.deletables)
 			{
-				_countedDeletables.Add(box);
+				_countedDeletables.Add(deletable);
 			}
 		}
-		foreach (Deletable box in _countedDeletables)
+		foreach (Deletable deletable in _countedDeletables)
 		{
-			_demolitionPrice += box.penalty;
+			_demolitionPrice += deletable.penalty;
 		}
 	}
 	#endregion
