@@ -32,14 +32,14 @@ public class RailPair {
     /// </summary>
     public bool Used {
         get {
-            bool b = false;
+            bool used = false;
             if (Primary != null) {
-                b = b || Primary.Used;
+                used = used || Primary.Used;
             }
             if (Secondary != null) {
-                b = b || Secondary.Used;
+                used = used || Secondary.Used;
             }
-            return b;
+            return used;
         }
         set {
             if (Primary != null) {
@@ -52,14 +52,14 @@ public class RailPair {
     }
     public bool ArrowUsed {
         get {
-            bool b = false;
+            bool arrowUsed = false;
             if (Primary != null) {
-                b = b || Primary.ArrowUsed;
+                arrowUsed = arrowUsed || Primary.ArrowUsed;
             }
             if (Secondary != null) {
-                b = b || Secondary.ArrowUsed;
+                arrowUsed = arrowUsed || Secondary.ArrowUsed;
             }
-            return b;
+            return arrowUsed;
         }
     }
     /// <summary>
