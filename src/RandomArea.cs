@@ -55,16 +55,15 @@ public class RandomArea : MonoBehaviour {
 		counts.Add(PriceClass.Expensive, expensiveFilledCellCount);
 		counts.Add(PriceClass.UltraExpensive, ultraExpensiveFilledCellCount);
 
-		var _fillers = fillers;
-		for(int i = 0; i<_fillers.Count; i++) {
-			var filler = _fillers[i];
+		for(int i = 0; i<fillers.Count; i++) {
+			var filler = fillers[i];
 			// Every filler needs a Deletable component, because its penalty decides the class.
-			var component = filler.GetComponent<Deletable>();
-			var priceClass = GetPriceClass(component.penalty);
+			var deletable = filler.GetComponent<Deletable>();
+			var priceClass = GetPriceClass(deletable.penalty);
 			if(!deletables.ContainsKey(priceClass)) {
 				deletables[priceClass] = new List<Deletable>();
 			}
-			deletables[priceClass].Add(component);
+			deletables[priceClass].Add(deletable);
 		}
 
 		// Classes with no fillers or a zero count are skipped. counts always holds all four keys.
@@ -99,19 +98,19 @@ public class RandomArea : MonoBehaviour {
 			// Once objects is empty it returns 0 and falls back to reusing a placed one, so each
 			// prefab appears once before any repeats.
 			int rand = Random.Range(0, objects.Count);
-			T x;
+			T prefab;
 
 			if(rand < objects.Count) {
-				x = objects[rand];
+				prefab = objects[rand];
 			} else {
-				x = placed[Random.Range(0, placed.Count)];
+				prefab = placed[Random.Range(0, placed.Count)];
 			}
 
-			var xx = Pool.Create<GameObject>(x.gameObject);
+			var instance = Pool.Create<GameObject>(prefab.gameObject);
 			bool placedThis = false;
 
-			int objectWidth = ObjectWidthInCells(xx);
-			int objectHeight = ObjectHeightInCells(xx);
+			int objectWidth = ObjectWidthInCells(instance);
+			int objectHeight = ObjectHeightInCells(instance);
 
 			int xMax = width-objectWidth;
 			int yMax = heigth-objectHeight;
@@ -126,21 +125,21 @@ public class RandomArea : MonoBehaviour {
 
 				// This centres the footprint on its cells. With objectWidth 2, xCell 1 and
 				// cellSize 1, the x offset from min is 2.0.
-				xx.transform.position = cellAreasBounds.min + new Vector3(
+				instance.transform.position = cellAreasBounds.min + new Vector3(
 					(objectWidth*0.5f + xCell) * cellSize, 0,
 					(objectHeight*0.5f + yCell) * cellSize);
 
-				TransformPlus.SetPositionY(xx.transform, The.Game.World.TerrainHeight(xx.transform.position));
+				TransformPlus.SetPositionY(instance.transform, The.Game.World.TerrainHeight(instance.transform.position));
 
 				//randomly rotate RandomAreaBlockers
-				var blocker = xx.GetComponent<RandomAreaBlocker>();
+				var blocker = instance.GetComponent<RandomAreaBlocker>();
 				if(blocker != null && blocker.allowRotate) {
-					xx.transform.Rotate(Vector3.up, Random.Range(0f, 360f), Space.World);
+					instance.transform.Rotate(Vector3.up, Random.Range(0f, 360f), Space.World);
 				}
 
 				// The cells are read after the rotation, so a rotated footprint is the one
 				// checked.
-				var cells = new List<Cell>(The.Game.World.GetAffectedCells(xx));
+				var cells = new List<Cell>(The.Game.World.GetAffectedCells(instance));
 
 				bool cellOccupied = It.Some(cells, CantBuild);
 
@@ -153,10 +152,10 @@ public class RandomArea : MonoBehaviour {
 				}
 			}
 			if(!placedThis) {
-				Pool.Recycle(xx);
+				Pool.Recycle(instance);
 			} else {
 				// Remove is false for a reused prefab, so placed holds no duplicates.
-				if(objects.Remove(x)) placed.Add(x);
+				if(objects.Remove(prefab)) placed.Add(prefab);
 			}
 		}	
 	}
