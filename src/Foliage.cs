@@ -53,8 +53,8 @@ public class Foliage: MonoBehaviour {
       for (int y = minCell.Y; y <= maxCell.Y; y++) {
         for (int x = minCell.X; x <= maxCell.X; x++) {
           var cell = The.Game.World.Cells[x, y];
-          var offset = (cell.Bounds.center - transform.position).sqrMagnitude;
-          if (CanBuild(cell) && offset <= radiusSquared) {
+          var distanceSquared = (cell.Bounds.center - transform.position).sqrMagnitude;
+          if (CanBuild(cell) && distanceSquared <= radiusSquared) {
             cells.Add(cell);
           }
         }
@@ -70,7 +70,7 @@ public class Foliage: MonoBehaviour {
     for (int i = 0; i < numObjects && i < cells.Count; i++) {
       // prefabs must not be empty while numObjects > 0, or indexing throws.
       var prefab = prefabs[Random.Range(0, prefabs.Count)];
-      float nPreformed = MaxPlacementRepeats;
+      float triesLeft = MaxPlacementRepeats;
 
       Cell cell = cells[i];
 
@@ -78,7 +78,7 @@ public class Foliage: MonoBehaviour {
       bool placed = false;
       // Up to 10 tries. Rotation and scale accumulate on the same instance, so later tries can
       // fall outside 0.8–1.2.
-      while (nPreformed-- > 0 && !placed) {
+      while (triesLeft-- > 0 && !placed) {
         go.transform.Rotate(Vector3.forward, Random.value * 360);
         go.transform.localScale *= Random.Range(0.8f, 1.2f);
 
