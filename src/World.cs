@@ -110,9 +110,9 @@ public class World {
     public UniqueList<Cell> GetAffectedCells(GameObject gameObject, Vector3? center) {
         Bounds bounds;
         var result = new UniqueList<Cell>();
-        CellAligned cell = gameObject.GetComponent<CellAligned>();
-        if (cell != null) {
-            bounds = cell.GetCellsAreaBounds(center);
+        CellAligned cellAligned = gameObject.GetComponent<CellAligned>();
+        if (cellAligned != null) {
+            bounds = cellAligned.GetCellsAreaBounds(center);
             bounds.size = bounds.size * 0.9f;
         } else if (gameObject.GetComponent<Collider>()) {
             bounds = gameObject.GetComponent<Collider>().bounds;
