@@ -76,7 +76,7 @@ public class RandomObject : MonoBehaviour {
         if (list.Count > 0) {
             int prefabIndex = Random.Range(0, list.Count);
             GameObject prefab = list[prefabIndex];
-            GameObject o = (GameObject) Instantiate(prefab);
+            GameObject o = Instantiate(prefab);
             o.transform.position = transform.position;
             CellAligned o_cell = o.GetComponent<CellAligned>();
             CellAligned our_cell = GetComponent<CellAligned>();
