@@ -122,12 +122,12 @@ public class CameraLimiter : MonoBehaviour {
     var tanFooter = -angle * Mathf.Deg2Rad - vAngle;
     var tanTop = -angle * Mathf.Deg2Rad + vAngle;
     
-    var zList = worldBounds.min.z + y / Mathf.Tan(tanFooter);
+    var zFooter = worldBounds.min.z + y / Mathf.Tan(tanFooter);
     var zTop = worldBounds.max.z + y / Mathf.Tan(tanTop);
     // If the box is smaller than the view, the limits cross. Both collapse to their midpoint,
     // which centres the camera.
-    if (zList > zTop)
-      zList = zTop = 0.5f * (zList + zTop);
+    if (zFooter > zTop)
+      zFooter = zTop = 0.5f * (zFooter + zTop);
 
     var xLeft = worldBounds.min.x - y * Mathf.Tan(-hAngle);
     var xRight =  worldBounds.max.x - y * Mathf.Tan(hAngle);
@@ -136,7 +136,7 @@ public class CameraLimiter : MonoBehaviour {
 
     vpos.x = MathUtils.MinMax(xLeft, vpos.x, xRight);
     vpos.y = p + y0;
-    vpos.z = MathUtils.MinMax(zList, vpos.z, zTop);
+    vpos.z = MathUtils.MinMax(zFooter, vpos.z, zTop);
 
     var terrainY = The.Game.World.TerrainHeight(desiredPosition);
 
