@@ -132,22 +132,22 @@ public class Deletable: MonoBehaviour {
     
     var config = GameObject.Find("Game").GetComponent<Game>().Config;
 
-    var sh = config.cellSize;
+    var cellSize = config.cellSize;
     var y = config.railsSurfaceHeight;
     
     // The half-cell shift centres cells on multiples of cellSize. With cellSize 2, x 2.9 gives
     // floor(3.9/2) = 1, centred at 2.
     var minIp = new IntPoint(
-      Mathf.FloorToInt((GetComponent<Collider>().bounds.min.x + sh * 0.5f) / sh),
-      Mathf.FloorToInt((GetComponent<Collider>().bounds.min.z + sh * 0.5f) / sh));
+      Mathf.FloorToInt((GetComponent<Collider>().bounds.min.x + cellSize * 0.5f) / cellSize),
+      Mathf.FloorToInt((GetComponent<Collider>().bounds.min.z + cellSize * 0.5f) / cellSize));
       
     var maxIp = new IntPoint(
-      Mathf.FloorToInt((GetComponent<Collider>().bounds.max.x + sh * 0.5f) / sh),
-      Mathf.FloorToInt((GetComponent<Collider>().bounds.max.z + sh * 0.5f) / sh));
+      Mathf.FloorToInt((GetComponent<Collider>().bounds.max.x + cellSize * 0.5f) / cellSize),
+      Mathf.FloorToInt((GetComponent<Collider>().bounds.max.z + cellSize * 0.5f) / cellSize));
       
     for (int yi = minIp.y; yi <= maxIp.y; yi++) {
       for (int xi = minIp.x; xi <= maxIp.x; xi++) {
-        Gizmos.DrawWireCube(new Vector3(sh * xi, y + 0.5f, sh * yi), new Vector3(sh, 0.5f, sh));
+        Gizmos.DrawWireCube(new Vector3(cellSize * xi, y + 0.5f, cellSize * yi), new Vector3(cellSize, 0.5f, cellSize));
       }
     }
   

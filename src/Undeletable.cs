@@ -44,21 +44,21 @@ public class Undeletable : MonoBehaviour {
 
     var config = GameObject.Find("Game").GetComponent<Game>().Config;
 
-    var sh = config.cellSize;
+    var cellSize = config.cellSize;
     var y = config.railsSurfaceHeight;
 
     var minIp = new IntPoint(
-      Mathf.FloorToInt((GetComponent<Collider>().bounds.min.x + sh * 0.5f) / sh),
-      Mathf.FloorToInt((GetComponent<Collider>().bounds.min.z + sh * 0.5f) / sh));
+      Mathf.FloorToInt((GetComponent<Collider>().bounds.min.x + cellSize * 0.5f) / cellSize),
+      Mathf.FloorToInt((GetComponent<Collider>().bounds.min.z + cellSize * 0.5f) / cellSize));
       
     var maxIp = new IntPoint(
-      Mathf.FloorToInt((GetComponent<Collider>().bounds.max.x + sh * 0.5f) / sh),
-      Mathf.FloorToInt((GetComponent<Collider>().bounds.max.z + sh * 0.5f) / sh));
+      Mathf.FloorToInt((GetComponent<Collider>().bounds.max.x + cellSize * 0.5f) / cellSize),
+      Mathf.FloorToInt((GetComponent<Collider>().bounds.max.z + cellSize * 0.5f) / cellSize));
 
       for (int yi = minIp.y; yi <= maxIp.y; yi++) {
       for (int xi = minIp.x; xi <= maxIp.x; xi++) {
         // Drawn as full cubes at rails height, unlike Deletable's flat slabs.
-        Gizmos.DrawWireCube(new Vector3(sh * xi, y, sh * yi), new Vector3(sh, sh, sh));
+        Gizmos.DrawWireCube(new Vector3(cellSize * xi, y, cellSize * yi), new Vector3(cellSize, cellSize, cellSize));
       }
     }
   
