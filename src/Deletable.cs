@@ -63,12 +63,12 @@ public class Deletable: MonoBehaviour {
     var has  = false;
     foreach (var cell in AffectedCells) {
       has |= cell.RailPair.Mask != 0;
-      // A neighbour in direction 1, 4, 16 or 64 counts if its rail mask has either bit rotated 3
+      // A neighbour Up, Right, Down or Left counts if its rail mask has either bit rotated 3
       // steps from dir.
-      has |= HasRailsOnDirection(cell, 1);
-      has |= HasRailsOnDirection(cell, 4);
-      has |= HasRailsOnDirection(cell, 16);
-      has |= HasRailsOnDirection(cell, 64);
+      has |= HasRailsOnDirection(cell, Dir.Up);
+      has |= HasRailsOnDirection(cell, Dir.Right);
+      has |= HasRailsOnDirection(cell, Dir.Down);
+      has |= HasRailsOnDirection(cell, Dir.Left);
     }
     return has;
   }
@@ -132,22 +132,22 @@ public class Deletable: MonoBehaviour {
     
     var config = GameObject.Find("Game").GetComponent<Game>().Config;
 
-    var sh = config.cellSize;
+    var cellSize = config.cellSize;
     var y = config.railsSurfaceHeight;
     
     // The half-cell shift centres cells on multiples of cellSize. With cellSize 2, x 2.9 gives
     // floor(3.9/2) = 1, centred at 2.
     var minIp = new IntPoint(
-      Mathf.FloorToInt((GetComponent<Collider>().bounds.min.x + sh * 0.5f) / sh),
-      Mathf.FloorToInt((GetComponent<Collider>().bounds.min.z + sh * 0.5f) / sh));
+      Mathf.FloorToInt((GetComponent<Collider>().bounds.min.x + cellSize * 0.5f) / cellSize),
+      Mathf.FloorToInt((GetComponent<Collider>().bounds.min.z + cellSize * 0.5f) / cellSize));
       
     var maxIp = new IntPoint(
-      Mathf.FloorToInt((GetComponent<Collider>().bounds.max.x + sh * 0.5f) / sh),
-      Mathf.FloorToInt((GetComponent<Collider>().bounds.max.z + sh * 0.5f) / sh));
+      Mathf.FloorToInt((GetComponent<Collider>().bounds.max.x + cellSize * 0.5f) / cellSize),
+      Mathf.FloorToInt((GetComponent<Collider>().bounds.max.z + cellSize * 0.5f) / cellSize));
       
     for (int yi = minIp.y; yi <= maxIp.y; yi++) {
       for (int xi = minIp.x; xi <= maxIp.x; xi++) {
-        Gizmos.DrawWireCube(new Vector3(sh * xi, y + 0.5f, sh * yi), new Vector3(sh, 0.5f, sh));
+        Gizmos.DrawWireCube(new Vector3(cellSize * xi, y + 0.5f, cellSize * yi), new Vector3(cellSize, 0.5f, cellSize));
       }
     }
   
