@@ -30,12 +30,12 @@ public class LevelSettings
     }
     public void level_1_1()
     {
-        // With a single descriptor, this level offers one train: players 1, wagons 2, cost 1000,
+        // With a single descriptor, this level offers one train: minVagons 1, maxVagons 2, cost 1000,
         // from 1830. Its maxDate of 9999 is the highest upper year used in this class.
         TrainFactory.SetCustomDescriptors(
             new TrainFactory.Descriptor[]
             {
-                new TrainFactory.Descriptor(players: 1, wagons: 2, minDate: 1830, maxDate: 9999, cost: 1000),
+                new TrainFactory.Descriptor(minVagons: 1, maxVagons: 2, minDate: 1830, maxDate: 9999, cost: 1000),
             }
         );
 
@@ -54,9 +54,9 @@ public class LevelSettings
             new TrainFactory.Descriptor[]
             {
                 // step 1
-                new TrainFactory.Descriptor(players: 1, wagons: 2, minDate: 1830, maxDate: 1850, cost: 1000),
+                new TrainFactory.Descriptor(minVagons: 1, maxVagons: 2, minDate: 1830, maxDate: 1850, cost: 1000),
                 // step 2
-                new TrainFactory.Descriptor(players: 1, wagons: 3, minDate: 1837, maxDate: 1880, cost: 1500),
+                new TrainFactory.Descriptor(minVagons: 1, maxVagons: 3, minDate: 1837, maxDate: 1880, cost: 1500),
             }
         );
 
@@ -79,11 +79,11 @@ public class LevelSettings
             new TrainFactory.Descriptor[]
             {
                 // step 1
-                new TrainFactory.Descriptor(players: 1, wagons: 2, minDate: 1825, maxDate: 1855, cost: 1000),
+                new TrainFactory.Descriptor(minVagons: 1, maxVagons: 2, minDate: 1825, maxDate: 1855, cost: 1000),
                 // step 2
-                new TrainFactory.Descriptor(players: 1, wagons: 3, minDate: 1837, maxDate: 1880, cost: 1500),
+                new TrainFactory.Descriptor(minVagons: 1, maxVagons: 3, minDate: 1837, maxDate: 1880, cost: 1500),
                 // step 3
-                new TrainFactory.Descriptor(players: 2, wagons: 4, minDate: 1847, maxDate: 9999, cost: 2250),
+                new TrainFactory.Descriptor(minVagons: 2, maxVagons: 4, minDate: 1847, maxDate: 9999, cost: 2250),
             }
         );
 
@@ -110,11 +110,11 @@ public class LevelSettings
             new TrainFactory.Descriptor[]
             {
                 // step 2
-                new TrainFactory.Descriptor(players: 1, wagons: 3, minDate: 1837, maxDate: 1875, cost: 1500),
+                new TrainFactory.Descriptor(minVagons: 1, maxVagons: 3, minDate: 1837, maxDate: 1875, cost: 1500),
                 // step 3
-                new TrainFactory.Descriptor(players: 2, wagons: 4, minDate: 1847, maxDate: 1920, cost: 2250),
+                new TrainFactory.Descriptor(minVagons: 2, maxVagons: 4, minDate: 1847, maxDate: 1920, cost: 2250),
                 // step 4
-                new TrainFactory.Descriptor(players: 3, wagons: 5, minDate: 1872, maxDate: 9999, cost: 3350),
+                new TrainFactory.Descriptor(minVagons: 3, maxVagons: 5, minDate: 1872, maxDate: 9999, cost: 3350),
             }
         );
 
@@ -149,11 +149,11 @@ public class LevelSettings
             new TrainFactory.Descriptor[]
             {
                 // step 2
-                new TrainFactory.Descriptor(players: 1, wagons: 3, minDate: 1837, maxDate: 1890, cost: 1500),
+                new TrainFactory.Descriptor(minVagons: 1, maxVagons: 3, minDate: 1837, maxDate: 1890, cost: 1500),
                 // step 3
-                new TrainFactory.Descriptor(players: 2, wagons: 4, minDate: 1847, maxDate: 1920, cost: 2250),
+                new TrainFactory.Descriptor(minVagons: 2, maxVagons: 4, minDate: 1847, maxDate: 1920, cost: 2250),
                 // step 4
-                new TrainFactory.Descriptor(players: 3, wagons: 5, minDate: 1885, maxDate: 9999, cost: 3350),
+                new TrainFactory.Descriptor(minVagons: 3, maxVagons: 5, minDate: 1885, maxDate: 9999, cost: 3350),
             }
         );
 
@@ -187,13 +187,13 @@ public class LevelSettings
             new TrainFactory.Descriptor[]
             {
                 // step 1
-                new TrainFactory.Descriptor(players: 1, wagons: 2, minDate: 1830, maxDate: 1850, cost: 1000),
+                new TrainFactory.Descriptor(minVagons: 1, maxVagons: 2, minDate: 1830, maxDate: 1850, cost: 1000),
                 // step 2
-                new TrainFactory.Descriptor(players: 1, wagons: 3, minDate: 1830, maxDate: 1870, cost: 1500),
+                new TrainFactory.Descriptor(minVagons: 1, maxVagons: 3, minDate: 1830, maxDate: 1870, cost: 1500),
                 // step 3
-                new TrainFactory.Descriptor(players: 2, wagons: 4, minDate: 1850, maxDate: 9999, cost: 2250),
+                new TrainFactory.Descriptor(minVagons: 2, maxVagons: 4, minDate: 1850, maxDate: 9999, cost: 2250),
                 // step 4
-                new TrainFactory.Descriptor(players: 3, wagons: 5, minDate: 1870, maxDate: 9999, cost: 3350),
+                new TrainFactory.Descriptor(minVagons: 3, maxVagons: 5, minDate: 1870, maxDate: 9999, cost: 3350),
             }
         );
 
@@ -227,11 +227,11 @@ public class LevelSettings
             new TrainFactory.Descriptor[]
             {
                  // step 1
-                new TrainFactory.Descriptor(players: 1, wagons: 2, minDate: 1825, maxDate: 1857, cost: 1000),
+                new TrainFactory.Descriptor(minVagons: 1, maxVagons: 2, minDate: 1825, maxDate: 1857, cost: 1000),
                 // step 2
-                new TrainFactory.Descriptor(players: 1, wagons: 3, minDate: 1837, maxDate: 1880, cost: 1500),
+                new TrainFactory.Descriptor(minVagons: 1, maxVagons: 3, minDate: 1837, maxDate: 1880, cost: 1500),
                 // step 3
-                new TrainFactory.Descriptor(players: 2, wagons: 4, minDate: 1855, maxDate: 9999, cost: 2250),
+                new TrainFactory.Descriptor(minVagons: 2, maxVagons: 4, minDate: 1855, maxDate: 9999, cost: 2250),
             }
         );
 
@@ -259,11 +259,11 @@ public class LevelSettings
             new TrainFactory.Descriptor[]
             {
                 // step 2
-                new TrainFactory.Descriptor(players: 1, wagons: 3, minDate: 1837, maxDate: 1912, cost: 1500),
+                new TrainFactory.Descriptor(minVagons: 1, maxVagons: 3, minDate: 1837, maxDate: 1912, cost: 1500),
                 // step 3
-                new TrainFactory.Descriptor(players: 2, wagons: 4, minDate: 1855, maxDate: 1920, cost: 2250),
+                new TrainFactory.Descriptor(minVagons: 2, maxVagons: 4, minDate: 1855, maxDate: 1920, cost: 2250),
                 // step 4
-                new TrainFactory.Descriptor(players: 3, wagons: 5, minDate: 1910, maxDate: 9999, cost: 3350),
+                new TrainFactory.Descriptor(minVagons: 3, maxVagons: 5, minDate: 1910, maxDate: 9999, cost: 3350),
             }
         );
 
@@ -293,13 +293,13 @@ public class LevelSettings
             new TrainFactory.Descriptor[]
             {
                 // step 2
-                new TrainFactory.Descriptor(players: 1, wagons: 3, minDate: 1837, maxDate: 1915, cost: 1500),
+                new TrainFactory.Descriptor(minVagons: 1, maxVagons: 3, minDate: 1837, maxDate: 1915, cost: 1500),
                 // step 3
-                new TrainFactory.Descriptor(players: 2, wagons: 4, minDate: 1855, maxDate: 1920, cost: 2250),
+                new TrainFactory.Descriptor(minVagons: 2, maxVagons: 4, minDate: 1855, maxDate: 1920, cost: 2250),
                 // step 4
-                new TrainFactory.Descriptor(players: 3, wagons: 5, minDate: 1915, maxDate: 1950, cost: 3350),
+                new TrainFactory.Descriptor(minVagons: 3, maxVagons: 5, minDate: 1915, maxDate: 1950, cost: 3350),
                 // step 5
-                new TrainFactory.Descriptor(players: 4, wagons: 6, minDate: 1920, maxDate: 9999, cost: 5000),
+                new TrainFactory.Descriptor(minVagons: 4, maxVagons: 6, minDate: 1920, maxDate: 9999, cost: 5000),
             }
         );
 
@@ -327,15 +327,15 @@ public class LevelSettings
 
     public void level_2_4()
     {
-        // Only the two top tiers appear here. The 3-player train at 3350 runs until 1957 and the
-        // 4-player train at 5000 starts in 1947, so they overlap in 1947–1957.
+        // Only the two top tiers appear here. The 5-wagon train at 3350 runs until 1957 and the
+        // 6-wagon train at 5000 starts in 1947, so they overlap in 1947–1957.
         TrainFactory.SetCustomDescriptors(
             new TrainFactory.Descriptor[]
             {
                 // step 3
-                new TrainFactory.Descriptor(players: 3, wagons: 5, minDate: 1915, maxDate: 1957, cost: 3350),
+                new TrainFactory.Descriptor(minVagons: 3, maxVagons: 5, minDate: 1915, maxDate: 1957, cost: 3350),
                 // step 4
-                new TrainFactory.Descriptor(players: 4, wagons: 6, minDate: 1947, maxDate: 9999, cost: 5000),
+                new TrainFactory.Descriptor(minVagons: 4, maxVagons: 6, minDate: 1947, maxDate: 9999, cost: 5000),
             }
         );
 
@@ -369,11 +369,11 @@ public class LevelSettings
             new TrainFactory.Descriptor[]
             {
                 // step 3
-                new TrainFactory.Descriptor(players: 3, wagons: 5, minDate: 1915, maxDate: 1965, cost: 3350),
+                new TrainFactory.Descriptor(minVagons: 3, maxVagons: 5, minDate: 1915, maxDate: 1965, cost: 3350),
                 // step 4
-                new TrainFactory.Descriptor(players: 4, wagons: 6, minDate: 1947, maxDate: 9999, cost: 5000),
+                new TrainFactory.Descriptor(minVagons: 4, maxVagons: 6, minDate: 1947, maxDate: 9999, cost: 5000),
                 // step 5
-                new TrainFactory.Descriptor(players: 5, wagons: 7, minDate: 1967, maxDate: 9999, cost: 7500),
+                new TrainFactory.Descriptor(minVagons: 5, maxVagons: 7, minDate: 1967, maxDate: 9999, cost: 7500),
             }
         );
 
@@ -413,13 +413,13 @@ public class LevelSettings
             new TrainFactory.Descriptor[]
             {
                 // step 2
-                new TrainFactory.Descriptor(players: 2, wagons: 4, minDate: 1855, maxDate: 1930, cost: 2250),
+                new TrainFactory.Descriptor(minVagons: 2, maxVagons: 4, minDate: 1855, maxDate: 1930, cost: 2250),
                 // step 3
-                new TrainFactory.Descriptor(players: 3, wagons: 5, minDate: 1900, maxDate: 1950, cost: 3350),
+                new TrainFactory.Descriptor(minVagons: 3, maxVagons: 5, minDate: 1900, maxDate: 1950, cost: 3350),
                 // step 4
-                new TrainFactory.Descriptor(players: 4, wagons: 6, minDate: 1930, maxDate: 9999, cost: 5000),
+                new TrainFactory.Descriptor(minVagons: 4, maxVagons: 6, minDate: 1930, maxDate: 9999, cost: 5000),
                 // step 5
-                new TrainFactory.Descriptor(players: 5, wagons: 7, minDate: 1950, maxDate: 9999, cost: 7500),
+                new TrainFactory.Descriptor(minVagons: 5, maxVagons: 7, minDate: 1950, maxDate: 9999, cost: 7500),
             }
         );
 
@@ -459,9 +459,9 @@ public class LevelSettings
             new TrainFactory.Descriptor[]
             {
                 // step 1
-                new TrainFactory.Descriptor(players: 1, wagons: 2, minDate: 1890, maxDate: 1905, cost: 1000),
+                new TrainFactory.Descriptor(minVagons: 1, maxVagons: 2, minDate: 1890, maxDate: 1905, cost: 1000),
                 // step 2
-                new TrainFactory.Descriptor(players: 1, wagons: 3, minDate: 1890, maxDate: 9999, cost: 1500),
+                new TrainFactory.Descriptor(minVagons: 1, maxVagons: 3, minDate: 1890, maxDate: 9999, cost: 1500),
             }
         );
 
@@ -487,8 +487,8 @@ public class LevelSettings
         TrainFactory.SetCustomDescriptors(
             new TrainFactory.Descriptor[]
             {
-                new TrainFactory.Descriptor(players: 1, wagons: 3, minDate: 1890, maxDate: 1935, cost: 1500),
-                new TrainFactory.Descriptor(players: 2, wagons: 4, minDate: 1925, maxDate: 9999, cost: 2250),
+                new TrainFactory.Descriptor(minVagons: 1, maxVagons: 3, minDate: 1890, maxDate: 1935, cost: 1500),
+                new TrainFactory.Descriptor(minVagons: 2, maxVagons: 4, minDate: 1925, maxDate: 9999, cost: 2250),
             }
         );
 
@@ -519,9 +519,9 @@ public class LevelSettings
             new TrainFactory.Descriptor[]
             {
                 // step 2
-                new TrainFactory.Descriptor(players: 2, wagons: 4, minDate: 1925, maxDate: 1950, cost: 2250),
+                new TrainFactory.Descriptor(minVagons: 2, maxVagons: 4, minDate: 1925, maxDate: 1950, cost: 2250),
                 // step 3
-                new TrainFactory.Descriptor(players: 3, wagons: 5, minDate: 1945, maxDate: 9999, cost: 3350),
+                new TrainFactory.Descriptor(minVagons: 3, maxVagons: 5, minDate: 1945, maxDate: 9999, cost: 3350),
             }
         );
 
@@ -563,11 +563,11 @@ public class LevelSettings
             new TrainFactory.Descriptor[]
             {
                 // step 2
-                new TrainFactory.Descriptor(players: 2, wagons: 4, minDate: 1925, maxDate: 1960, cost: 2250),
+                new TrainFactory.Descriptor(minVagons: 2, maxVagons: 4, minDate: 1925, maxDate: 1960, cost: 2250),
                 // step 3
-                new TrainFactory.Descriptor(players: 3, wagons: 5, minDate: 1958, maxDate: 1980, cost: 3350),
+                new TrainFactory.Descriptor(minVagons: 3, maxVagons: 5, minDate: 1958, maxDate: 1980, cost: 3350),
                 // step 4
-                new TrainFactory.Descriptor(players: 4, wagons: 6, minDate: 1962, maxDate: 9999, cost: 5000),
+                new TrainFactory.Descriptor(minVagons: 4, maxVagons: 6, minDate: 1962, maxDate: 9999, cost: 5000),
             }
         );
 
@@ -607,9 +607,9 @@ public class LevelSettings
             new TrainFactory.Descriptor[]
             {
                  // step 3
-                new TrainFactory.Descriptor(players: 3, wagons: 5, minDate: 1945, maxDate: 1980, cost: 3350),
+                new TrainFactory.Descriptor(minVagons: 3, maxVagons: 5, minDate: 1945, maxDate: 1980, cost: 3350),
                  // step 4
-                new TrainFactory.Descriptor(players: 4, wagons: 6, minDate: 1967, maxDate: 9999, cost: 5000),
+                new TrainFactory.Descriptor(minVagons: 4, maxVagons: 6, minDate: 1967, maxDate: 9999, cost: 5000),
             }
         );
 
@@ -658,15 +658,15 @@ public class LevelSettings
             new TrainFactory.Descriptor[]
             {
                 // step 1
-                new TrainFactory.Descriptor(players: 1, wagons: 2, minDate: 1880, maxDate: 1905, cost: 1000),
+                new TrainFactory.Descriptor(minVagons: 1, maxVagons: 2, minDate: 1880, maxDate: 1905, cost: 1000),
                 // step 2
-                new TrainFactory.Descriptor(players: 1, wagons: 3, minDate: 1885, maxDate: 1920, cost: 1500),
+                new TrainFactory.Descriptor(minVagons: 1, maxVagons: 3, minDate: 1885, maxDate: 1920, cost: 1500),
                 // step 3
-                new TrainFactory.Descriptor(players: 2, wagons: 4, minDate: 1818, maxDate: 1950, cost: 2250),
+                new TrainFactory.Descriptor(minVagons: 2, maxVagons: 4, minDate: 1818, maxDate: 1950, cost: 2250),
                 // step 4
-                new TrainFactory.Descriptor(players: 3, wagons: 5, minDate: 1945, maxDate: 1980, cost: 3350),
+                new TrainFactory.Descriptor(minVagons: 3, maxVagons: 5, minDate: 1945, maxDate: 1980, cost: 3350),
                 // step 5
-                new TrainFactory.Descriptor(players: 4, wagons: 6, minDate: 1965, maxDate: 9999, cost: 5000),
+                new TrainFactory.Descriptor(minVagons: 4, maxVagons: 6, minDate: 1965, maxDate: 9999, cost: 5000),
             }
         );
 
@@ -710,14 +710,14 @@ public class LevelSettings
 
     public void level_4_1()
     {
-        // Both trains have players 2 and start in 1885. They differ in wagons and cost (3 wagons
+        // Both trains have minVagons 2 and start in 1885. They differ in wagons and cost (3 wagons
         // at 1500, 4 at 2250), and the 3-wagon range ends in 1935.
         TrainFactory.SetCustomDescriptors(
             new TrainFactory.Descriptor[]
             {
                 // step 3
-                new TrainFactory.Descriptor(players: 2, wagons: 3, minDate: 1885, maxDate: 1935, cost: 1500),
-                new TrainFactory.Descriptor(players: 2, wagons: 4, minDate: 1885, maxDate: 1950, cost: 2250),
+                new TrainFactory.Descriptor(minVagons: 2, maxVagons: 3, minDate: 1885, maxDate: 1935, cost: 1500),
+                new TrainFactory.Descriptor(minVagons: 2, maxVagons: 4, minDate: 1885, maxDate: 1950, cost: 2250),
             }
         );
 
@@ -751,8 +751,8 @@ public class LevelSettings
             new TrainFactory.Descriptor[]
             {
                 // step 3
-                new TrainFactory.Descriptor(players: 2, wagons: 3, minDate: 1925, maxDate: 1935, cost: 1500),
-                new TrainFactory.Descriptor(players: 2, wagons: 4, minDate: 1825, maxDate: 1950, cost: 2250),
+                new TrainFactory.Descriptor(minVagons: 2, maxVagons: 3, minDate: 1925, maxDate: 1935, cost: 1500),
+                new TrainFactory.Descriptor(minVagons: 2, maxVagons: 4, minDate: 1825, maxDate: 1950, cost: 2250),
             }
         );
 
@@ -787,17 +787,17 @@ public class LevelSettings
 
     public void level_4_3()
     {
-        // The two 4-player descriptors share players, wagons and cost, and differ only in type.
+        // The two 6-wagon descriptors share minVagons, maxVagons and cost, and differ only in type.
         // The one with VagonType.PassengerJap4 starts in 1955. The one with no type argument gets
         // the constructor's default and starts in 1957.
         TrainFactory.SetCustomDescriptors(
             new TrainFactory.Descriptor[]
             {
                 // step 3
-                new TrainFactory.Descriptor(players: 3, wagons: 5, minDate: 1945, maxDate: 1960, cost: 3350),
+                new TrainFactory.Descriptor(minVagons: 3, maxVagons: 5, minDate: 1945, maxDate: 1960, cost: 3350),
                 // step 4
-                new TrainFactory.Descriptor(players: 4, wagons: 6, minDate: 1955, maxDate: 9999, cost: 5000, type: VagonType.PassengerJap4),
-                new TrainFactory.Descriptor(players: 4, wagons: 6, minDate: 1957, maxDate: 9999, cost: 5000),
+                new TrainFactory.Descriptor(minVagons: 4, maxVagons: 6, minDate: 1955, maxDate: 9999, cost: 5000, type: VagonType.PassengerJap4),
+                new TrainFactory.Descriptor(minVagons: 4, maxVagons: 6, minDate: 1957, maxDate: 9999, cost: 5000),
             }
         );
 
@@ -846,10 +846,10 @@ public class LevelSettings
             new TrainFactory.Descriptor[]
             {
                 // step 3
-                new TrainFactory.Descriptor(players: 3, wagons: 5, minDate: 1945, maxDate: 1978, cost: 3350),
+                new TrainFactory.Descriptor(minVagons: 3, maxVagons: 5, minDate: 1945, maxDate: 1978, cost: 3350),
                 // step 4
-                new TrainFactory.Descriptor(players: 4, wagons: 6, minDate: 1955, maxDate: 9999, cost: 5000, type: VagonType.PassengerJap4),
-                new TrainFactory.Descriptor(players: 4, wagons: 6, minDate: 1970, maxDate: 9999, cost: 5000),
+                new TrainFactory.Descriptor(minVagons: 4, maxVagons: 6, minDate: 1955, maxDate: 9999, cost: 5000, type: VagonType.PassengerJap4),
+                new TrainFactory.Descriptor(minVagons: 4, maxVagons: 6, minDate: 1970, maxDate: 9999, cost: 5000),
             }
         );
 
@@ -893,16 +893,16 @@ public class LevelSettings
 
     public void level_4_5()
     {
-        // This level has the latest earliest minDate in the class. Both 4-player descriptors,
+        // This level has the latest earliest minDate in the class. Both 6-wagon descriptors,
         // PassengerJap4 and the default type, start in 1999 at 5000. The PassengerJap5 train
         // starts in 2010 at 6000.
         TrainFactory.SetCustomDescriptors(
             new TrainFactory.Descriptor[]
             {
                 // step 4
-                new TrainFactory.Descriptor(players: 4, wagons: 6, minDate: 1999, maxDate: 9999, cost: 5000, type: VagonType.PassengerJap4),
-                new TrainFactory.Descriptor(players: 5, wagons: 7, minDate: 2010, maxDate: 9999, cost: 6000, type: VagonType.PassengerJap5),
-                new TrainFactory.Descriptor(players: 4, wagons: 6, minDate: 1999, maxDate: 9999, cost: 5000),
+                new TrainFactory.Descriptor(minVagons: 4, maxVagons: 6, minDate: 1999, maxDate: 9999, cost: 5000, type: VagonType.PassengerJap4),
+                new TrainFactory.Descriptor(minVagons: 5, maxVagons: 7, minDate: 2010, maxDate: 9999, cost: 6000, type: VagonType.PassengerJap5),
+                new TrainFactory.Descriptor(minVagons: 4, maxVagons: 6, minDate: 1999, maxDate: 9999, cost: 5000),
             }
         );
 
@@ -951,22 +951,22 @@ public class LevelSettings
     {
         // Six descriptors, tied with level_5_6 for the most in any level, cover the years from
         // 1900 on. Two typed trains (PassengerJap4 from 1965 and PassengerJap5 from 2000) sit
-        // alongside a default-type 4-player train from 1970.
+        // alongside a default-type 6-wagon train from 1970.
         TrainFactory.SetCustomDescriptors(
             new TrainFactory.Descriptor[]
             {
                 // step 1
-                new TrainFactory.Descriptor(players: 2, wagons: 3, minDate: 1900, maxDate: 1920, cost: 1500),
+                new TrainFactory.Descriptor(minVagons: 2, maxVagons: 3, minDate: 1900, maxDate: 1920, cost: 1500),
                 // step 2
-                new TrainFactory.Descriptor(players: 2, wagons: 4, minDate: 1900, maxDate: 1950, cost: 2250),
+                new TrainFactory.Descriptor(minVagons: 2, maxVagons: 4, minDate: 1900, maxDate: 1950, cost: 2250),
                 // step 3
-                new TrainFactory.Descriptor(players: 3, wagons: 5, minDate: 1945, maxDate: 1980, cost: 3350),
+                new TrainFactory.Descriptor(minVagons: 3, maxVagons: 5, minDate: 1945, maxDate: 1980, cost: 3350),
                 // step 4
-                new TrainFactory.Descriptor(players: 4, wagons: 6, minDate: 1965, maxDate: 9999, cost: 5000, type: VagonType.PassengerJap4),
+                new TrainFactory.Descriptor(minVagons: 4, maxVagons: 6, minDate: 1965, maxDate: 9999, cost: 5000, type: VagonType.PassengerJap4),
                 // step 5
-                new TrainFactory.Descriptor(players: 5, wagons: 7, minDate: 2000, maxDate: 9999, cost: 6000, type: VagonType.PassengerJap5),
+                new TrainFactory.Descriptor(minVagons: 5, maxVagons: 7, minDate: 2000, maxDate: 9999, cost: 6000, type: VagonType.PassengerJap5),
                 // step 6
-                new TrainFactory.Descriptor(players: 4, wagons: 6, minDate: 1970, maxDate: 9999, cost: 5000),
+                new TrainFactory.Descriptor(minVagons: 4, maxVagons: 6, minDate: 1970, maxDate: 9999, cost: 5000),
             }
         );
     }
@@ -977,8 +977,8 @@ public class LevelSettings
         TrainFactory.SetCustomDescriptors(
             new TrainFactory.Descriptor[]
             {
-                new TrainFactory.Descriptor(players: 1, wagons: 2, minDate: 1850, maxDate: 1890, cost: 1500),
-                new TrainFactory.Descriptor(players: 2, wagons: 3, minDate: 1885, maxDate: 1930, cost: 2250),
+                new TrainFactory.Descriptor(minVagons: 1, maxVagons: 2, minDate: 1850, maxDate: 1890, cost: 1500),
+                new TrainFactory.Descriptor(minVagons: 2, maxVagons: 3, minDate: 1885, maxDate: 1930, cost: 2250),
             }
         );
 
@@ -1010,8 +1010,8 @@ public class LevelSettings
         TrainFactory.SetCustomDescriptors(
             new TrainFactory.Descriptor[]
             {
-                new TrainFactory.Descriptor(players: 1, wagons: 2, minDate: 1850, maxDate: 1903, cost: 1500),
-                new TrainFactory.Descriptor(players: 2, wagons: 4, minDate: 1885, maxDate: 1935, cost: 2250),
+                new TrainFactory.Descriptor(minVagons: 1, maxVagons: 2, minDate: 1850, maxDate: 1903, cost: 1500),
+                new TrainFactory.Descriptor(minVagons: 2, maxVagons: 4, minDate: 1885, maxDate: 1935, cost: 2250),
             }
         );
 
@@ -1058,8 +1058,8 @@ public class LevelSettings
         TrainFactory.SetCustomDescriptors(
             new TrainFactory.Descriptor[]
             {
-                new TrainFactory.Descriptor(players: 2, wagons: 4, minDate: 1885, maxDate: 1938, cost: 2250),
-                new TrainFactory.Descriptor(players: 3, wagons: 5, minDate: 1912, maxDate: 1985, cost: 3350),
+                new TrainFactory.Descriptor(minVagons: 2, maxVagons: 4, minDate: 1885, maxDate: 1938, cost: 2250),
+                new TrainFactory.Descriptor(minVagons: 3, maxVagons: 5, minDate: 1912, maxDate: 1985, cost: 3350),
             }
         );
 
@@ -1109,11 +1109,11 @@ public class LevelSettings
             new TrainFactory.Descriptor[]
             {
                 // step 3
-                new TrainFactory.Descriptor(players: 3, wagons: 5, minDate: 1912, maxDate: 1985, cost: 3350),
+                new TrainFactory.Descriptor(minVagons: 3, maxVagons: 5, minDate: 1912, maxDate: 1985, cost: 3350),
                 // step 4
-                new TrainFactory.Descriptor(players: 4, wagons: 5, minDate: 1953, maxDate: 1994, cost: 5000),
+                new TrainFactory.Descriptor(minVagons: 4, maxVagons: 5, minDate: 1953, maxDate: 1994, cost: 5000),
                 // step 5
-                new TrainFactory.Descriptor(players: 4, wagons: 6, minDate: 1990, maxDate: 3000, cost: 6000),
+                new TrainFactory.Descriptor(minVagons: 4, maxVagons: 6, minDate: 1990, maxDate: 3000, cost: 6000),
             }
         );
 
@@ -1162,8 +1162,8 @@ public class LevelSettings
             new TrainFactory.Descriptor[]
             {
                 // step 4
-                new TrainFactory.Descriptor(players: 4, wagons: 6, minDate: 1968, maxDate: 3000, cost: 6000),
-                new TrainFactory.Descriptor(players: 5, wagons: 7, minDate: 1998, maxDate: 3000, cost: 7000, type: VagonType.PassengerGerm6),
+                new TrainFactory.Descriptor(minVagons: 4, maxVagons: 6, minDate: 1968, maxDate: 3000, cost: 6000),
+                new TrainFactory.Descriptor(minVagons: 5, maxVagons: 7, minDate: 1998, maxDate: 3000, cost: 7000, type: VagonType.PassengerGerm6),
             }
         );
 
@@ -1206,22 +1206,22 @@ public class LevelSettings
 
     public void level_5_6()
     {
-        // Six descriptors. The last two both have players 5 and maxDate 9999. One is the default
+        // Six descriptors. The last two both have minVagons 5 and maxDate 9999. One is the default
         // type from 1980, and the other is PassengerGerm6 from 2000.
         TrainFactory.SetCustomDescriptors(
             new TrainFactory.Descriptor[]
             {
                 // step 1
-                new TrainFactory.Descriptor(players: 2, wagons: 3, minDate: 1890, maxDate: 1920, cost: 1500),
+                new TrainFactory.Descriptor(minVagons: 2, maxVagons: 3, minDate: 1890, maxDate: 1920, cost: 1500),
                 // step 2
-                new TrainFactory.Descriptor(players: 2, wagons: 4, minDate: 1895, maxDate: 1950, cost: 2250),
+                new TrainFactory.Descriptor(minVagons: 2, maxVagons: 4, minDate: 1895, maxDate: 1950, cost: 2250),
                 // step 3
-                new TrainFactory.Descriptor(players: 3, wagons: 5, minDate: 1935, maxDate: 1980, cost: 3350),
+                new TrainFactory.Descriptor(minVagons: 3, maxVagons: 5, minDate: 1935, maxDate: 1980, cost: 3350),
                 // step 4
-                new TrainFactory.Descriptor(players: 4, wagons: 6, minDate: 1965, maxDate: 1994, cost: 5000),
+                new TrainFactory.Descriptor(minVagons: 4, maxVagons: 6, minDate: 1965, maxDate: 1994, cost: 5000),
                 // step 5
-                new TrainFactory.Descriptor(players: 5, wagons: 6, minDate: 1980, maxDate: 9999, cost: 6000),
-                new TrainFactory.Descriptor(players: 5, wagons: 7, minDate: 2000, maxDate: 9999, cost: 5000, type: VagonType.PassengerGerm6)
+                new TrainFactory.Descriptor(minVagons: 5, maxVagons: 6, minDate: 1980, maxDate: 9999, cost: 6000),
+                new TrainFactory.Descriptor(minVagons: 5, maxVagons: 7, minDate: 2000, maxDate: 9999, cost: 5000, type: VagonType.PassengerGerm6)
             }
         );
 

@@ -13,10 +13,9 @@ public class TrainFactory {
     public int price;
     public VagonType forceVagon;
     
-    // players and wagons are the least and the most wagons a train of this kind pulls.
-    public Descriptor (int players, int wagons, float minDate, float maxDate, int cost, VagonType type = VagonType.UNDEFINED) {
-      this.minVagons = players;
-      this.maxVagons = wagons;
+    public Descriptor (int minVagons, int maxVagons, float minDate, float maxDate, int cost, VagonType type = VagonType.UNDEFINED) {
+      this.minVagons = minVagons;
+      this.maxVagons = maxVagons;
       this.startYear = minDate;
       this.endYear = maxDate;
       this.price = cost;
