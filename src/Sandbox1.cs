@@ -19,36 +19,36 @@ public class Sandbox1 : SandboxSheduler
 	void CitiesN1N2()
 	{
 		// Always yields two cities: one from the first pair and one from the second group of four.
-		SpawnOneOf(16, 2);
-		SpawnOneOf(1, 8, 4, 32);
+		SpawnOneOf(E, B);
+		SpawnOneOf(A, D, C, F);
 	}
 	
 	void CityN3()
 	{
-		// Only the first branch that matches runs; if none of 1, 8, 4 or 32 has spawned, nothing
+		// Only the first branch that matches runs; if none of A, D, C or F has spawned, nothing
 		// spawns.
-		if (GroupSpawned(1)) SpawnNotSpawnedOneOf(8, 16, 2);
-		else if (GroupSpawned(8)) SpawnNotSpawnedOneOf(1, 16, 2);
-		else if (GroupSpawned(4)) SpawnNotSpawnedOneOf(32, 16, 2);
-		else if (GroupSpawned(32)) SpawnNotSpawnedOneOf(4, 16, 2);
+		if (GroupSpawned(A)) SpawnNotSpawnedOneOf(D, E, B);
+		else if (GroupSpawned(D)) SpawnNotSpawnedOneOf(A, E, B);
+		else if (GroupSpawned(C)) SpawnNotSpawnedOneOf(F, E, B);
+		else if (GroupSpawned(F)) SpawnNotSpawnedOneOf(C, E, B);
 	}
 	
 	void CityN4()
 	{
-		if (GroupSpawned(1)) SpawnNotSpawnedOneOf(8, 16, 2);
-		else if (GroupSpawned(8)) SpawnNotSpawnedOneOf(1, 16, 2);
-		else if (GroupSpawned(4)) SpawnNotSpawnedOneOf(32, 16, 2);
-		else if (GroupSpawned(32)) SpawnNotSpawnedOneOf(4, 16, 2);
+		if (GroupSpawned(A)) SpawnNotSpawnedOneOf(D, E, B);
+		else if (GroupSpawned(D)) SpawnNotSpawnedOneOf(A, E, B);
+		else if (GroupSpawned(C)) SpawnNotSpawnedOneOf(F, E, B);
+		else if (GroupSpawned(F)) SpawnNotSpawnedOneOf(C, E, B);
 	}
 	
 	void CityN5()
 	{
 		// Later events draw from all six groups.
-		SpawnNotSpawnedOneOf(1, 2, 4, 8, 16, 32);
+		SpawnNotSpawnedOneOf(A, B, C, D, E, F);
 	}
 	
 	void CityN6()
 	{
-		SpawnNotSpawnedOneOf(1, 2, 4, 8, 16, 32);
+		SpawnNotSpawnedOneOf(A, B, C, D, E, F);
 	}
 }

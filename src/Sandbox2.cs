@@ -16,44 +16,44 @@ public class Sandbox2 : SandboxSheduler
 	void CitiesN1N2()
 	{
 		// The first city comes from six groups, and the chain below picks its partner.
-		SpawnOneOf(1, 2, 4, 32, 64, 128);
-		// Groups 2 and 64 each choose between two partners; every other group has a fixed partner.
-		if (GroupSpawned(1)) Spawn(2);
-		else if (GroupSpawned(2)) SpawnOneOf(1, 4);
-		else if (GroupSpawned(4)) Spawn(2);
-		else if (GroupSpawned(32)) Spawn(64);
-		else if (GroupSpawned(64)) SpawnOneOf(32, 128);
-		else if (GroupSpawned(128)) Spawn(64);
+		SpawnOneOf(A, B, C, F, G, H);
+		// Groups B and G each choose between two partners; every other group has a fixed partner.
+		if (GroupSpawned(A)) Spawn(B);
+		else if (GroupSpawned(B)) SpawnOneOf(A, C);
+		else if (GroupSpawned(C)) Spawn(B);
+		else if (GroupSpawned(F)) Spawn(G);
+		else if (GroupSpawned(G)) SpawnOneOf(F, H);
+		else if (GroupSpawned(H)) Spawn(G);
 	}
 	
 	void CityN3()
 	{
-		// Group 8 is added unconditionally.
-		Spawn(8);
+		// Group D is added unconditionally.
+		Spawn(D);
 	}
 	
 	void CityN4()
 	{
-		// Group 8 is always present by now, so each branch matches one possible pair from
+		// Group D is always present by now, so each branch matches one possible pair from
 		// CitiesN1N2.
-		if (AllGroupsSpawned(1, 2, 8)) SpawnOneOf(4, 64, 32);
-		else if (AllGroupsSpawned(2, 4, 8)) SpawnOneOf(1, 64, 128);
-		else if (AllGroupsSpawned(32, 64, 8)) SpawnOneOf(1, 2, 128);
-		else if (AllGroupsSpawned(8, 64, 128)) SpawnOneOf(2, 4, 32);
+		if (AllGroupsSpawned(A, B, D)) SpawnOneOf(C, G, F);
+		else if (AllGroupsSpawned(B, C, D)) SpawnOneOf(A, G, H);
+		else if (AllGroupsSpawned(F, G, D)) SpawnOneOf(A, B, H);
+		else if (AllGroupsSpawned(D, G, H)) SpawnOneOf(B, C, F);
 	}
 	
 	void CityN5()
 	{
-		SpawnNotSpawnedOneOf(1, 2, 4, 32, 64, 128);
+		SpawnNotSpawnedOneOf(A, B, C, F, G, H);
 	}
 	
 	void CityN6()
 	{
-		SpawnNotSpawnedOneOf(1, 2, 4, 32, 64, 128);
+		SpawnNotSpawnedOneOf(A, B, C, F, G, H);
 	}
 	
 	void CityN7()
 	{
-		SpawnNotSpawnedOneOf(1, 2, 4, 32, 64, 128);
+		SpawnNotSpawnedOneOf(A, B, C, F, G, H);
 	}
 }

@@ -17,45 +17,45 @@ public class Sandbox3 : SandboxSheduler
 	void CitiesN1N2()
 	{
 		// The two picks give four possible pairs, and each one is matched in CityN3 and CityN4.
-		SpawnOneOf(4, 64);
-		SpawnOneOf(1, 16);
+		SpawnOneOf(C, G);
+		SpawnOneOf(A, E);
 	}
 	
 	void CityN3()
 	{
-		// The four branches cover the pairs (1,4), (16,4), (16,64) and (1,64).
-		if (AllGroupsSpawned(1, 4)) SpawnOneOf(8, 128);
-		else if (AllGroupsSpawned(16, 4)) SpawnOneOf(2, 32);
-		else if (AllGroupsSpawned(16, 64)) SpawnOneOf(8, 128);
-		else if (AllGroupsSpawned(1, 64)) SpawnOneOf(2, 32);
+		// The four branches cover the pairs (A,C), (E,C), (E,G) and (A,G).
+		if (AllGroupsSpawned(A, C)) SpawnOneOf(D, H);
+		else if (AllGroupsSpawned(E, C)) SpawnOneOf(B, F);
+		else if (AllGroupsSpawned(E, G)) SpawnOneOf(D, H);
+		else if (AllGroupsSpawned(A, G)) SpawnOneOf(B, F);
 	}
 	
 	void CityN4()
 	{
 		// The group added here depends only on the starting pair, not on what CityN3 picked.
-		if (AllGroupsSpawned(1, 4)) Spawn(32);
-		else if (AllGroupsSpawned(16, 4)) Spawn(128);
-		else if (AllGroupsSpawned(16, 64)) Spawn(2);
-		else if (AllGroupsSpawned(1, 64)) Spawn(8);
+		if (AllGroupsSpawned(A, C)) Spawn(F);
+		else if (AllGroupsSpawned(E, C)) Spawn(H);
+		else if (AllGroupsSpawned(E, G)) Spawn(B);
+		else if (AllGroupsSpawned(A, G)) Spawn(D);
 	}
 	
 	void CityN5()
 	{
-		SpawnNotSpawnedOneOf(1, 2, 4, 8, 16, 32, 64, 128);
+		SpawnNotSpawnedOneOf(A, B, C, D, E, F, G, H);
 	}
 	
 	void CityN6()
 	{
-		SpawnNotSpawnedOneOf(1, 2, 4, 8, 16, 32, 64, 128);
+		SpawnNotSpawnedOneOf(A, B, C, D, E, F, G, H);
 	}
 	
 	void CityN7()
 	{
-		SpawnNotSpawnedOneOf(1, 2, 4, 8, 16, 32, 64, 128);
+		SpawnNotSpawnedOneOf(A, B, C, D, E, F, G, H);
 	}
 	
 	void CityN8()
 	{
-		SpawnNotSpawnedOneOf(1, 2, 4, 8, 16, 32, 64, 128);
+		SpawnNotSpawnedOneOf(A, B, C, D, E, F, G, H);
 	}
 }

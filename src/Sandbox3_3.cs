@@ -16,43 +16,43 @@ public class Sandbox3_3 : SandboxSheduler
 	
 	void CitiesN1N2()
 	{
-		// Every first pick leads to a partner; 1, 32 and 2 each choose between two.
-		SpawnOneOf(8, 1, 32, 2);
-		if (GroupSpawned(8)) Spawn(1);
-		else if (GroupSpawned(1)) SpawnOneOf(8, 32);
-		else if (GroupSpawned(32)) SpawnOneOf(1, 2);
-		else if (GroupSpawned(2)) SpawnOneOf(32, 16);
+		// Every first pick leads to a partner; A, F and B each choose between two.
+		SpawnOneOf(D, A, F, B);
+		if (GroupSpawned(D)) Spawn(A);
+		else if (GroupSpawned(A)) SpawnOneOf(D, F);
+		else if (GroupSpawned(F)) SpawnOneOf(A, B);
+		else if (GroupSpawned(B)) SpawnOneOf(F, E);
 	}
 	
 	void CityN3()
 	{
-		// The four branches match every possible starting pair; for instance, a start of 32 then 1
-		// is matched as (1, 32).
-		if (AllGroupsSpawned(8, 1)) Spawn(32);
-		else if (AllGroupsSpawned(1, 32)) SpawnOneOf(8, 2);
-		else if (AllGroupsSpawned(32, 2)) SpawnOneOf(1, 16);
-		else if (AllGroupsSpawned(2, 16)) SpawnOneOf(64, 32);
+		// The four branches match every possible starting pair; for instance, a start of F then A
+		// is matched as (A, F).
+		if (AllGroupsSpawned(D, A)) Spawn(F);
+		else if (AllGroupsSpawned(A, F)) SpawnOneOf(D, B);
+		else if (AllGroupsSpawned(F, B)) SpawnOneOf(A, E);
+		else if (AllGroupsSpawned(B, E)) SpawnOneOf(G, F);
 	}
 	
 	void CityN4()
 	{
-		// Any state other than 1, 32 and 2 together gets group 4.
-		if (AllGroupsSpawned(1, 32, 2)) Spawn(8);
-		else Spawn(4);
+		// Any state other than A, F and B together gets group C.
+		if (AllGroupsSpawned(A, F, B)) Spawn(D);
+		else Spawn(C);
 	}
 	
 	void CityN5()
 	{
-		SpawnNotSpawnedOneOf(1, 2, 4, 8, 16, 32, 64);
+		SpawnNotSpawnedOneOf(A, B, C, D, E, F, G);
 	}
 	
 	void CityN6()
 	{
-		SpawnNotSpawnedOneOf(1, 2, 4, 8, 16, 32, 64);
+		SpawnNotSpawnedOneOf(A, B, C, D, E, F, G);
 	}
 	
 	void CityN7()
 	{
-		SpawnNotSpawnedOneOf(1, 2, 4, 8, 16, 32, 64);
+		SpawnNotSpawnedOneOf(A, B, C, D, E, F, G);
 	}
 }

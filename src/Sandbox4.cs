@@ -17,54 +17,54 @@ public class Sandbox4 : SandboxSheduler
 	
 	void CitiesN1N2()
 	{
-		// Possible starting pairs are (1,8), (4,16), (32,64) and (128,2).
-		SpawnOneOf(1, 4, 32, 128);
-		if (GroupSpawned(1)) Spawn(8);
-		else if (GroupSpawned(4)) Spawn(16);
-		else if (GroupSpawned(32)) Spawn(64);
-		else if (GroupSpawned(128)) Spawn(2);
+		// Possible starting pairs are (A,D), (C,E), (F,G) and (H,B).
+		SpawnOneOf(A, C, F, H);
+		if (GroupSpawned(A)) Spawn(D);
+		else if (GroupSpawned(C)) Spawn(E);
+		else if (GroupSpawned(F)) Spawn(G);
+		else if (GroupSpawned(H)) Spawn(B);
 	}
 	
 	void CityN3()
 	{
 		// Each branch matches one starting pair and picks between two groups.
-		if (AllGroupsSpawned(1, 8)) SpawnNotSpawnedOneOf(4, 2);
-		else if (AllGroupsSpawned(4, 16)) SpawnNotSpawnedOneOf(8, 32);
-		else if (AllGroupsSpawned(64, 32)) SpawnNotSpawnedOneOf(16, 128);
-		else if (AllGroupsSpawned(128, 2)) SpawnNotSpawnedOneOf(1, 64);
+		if (AllGroupsSpawned(A, D)) SpawnNotSpawnedOneOf(C, B);
+		else if (AllGroupsSpawned(C, E)) SpawnNotSpawnedOneOf(D, F);
+		else if (AllGroupsSpawned(G, F)) SpawnNotSpawnedOneOf(E, H);
+		else if (AllGroupsSpawned(H, B)) SpawnNotSpawnedOneOf(A, G);
 	}
 	
 	void CityN4()
 	{
 		// The eight branches are the four starting pairs, each combined with either choice from
 		// CityN3.
-		if (AllGroupsSpawned(1, 8, 4)) SpawnNotSpawnedOneOf(16, 2);
-		else if (AllGroupsSpawned(1, 8, 2)) SpawnNotSpawnedOneOf(4, 128);
-		else if (AllGroupsSpawned(4, 16, 8)) SpawnNotSpawnedOneOf(1, 32);
-		else if (AllGroupsSpawned(4, 16, 32)) SpawnNotSpawnedOneOf(8, 64);
-		else if (AllGroupsSpawned(16, 64, 32)) SpawnNotSpawnedOneOf(4, 128);
-		else if (AllGroupsSpawned(32, 64, 128)) SpawnNotSpawnedOneOf(16, 2);
-		else if (AllGroupsSpawned(64, 128, 2)) SpawnNotSpawnedOneOf(1, 32);
-		else if (AllGroupsSpawned(1, 128, 2)) SpawnNotSpawnedOneOf(8, 64);
+		if (AllGroupsSpawned(A, D, C)) SpawnNotSpawnedOneOf(E, B);
+		else if (AllGroupsSpawned(A, D, B)) SpawnNotSpawnedOneOf(C, H);
+		else if (AllGroupsSpawned(C, E, D)) SpawnNotSpawnedOneOf(A, F);
+		else if (AllGroupsSpawned(C, E, F)) SpawnNotSpawnedOneOf(D, G);
+		else if (AllGroupsSpawned(E, G, F)) SpawnNotSpawnedOneOf(C, H);
+		else if (AllGroupsSpawned(F, G, H)) SpawnNotSpawnedOneOf(E, B);
+		else if (AllGroupsSpawned(G, H, B)) SpawnNotSpawnedOneOf(A, F);
+		else if (AllGroupsSpawned(A, H, B)) SpawnNotSpawnedOneOf(D, G);
 	}
 	
 	void CityN5()
 	{
-		SpawnNotSpawnedOneOf(1, 2, 4, 8, 16, 32, 64, 128);
+		SpawnNotSpawnedOneOf(A, B, C, D, E, F, G, H);
 	}
 	
 	void CityN6()
 	{
-		SpawnNotSpawnedOneOf(1, 2, 4, 8, 16, 32, 64, 128);
+		SpawnNotSpawnedOneOf(A, B, C, D, E, F, G, H);
 	}
 	
 	void CityN7()
 	{
-		SpawnNotSpawnedOneOf(1, 2, 4, 8, 16, 32, 64, 128);
+		SpawnNotSpawnedOneOf(A, B, C, D, E, F, G, H);
 	}
 	
 	void CityN8()
 	{
-		SpawnNotSpawnedOneOf(1, 2, 4, 8, 16, 32, 64, 128);
+		SpawnNotSpawnedOneOf(A, B, C, D, E, F, G, H);
 	}
 }

@@ -16,60 +16,60 @@ public class Sandbox5 : SandboxSheduler
 	
 	void CitiesN1N2()
 	{
-		// Possible starting pairs are (1,8), (16,4), (2,32) and (64,128).
-		SpawnOneOf(1, 16, 2, 64);
-		if (GroupSpawned(1)) Spawn(8);
-		else if (GroupSpawned(16)) Spawn(4);
-		else if (GroupSpawned(2)) Spawn(32);
-		else if (GroupSpawned(64)) Spawn(128);
+		// Possible starting pairs are (A,D), (E,C), (B,F) and (G,H).
+		SpawnOneOf(A, E, B, G);
+		if (GroupSpawned(A)) Spawn(D);
+		else if (GroupSpawned(E)) Spawn(C);
+		else if (GroupSpawned(B)) Spawn(F);
+		else if (GroupSpawned(G)) Spawn(H);
 	}
 	
 	void CityN3()
 	{
-		if (AllGroupsSpawned(1, 8)) SpawnOneOf(16, 2, 64, 128);
-		else if (AllGroupsSpawned(4, 16)) SpawnOneOf(1, 2, 32);
-		else if (AllGroupsSpawned(2, 32)) SpawnOneOf(16, 4, 64, 1);
-		else if (AllGroupsSpawned(64, 128)) SpawnOneOf(1, 8, 2);
+		if (AllGroupsSpawned(A, D)) SpawnOneOf(E, B, G, H);
+		else if (AllGroupsSpawned(C, E)) SpawnOneOf(A, B, F);
+		else if (AllGroupsSpawned(B, F)) SpawnOneOf(E, C, G, A);
+		else if (AllGroupsSpawned(G, H)) SpawnOneOf(A, D, B);
 	}
 	
 	void CityN4()
 	{
 		// Each branch spawns the starting-pair partner of the third group, which leaves two
-		// complete pairs. For example, 1, 8 and 16 gives 4, because 16 and 4 are a starting pair.
+		// complete pairs. For example, A, D and E gives C, because E and C are a starting pair.
 		// The fourteen branches cover every outcome of CityN3.
-		if (AllGroupsSpawned(1, 8, 16)) Spawn(4);
-		else if (AllGroupsSpawned(1, 8, 2)) Spawn(32);
-		else if (AllGroupsSpawned(1, 8, 64)) Spawn(128);
-		else if (AllGroupsSpawned(1, 8, 128)) Spawn(64);
-		else if (AllGroupsSpawned(4, 16, 1)) Spawn(8);
-		else if (AllGroupsSpawned(4, 16, 2)) Spawn(32);
-		else if (AllGroupsSpawned(4, 16, 32)) Spawn(2);
-		else if (AllGroupsSpawned(2, 32, 16)) Spawn(4);
-		else if (AllGroupsSpawned(2, 32, 4)) Spawn(16);
-		else if (AllGroupsSpawned(2, 32, 1)) Spawn(8);
-		else if (AllGroupsSpawned(2, 32, 64)) Spawn(128);
-		else if (AllGroupsSpawned(64, 128, 2)) Spawn(32);
-		else if (AllGroupsSpawned(64, 128, 1)) Spawn(8);
-		else if (AllGroupsSpawned(64, 128, 8)) Spawn(1);
+		if (AllGroupsSpawned(A, D, E)) Spawn(C);
+		else if (AllGroupsSpawned(A, D, B)) Spawn(F);
+		else if (AllGroupsSpawned(A, D, G)) Spawn(H);
+		else if (AllGroupsSpawned(A, D, H)) Spawn(G);
+		else if (AllGroupsSpawned(C, E, A)) Spawn(D);
+		else if (AllGroupsSpawned(C, E, B)) Spawn(F);
+		else if (AllGroupsSpawned(C, E, F)) Spawn(B);
+		else if (AllGroupsSpawned(B, F, E)) Spawn(C);
+		else if (AllGroupsSpawned(B, F, C)) Spawn(E);
+		else if (AllGroupsSpawned(B, F, A)) Spawn(D);
+		else if (AllGroupsSpawned(B, F, G)) Spawn(H);
+		else if (AllGroupsSpawned(G, H, B)) Spawn(F);
+		else if (AllGroupsSpawned(G, H, A)) Spawn(D);
+		else if (AllGroupsSpawned(G, H, D)) Spawn(A);
 	}
 	
 	void CityN5()
 	{
-		SpawnNotSpawnedOneOf(1, 2, 4, 8, 16, 32, 64, 128);
+		SpawnNotSpawnedOneOf(A, B, C, D, E, F, G, H);
 	}
 	
 	void CityN6()
 	{
-		SpawnNotSpawnedOneOf(1, 2, 4, 8, 16, 32, 64, 128);
+		SpawnNotSpawnedOneOf(A, B, C, D, E, F, G, H);
 	}
 	
 	void CityN7()
 	{
-		SpawnNotSpawnedOneOf(1, 2, 4, 8, 16, 32, 64, 128);
+		SpawnNotSpawnedOneOf(A, B, C, D, E, F, G, H);
 	}
 	
 	void CityN8()
 	{
-		SpawnNotSpawnedOneOf(1, 2, 4, 8, 16, 32, 64, 128);
+		SpawnNotSpawnedOneOf(A, B, C, D, E, F, G, H);
 	}
 }
