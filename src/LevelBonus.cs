@@ -65,21 +65,20 @@ public abstract class LevelBonus : MonoBehaviour
 		{
 			SideScreenBonusInfo sideScreenBonusInfo = UIRoot.instance.toolbar.bonusInfos[_index];
 			// Cheating counts as not passed.
-			bool flag = Passed && !The.Game.Cheated;
+			bool passed = Passed && !The.Game.Cheated;
 			if (PercentageValue)
 			{
 				// Progress is scaled to 0–30 sprite steps. Example: 15 of 40 gives 11.25, which
 				// rounds to 11 and shows progressSprites[10].
-				float num = ((!The.Game.Cheated) ? (Mathf.Clamp01(PassedPart / TotalPart) * 30f) : 0f);
-				int num2 = Mathf.RoundToInt(num);
-				if (num2 == 0)
+				int progressStep = Mathf.RoundToInt((!The.Game.Cheated) ? (Mathf.Clamp01(PassedPart / TotalPart) * 30f) : 0f);
+				if (progressStep == 0)
 				{
 					sideScreenBonusInfo.progress.gameObject.SetActive(false);
 				}
 				else
 				{
 					sideScreenBonusInfo.progress.gameObject.SetActive(true);
-					sideScreenBonusInfo.progress.sprite = UIRoot.instance.progressSprites[num2 - 1];
+					sideScreenBonusInfo.progress.sprite = UIRoot.instance.progressSprites[progressStep - 1];
 				}
 				if (The.Game.Cheated && !_wasFailed)
 				{
@@ -87,7 +86,7 @@ public abstract class LevelBonus : MonoBehaviour
 					sideScreenBonusInfo.PlayAnimation(true);
 				}
 			}
-			else if (flag)
+			else if (passed)
 			{
 				sideScreenBonusInfo.progress.gameObject.SetActive(true);
 				sideScreenBonusInfo.progress.sprite = UIRoot.instance.progressPassedSprite;
@@ -97,14 +96,14 @@ public abstract class LevelBonus : MonoBehaviour
 				sideScreenBonusInfo.progress.gameObject.SetActive(true);
 				sideScreenBonusInfo.progress.sprite = UIRoot.instance.progressFailedSprite;
 			}
-			if (!_wasPassed && flag)
+			if (!_wasPassed && passed)
 			{
 				_wasPassed = true;
 				sideScreenBonusInfo.PlayAnimation(false);
 			}
 			// Only non-percentage bonuses report a failure, and _wasFailed makes QuestFailed fire
 			// once.
-			if (!_wasFailed && !flag && !PercentageValue)
+			if (!_wasFailed && !passed && !PercentageValue)
 			{
 				_wasFailed = true;
 				sideScreenBonusInfo.PlayAnimation(true);
