@@ -130,16 +130,16 @@ public class Money : MonoBehaviour
 	{
 		pos = UIUtils.WorldToUI(pos);
 		Vector3 targetPos = pos + ((!up) ? Vector3.down : Vector3.up) * (UnityEngine.Random.value * 15f + 40f);
-		Transform transform = Pool.Create(UIRoot.instance.moneyChangeLabelPrefab).transform;
-		transform.SetParent(UIRoot.instance.textsLayer, false);
-		Text component = transform.GetComponent<Text>();
-		component.text = text;
-		component.color = color;
-		transform.position = pos;
+		Transform labelTransform = Pool.Create(UIRoot.instance.moneyChangeLabelPrefab).transform;
+		labelTransform.SetParent(UIRoot.instance.textsLayer, false);
+		Text label = labelTransform.GetComponent<Text>();
+		label.text = text;
+		label.color = color;
+		labelTransform.position = pos;
 		ShowTextTweenerData userData = new ShowTextTweenerData
 		{
-			textTransform = transform,
-			label = component,
+			textTransform = labelTransform,
+			label = label,
 			pos = pos,
 			targetPos = targetPos
 		};
@@ -171,8 +171,8 @@ public class Money : MonoBehaviour
 				// that sign.
 				Changed(delta);
 			}
-			bool flag = delta > 0;
-			AddText(eventPos, Prepare(delta, true), flag ? new Color(0f, 0.8f, 0f) : new Color(1f, 0.2f, 0.2f), flag);
+			bool gain = delta > 0;
+			AddText(eventPos, Prepare(delta, true), gain ? new Color(0f, 0.8f, 0f) : new Color(1f, 0.2f, 0.2f), gain);
 		}
 	}
 
