@@ -21,12 +21,12 @@ public class DelayedGroupsShuffler : MonoBehaviour {
   void Awake () {
 
     // Groups A-D are bits 0-3 and E-H are bits 4-7, so a subgroup sits four bits above its parent.
-    var map1 = new bool[] { eIsSubgroupOfA, fIsSubgroupOfB, gIsSubgroupOfC, hIsSubgroupOfD };
-    var map2 = new bool[] { shuffleA, shuffleB, shuffleC, shuffleD };
+    var subgroupLinked = new bool[] { eIsSubgroupOfA, fIsSubgroupOfB, gIsSubgroupOfC, hIsSubgroupOfD };
+    var shuffled = new bool[] { shuffleA, shuffleB, shuffleC, shuffleD };
 
     var toShuffle = new List<int>();
-    for (int i = 0; i < map2.Length; i++) {
-      if (map2[i]) {
+    for (int i = 0; i < shuffled.Length; i++) {
+      if (shuffled[i]) {
         toShuffle.Add(i);
       }
     }
@@ -34,7 +34,7 @@ public class DelayedGroupsShuffler : MonoBehaviour {
     // A single shuffled group could only map to itself, so the map stays null and no remapping
     // happens.
     if (toShuffle.Count >= 2) {
-      var buff = new List<int>(toShuffle);
+      var unpicked = new List<int>(toShuffle);
       var mapTemp = new Dictionary<int, int>();
 
       for (int i = 0; i < DelayedCityObjectSheduler.GROUPS_COUNT; i++) {
@@ -44,18 +44,18 @@ public class DelayedGroupsShuffler : MonoBehaviour {
 
       for (int i = 0; i < toShuffle.Count; i++) {
         var j = toShuffle[i];
-        var x = (1 << j);
+        var group = (1 << j);
 
-        var index = UnityEngine.Random.Range(0, buff.Count);
-        var y = (1 << (buff[index]));
-        buff.RemoveAt(index);
+        var index = UnityEngine.Random.Range(0, unpicked.Count);
+        var target = (1 << (unpicked[index]));
+        unpicked.RemoveAt(index);
         // Draws without replacement, making the map a permutation among the selected groups;
         // unselected groups map to themselves.
-        mapTemp[x] = y;
+        mapTemp[group] = target;
 
-        if (map1[j]) {
+        if (subgroupLinked[j]) {
           // A linked subgroup follows its parent; otherwise it keeps its identity entry.
-          mapTemp[x << 4] = y << 4;
+          mapTemp[group << 4] = target << 4;
         }
       }
 
