@@ -307,7 +307,7 @@ public class Game : MonoBehaviour
 		InteractionMode = InteractionMode.PathControl;
 		gameObject.AddComponent <HotKeys>();
 		
-		var obj = ( GameObject )Instantiate( UIRoot.instance.objectivesDialogPrefab.gameObject );
+		var obj = Instantiate( UIRoot.instance.objectivesDialogPrefab.gameObject );
 		obj.transform.SetParent( UIRoot.instance.dialogsLayer, false );
 
 		// Otherwise the first check happens at level time 1.
@@ -321,7 +321,7 @@ public class Game : MonoBehaviour
 		
 		Income( 0 );
 
-		var tooltip = ( GameObject )Instantiate( UIRoot.instance.tooltipPrefab.gameObject );
+		var tooltip = Instantiate( UIRoot.instance.tooltipPrefab.gameObject );
 		TooltipPrototype.Init( tooltip.GetComponent <TooltipPrototype>(), UIRoot.instance.tooltipsLayer );
 	}
 
@@ -644,7 +644,7 @@ public class Game : MonoBehaviour
 		}
 
 		InteractionMode = InteractionMode.PathControl;
-		var dialog = ( GameObject )Instantiate( UIRoot.instance.victoryDialogPrefab.gameObject );
+		var dialog = Instantiate( UIRoot.instance.victoryDialogPrefab.gameObject );
 		dialog.transform.SetParent( UIRoot.instance.dialogsLayer, false );
 
 		_ended = true;
@@ -663,7 +663,7 @@ public class Game : MonoBehaviour
 		}
 
 		InteractionMode = InteractionMode.PathControl;
-		var obj  = ( GameObject )Instantiate( UIRoot.instance.defeatDialogPrefab.gameObject );
+		var obj  = Instantiate( UIRoot.instance.defeatDialogPrefab.gameObject );
 		var dialog = obj.GetComponent <DefeatDialog>();
 
 		dialog.transform.SetParent( UIRoot.instance.dialogsLayer, false );
