@@ -56,7 +56,7 @@ public class YamatoLevel : MonoBehaviour
 	/// <summary>
 	/// Keeps only destinations that have no DelayedObject component.
 	/// </summary>
-	bool NotADepot(Depot depot) { return !depot.GetComponent<DelayedObject>(); }
+	bool NotDelayed(Depot depot) { return !depot.GetComponent<DelayedObject>(); }
 	
 	void Depart()
     {
@@ -70,7 +70,7 @@ public class YamatoLevel : MonoBehaviour
     	var vagons = new List<VagonType>(vagonsCount);
     	while (vagons.Count < vagonsCount) vagons.Add(vagonType);
     	
-    	var filteredDepots = It.Filter(destinations, NotADepot);
+    	var filteredDepots = It.Filter(destinations, NotDelayed);
     	var destination = filteredDepots[UnityEngine.Random.Range(0, filteredDepots.Count)];
     	
     	// For example, price 100 with 3 vagons at vagonPrice 10 gives a reward of 130.
@@ -100,8 +100,8 @@ public class YamatoLevel : MonoBehaviour
     	}
     	
     	// The train is placed on the first cell covered by startCell.
-    	Cell startCellRef = It.First((IList<Cell>)The.Game.World.GetAffectedCells(startCell.gameObject));
-    	train.PutOnRails(startCellRef.GetPath(startCellRef.GetSibling(4)));
+    	Cell startCellRef = It.First(The.Game.World.GetAffectedCells(startCell.gameObject));
+    	train.PutOnRails(startCellRef.GetPath(startCellRef.GetSibling(Dir.East)));
     	
     	// Each train takes the current shared counter value, which is then incremented so the next
     	// train gets a different index.
