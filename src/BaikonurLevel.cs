@@ -60,21 +60,21 @@ public class BaikonurLevel : MonoBehaviour
                     // Set before spawning so each special train departs only once.
                     info.scheduled = true;
 
-                    var train = TrainFactory.Create(info.typeIndex);
-                    var departator = train.GetComponent<Train>();
-                    departator.descriptor = new Departator.DepartureDescriptor();
-                    departator.descriptor.destination = info.destination;
-                    departator.descriptor.typeIndex = info.typeIndex;
-                    departator.descriptor.vagonTypes = info.vagonsType;
-                    departator.descriptor.reward = info.reward;
-                    departator.descriptor.rewardPart = 1;
-                    departator.descriptor.advancedTrain = false;
+                    var trainObject = TrainFactory.Create(info.typeIndex);
+                    var train = trainObject.GetComponent<Train>();
+                    train.descriptor = new Departator.DepartureDescriptor();
+                    train.descriptor.destination = info.destination;
+                    train.descriptor.typeIndex = info.typeIndex;
+                    train.descriptor.vagonTypes = info.vagonsType;
+                    train.descriptor.reward = info.reward;
+                    train.descriptor.rewardPart = 1;
+                    train.descriptor.advancedTrain = false;
                     // A nonzero specialTrainId is what OnTrainRecieved counts; ordinary trains
                     // arrive with 0.
-                    departator.descriptor.specialTrainId = 1;
+                    train.descriptor.specialTrainId = 1;
 
-                    departator.Train = departator;
-                    Vagon endVagon = departator;
+                    train.Train = train;
+                    Vagon endVagon = train;
                     // Wagons are chained behind the last one, in list order.
                     foreach (VagonType vagonType in info.vagonsType)
                     {
@@ -82,12 +82,12 @@ public class BaikonurLevel : MonoBehaviour
                         var vagonComponent = vagon.GetComponent<Vagon>();
                         vagonComponent.LinkToVagon(endVagon);
                         endVagon = vagonComponent;
-                        vagonComponent.Train = departator;
+                        vagonComponent.Train = train;
                     }
 
                     var firstCell = It.First<Cell>(The.Game.World.GetAffectedCells(startPoint.gameObject));
-                    departator.PutOnRails(firstCell.GetPath(firstCell.GetSibling(Compass.S)));
-                    departator.index = The.Game.TrainIndex;
+                    train.PutOnRails(firstCell.GetPath(firstCell.GetSibling(Compass.S)));
+                    train.index = The.Game.TrainIndex;
                     ++The.Game.TrainIndex;
                 }
             }
