@@ -61,19 +61,19 @@ public class Departator : MonoBehaviour
     {
         get
         {
-            bool knot = true;
+            bool allowed = true;
 
             var myCells = The.Game.World.GetAffectedCells(gameObject);
             foreach (var myCell in myCells)
             {
                 if (myCell.RailPair.Used)
                 {
-                    knot = false;
+                    allowed = false;
                     break;
                 }
             }
 
-            return knot;
+            return allowed;
         }
     }
 
