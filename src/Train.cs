@@ -251,7 +251,7 @@ public class Train : Vagon {
 	protected override void FullUpdate() {
 		// This is taken before the velocity changes, as a fraction of maxSpeed scaled by game
 		// speed.
-		float bfvel = _velocity / maxSpeed * The.Game.SpeedMultiplier;
+		float relativeSpeed = _velocity / maxSpeed * The.Game.SpeedMultiplier;
 
 		if(_targetSpeed != 0) {
 			GetComponent<AudioSource>().volume = _originalSoundVolume;
@@ -262,7 +262,7 @@ public class Train : Vagon {
 		} else if(_targetSpeed < _velocity) {
 			_velocity = Mathf.Max(_velocity - breakes * SPEED_MUTIPLIER, _targetSpeed);
 			// The volume fades with speed while braking. The +0.01 keeps it audible near a stop.
-			GetComponent<AudioSource>().volume = _originalSoundVolume*(bfvel+0.01f);
+			GetComponent<AudioSource>().volume = _originalSoundVolume*(relativeSpeed+0.01f);
 		}
 		else if(_reverseAfterStop) {
 			DoReverse();
@@ -272,7 +272,7 @@ public class Train : Vagon {
 		//handle animations
 		if(GetComponent<Animation>() != null) {
 			foreach(AnimationState i in GetComponent<Animation>()) {
-				i.speed = The.Game.Paused?0.0f:bfvel;
+				i.speed = The.Game.Paused?0.0f:relativeSpeed;
 			}
 		}
 
