@@ -136,8 +136,7 @@ public class CityObject : MonoBehaviour
 
             // Starts one full renderer height below target (4 when there is no renderer), so the
             // mesh begins fully underground.
-            float heightOffset = thisHeight; // spawn from under ground entirely 
-            transform.position = Vector3.Lerp(buildTweenerTargetPosition + Vector3.down * heightOffset, buildTweenerTargetPosition, t);
+            transform.position = Vector3.Lerp(buildTweenerTargetPosition + Vector3.down * thisHeight, buildTweenerTargetPosition, t);
 
             // Renderers stay hidden from Start until the first tween tick.
             if (info.first)
