@@ -31,20 +31,20 @@ public class WWILevel : MonoBehaviour
 				if (year <= The.Game.Year)
 				{
 					var allRails = The.Game.Rails;
-					var notBlockedCells = new List<Rail>();
+					var notBlockedRails = new List<Rail>();
 					for (int i = 0; i < allRails.Count; i++)
 					{
 						// Only rails whose cell has AutoRecreateMask 0 can be targeted.
 						if (allRails[i].Cell.RailPair.AutoRecreateMask == 0)
 						{
-							notBlockedCells.Add(allRails[i]);
+							notBlockedRails.Add(allRails[i]);
 						}
 					}
 					// With no candidates, nextYear stays as it is and the search repeats every
 					// frame.
-					if (notBlockedCells.Count > 0)
+					if (notBlockedRails.Count > 0)
 					{
-						bombedCell = notBlockedCells[Random.Range(0, notBlockedCells.Count)].Cell;
+						bombedCell = notBlockedRails[Random.Range(0, notBlockedRails.Count)].Cell;
 						
 						Vector3 c = bombedCell.Bounds.center, a = startPoint.position, d = endPoint.position;
 						// The meeting point sits at mid height between start and end, so the plane
