@@ -30,10 +30,10 @@ public class VagonFactory {
 
   public static GameObject Create (VagonType type) {
     if (type == VagonType.UNDEFINED) {
-      var fv = It.Filter(availableVagons, FilterByYear);
+      var vagonsForYear = It.Filter(availableVagons, FilterByYear);
       // Throws if no descriptor covers the current year, because Random.Range(0, 0) returns 0 on
       // an empty list.
-      return Create(fv[Random.Range(0, fv.Count)].type);
+      return Create(vagonsForYear[Random.Range(0, vagonsForYear.Count)].type);
     }
     // Enum values are one-based relative to the vagons prefab array.
     var index = ((int)type) - 1;
