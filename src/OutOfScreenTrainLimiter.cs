@@ -41,12 +41,12 @@ public class OutOfScreenTrainLimiter : MonoBehaviour {
     if (visible) {
       image.gameObject.SetActive(true);
       // Sprites alternate every half second of level time, with a Semaphor sound on each switch.
-      var left = Mathf.RoundToInt(The.Game.LevelTime * 2) % 2 == 0;
-      if (left && image.sprite != this.left || !left && image.sprite != this.right) {
+      var showLeft = Mathf.RoundToInt(The.Game.LevelTime * 2) % 2 == 0;
+      if (showLeft && image.sprite != this.left || !showLeft && image.sprite != this.right) {
         CommonAudio.Semaphor();
       }
       
-      image.sprite = left ? this.left : this.right;
+      image.sprite = showLeft ? this.left : this.right;
       uiObject.position = UIUtils.WorldToUI(transform.position + Vector3.up * 1.5f);
 
       if (cell != null && cell.RailPair != null && cell.RailPair.Used) {
