@@ -148,15 +148,15 @@ public class Money : MonoBehaviour
 
 	private void ShowTextTweener(float t, Tweener.Info info)
 	{
-		ShowTextTweenerData showTextTweenerData = (ShowTextTweenerData)info.userData;
-		showTextTweenerData.textTransform.position = Vector3.Lerp(showTextTweenerData.pos, showTextTweenerData.targetPos, t);
-		Color color = showTextTweenerData.label.color;
+		ShowTextTweenerData data = (ShowTextTweenerData)info.userData;
+		data.textTransform.position = Vector3.Lerp(data.pos, data.targetPos, t);
+		Color color = data.label.color;
 		color.a = 1f - Tweener.CircEaseIn(t);
-		showTextTweenerData.label.color = color;
+		data.label.color = color;
 		// The label goes back to the pool only on the tween's final step.
 		if (info.last)
 		{
-			Pool.Recycle(showTextTweenerData.textTransform.gameObject);
+			Pool.Recycle(data.textTransform.gameObject);
 		}
 	}
 
