@@ -271,8 +271,8 @@ public class Train : Vagon {
 
 		//handle animations
 		if(GetComponent<Animation>() != null) {
-			foreach(AnimationState i in GetComponent<Animation>()) {
-				i.speed = The.Game.Paused?0.0f:relativeSpeed;
+			foreach(AnimationState state in GetComponent<Animation>()) {
+				state.speed = The.Game.Paused?0.0f:relativeSpeed;
 			}
 		}
 
@@ -300,8 +300,8 @@ public class Train : Vagon {
 		if(The.Game.Paused) {
 			//handle animations
 			if(GetComponent<Animation>() != null) {
-				foreach(AnimationState i in GetComponent<Animation>()) {
-					i.speed = 0;
+				foreach(AnimationState state in GetComponent<Animation>()) {
+					state.speed = 0;
 				}
 			}
 			GetComponent<AudioSource>().volume = 0;
