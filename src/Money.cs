@@ -130,16 +130,16 @@ public class Money : MonoBehaviour
 	{
 		pos = UIUtils.WorldToUI(pos);
 		Vector3 targetPos = pos + ((!up) ? Vector3.down : Vector3.up) * (UnityEngine.Random.value * 15f + 40f);
-		Transform transform = Pool.Create(UIRoot.instance.moneyChangeLabelPrefab).transform;
-		transform.SetParent(UIRoot.instance.textsLayer, false);
-		Text component = transform.GetComponent<Text>();
-		component.text = text;
-		component.color = color;
-		transform.position = pos;
+		Transform labelTransform = Pool.Create(UIRoot.instance.moneyChangeLabelPrefab).transform;
+		labelTransform.SetParent(UIRoot.instance.textsLayer, false);
+		Text label = labelTransform.GetComponent<Text>();
+		label.text = text;
+		label.color = color;
+		labelTransform.position = pos;
 		ShowTextTweenerData userData = new ShowTextTweenerData
 		{
-			textTransform = transform,
-			label = component,
+			textTransform = labelTransform,
+			label = label,
 			pos = pos,
 			targetPos = targetPos
 		};
@@ -148,15 +148,15 @@ public class Money : MonoBehaviour
 
 	private void ShowTextTweener(float t, Tweener.Info info)
 	{
-		ShowTextTweenerData showTextTweenerData = (ShowTextTweenerData)info.userData;
-		showTextTweenerData.textTransform.position = Vector3.Lerp(showTextTweenerData.pos, showTextTweenerData.targetPos, t);
-		Color color = showTextTweenerData.label.color;
+		ShowTextTweenerData data = (ShowTextTweenerData)info.userData;
+		data.textTransform.position = Vector3.Lerp(data.pos, data.targetPos, t);
+		Color color = data.label.color;
 		color.a = 1f - Tweener.CircEaseIn(t);
-		showTextTweenerData.label.color = color;
+		data.label.color = color;
 		// The label goes back to the pool only on the tween's final step.
 		if (info.last)
 		{
-			Pool.Recycle(showTextTweenerData.textTransform.gameObject);
+			Pool.Recycle(data.textTransform.gameObject);
 		}
 	}
 
@@ -171,8 +171,8 @@ public class Money : MonoBehaviour
 				// that sign.
 				Changed(delta);
 			}
-			bool flag = delta > 0;
-			AddText(eventPos, Prepare(delta, true), flag ? new Color(0f, 0.8f, 0f) : new Color(1f, 0.2f, 0.2f), flag);
+			bool gain = delta > 0;
+			AddText(eventPos, Prepare(delta, true), gain ? new Color(0f, 0.8f, 0f) : new Color(1f, 0.2f, 0.2f), gain);
 		}
 	}
 
