@@ -60,13 +60,13 @@ public class AnimatedImage : MonoBehaviour
             return;
 
         _delta += Time.deltaTime;
-        float freq = 1 / framesPerSecond;
+        float period = 1 / framesPerSecond;
         int framesCount = sequental ? _sequence.Count : frames.Count;
 
-        if (freq < _delta)
+        if (period < _delta)
         {
             // Only one frame period is subtracted, so a long frame advances at most one image.
-            _delta = freq > 0 ? _delta - freq : 0;
+            _delta = period > 0 ? _delta - period : 0;
 		    _index++;
 			if (_index >= framesCount)
 			{
