@@ -48,7 +48,7 @@ public class BridgeUI : MonoBehaviour
 
     void Update()
     {
-        var offset = UIUtils.WorldToUI(_bridge.GetComponent<CellAligned>().GetCellsAreaBounds().center + Vector3.up);
+        var screenPos = UIUtils.WorldToUI(_bridge.GetComponent<CellAligned>().GetCellsAreaBounds().center + Vector3.up);
         
         // The icon is clamped to the screen margins and drawn at half opacity when clamping moved
         // it.
@@ -58,16 +58,16 @@ public class BridgeUI : MonoBehaviour
         float minY = 2;
         float maxY = Screen.height - 85;
 
-        float x = Mathf.Max(minX, Mathf.Min(maxX, offset.x));
-        float y = Mathf.Max(minY, Mathf.Min(maxY, offset.y));
+        float x = Mathf.Max(minX, Mathf.Min(maxX, screenPos.x));
+        float y = Mathf.Max(minY, Mathf.Min(maxY, screenPos.y));
 
-        var outOfBounds = x != offset.x || y != offset.y;
+        var outOfBounds = x != screenPos.x || y != screenPos.y;
 
-        offset.x = x;
-        offset.y = y;
-        offset.z = 0;
+        screenPos.x = x;
+        screenPos.y = y;
+        screenPos.z = 0;
 
-        _bridgeUI.position = offset;
+        _bridgeUI.position = screenPos;
         _button.image.color = new Color (1, 1, 1, outOfBounds ? 0.5f : 1);
     }
 }
