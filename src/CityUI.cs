@@ -98,7 +98,7 @@ public class CityUI : MonoBehaviour
 
 	private void UpdateColor()
 	{
-		var array = new[]
+		var buttonSprites = new[]
 		{
 			buttonSpritesRed,
 			buttonSpritesNavy,
@@ -110,12 +110,12 @@ public class CityUI : MonoBehaviour
 			buttonSpritesOrange
 		};
 		// Depot colour indexes this array, so its order must match the DepotColor enum.
-		var sprites = array[(int)_depot.color];
+		var sprites = buttonSprites[(int)_depot.color];
 		// Each colour list has six sprites: normal, pressed and highlighted, then the colour-blind
 		// set of three from index 3.
 		var shift = (Settings.ColorblindMode) ? 3 : 0;
-		Sprite normalSprite = sprites[shift], pressedSprite = sprites[shift + 1], highlighedSprite = sprites[shift + 2], disedSprite = sprites[shift];
-		UIUtils.SetupButton(cityButton, normalSprite, pressedSprite, highlighedSprite, disedSprite);
+		Sprite normalSprite = sprites[shift], pressedSprite = sprites[shift + 1], highlightedSprite = sprites[shift + 2], disabledSprite = sprites[shift];
+		UIUtils.SetupButton(cityButton, normalSprite, pressedSprite, highlightedSprite, disabledSprite);
 		// Repaints an already visible notifier so a colour-blind toggle takes effect without
 		// waiting for the next schedule.
 		if (notifier.activeSelf && _departator != null && _departator.SheduledDestination)
@@ -186,8 +186,8 @@ public class CityUI : MonoBehaviour
 	private void SetNotifierColor(Depot.DepotColor clr)
 	{
 		var sprites = (Settings.ColorblindMode) ? notifierSpritesCB : notifierSprites;
-		var p = sprites[(int)clr];
-		UIUtils.SetupButton(notifierTarget, p, p, p, p);
+		var sprite = sprites[(int)clr];
+		UIUtils.SetupButton(notifierTarget, sprite, sprite, sprite, sprite);
 	}
 
 	private void TrainDeparted()
