@@ -123,7 +123,7 @@ public class KeyBindingPanel : MonoBehaviour
 				var key = keys[i];
 				// Only codes below 323 are accepted; in Unity's KeyCode enum mouse and joystick
 				// codes start at 323.
-				if ((int)key < 323)
+				if (key < KeyCode.Mouse0)
 				{
 					Settings.SetKey(key, keyBinding, _editingPrimary);
 					OnOptionsShown();
