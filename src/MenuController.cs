@@ -160,7 +160,7 @@ public class MenuController : MonoBehaviour {
     }
 
     private static int lastPlayedSeason = -1;
-    private float _initialLightIntesity;
+    private float _initialLightIntensity;
     private List<List<Storage.LevelData>> _levels;
     private int _currentSeason;
     private List<List<GameObject>> _seasonObjects = new List<List<GameObject>>();
@@ -395,16 +395,16 @@ public class MenuController : MonoBehaviour {
         OptionsDialog.Show(UI.transform, true);
     }
 
-    private string openLavelAfterFadeOut;
+    private string openLevelAfterFadeOut;
     private int _targetSeason;
 
     void FadeOutCallback() {
-        SceneUtils.LoadScene(openLavelAfterFadeOut);
+        SceneUtils.LoadScene(openLevelAfterFadeOut);
     }
 
     public void PlayLevel(string name) {
         lastPlayedSeason = _currentSeason;
-        openLavelAfterFadeOut = name;
+        openLevelAfterFadeOut = name;
         UI.FadeOut(FadeOutCallback);
     }
 
@@ -480,7 +480,7 @@ public class MenuController : MonoBehaviour {
         _initialBookPosition = transform.position;
         _ui = GameObject.Find("UI Root").GetComponent<MenuUI>();
         UI.FadeIn(null);
-        _initialLightIntesity = mainLight.intensity;
+        _initialLightIntensity = mainLight.intensity;
         PlayAnimation("Wait", null, 1);
         MenuUI.canSwitchMode = false;
 
@@ -533,7 +533,7 @@ public class MenuController : MonoBehaviour {
         // The light and loading text fade in only during the first 2.1 s after the scene loads.
         if (Time.timeSinceLevelLoad < 2.1f) {
             float factor = lightAnimation.Evaluate(Time.timeSinceLevelLoad);
-            mainLight.intensity = _initialLightIntesity * factor;
+            mainLight.intensity = _initialLightIntensity * factor;
             tableOn.color = new Color(1, 1, 1, factor);
 
             loadingText.color = Color.Lerp(Color.black, _loadingTextColor, 0.25f + 0.75f * factor);
