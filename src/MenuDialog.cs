@@ -21,8 +21,8 @@ public class MenuDialog : MonoBehaviour
 	{
 		// Reuses one shared dialog instance; the shade colour is captured only when it is first
 		// created, since later fade-outs leave it clear.
-		bool created = instance != null;
-		if (!created)
+		bool instanceExists = instance != null;
+		if (!instanceExists)
 		{
 			var go = Instantiate(UIRoot.instance.menuDialogPrefab.gameObject);
 			instance = go.GetComponent<RectTransform>();
@@ -30,7 +30,7 @@ public class MenuDialog : MonoBehaviour
 		instance.SetParent(parent, false);
 		instance.gameObject.SetActive(true);
 		var md = instance.GetComponent<MenuDialog>();
-		if (!created)
+		if (!instanceExists)
 		{
 			md._initialColor = md.shader.color;
 		}
