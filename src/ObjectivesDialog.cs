@@ -109,13 +109,13 @@ public class ObjectivesDialog : MonoBehaviour {
 		sourcePosition = rootTransform.position;
 		targetPosition = rootTransform.position + Vector3.down * Screen.height * 2;
 		The.Game.CameraLimiter.BecomeControllable();
-		Tweener.Start(0.5f, FadeInTweener, Tweener.QuadEaseIn);
+		Tweener.Start(0.5f, FadeOutTweener, Tweener.QuadEaseIn);
 	}
 	
 	Color sourceColor;
 	Vector3 sourcePosition;
 	Vector3 targetPosition;
-	void FadeInTweener(float t, Tweener.Info info) {
+	void FadeOutTweener(float t, Tweener.Info info) {
 		shader.color = Color.Lerp(sourceColor, new Color(0, 0, 0, 0), t);
 		rootTransform.position = Vector3.Lerp(sourcePosition, targetPosition, t);
 		if (info.last) {
