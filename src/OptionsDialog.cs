@@ -73,12 +73,12 @@ public class OptionsDialog : MonoBehaviour {
 		}
 		else {
 			if (languageButton) {
-				var first = languageButton.gameObject;
+				var template = languageButton.gameObject;
 				float h = -3;
 				// Drop-down items are built once from the template button on first open; the
 				// template is then destroyed and nulled so later opens skip this.
 				foreach (Locale.Locales loc in Enum.GetValues(typeof(Locale.Locales))) {
-					GameObject go = (GameObject)Instantiate(first);
+					GameObject go = Instantiate(template);
 					RectTransform rt = go.GetComponent<RectTransform>();
 					rt.SetParent(languageButton.transform.parent, false);
 					// Items stack downward from y = -3; the drop-down height becomes the total
@@ -115,7 +115,7 @@ public class OptionsDialog : MonoBehaviour {
 		if (!instanceExists) {
 			OptionsDialog prefab = menu ? MenuController.instance.optionsDialogPrefab
 											: UIRoot.instance.optionsDialogPrefab;
-			GameObject go = (GameObject)Instantiate(prefab.gameObject);
+			GameObject go = Instantiate(prefab.gameObject);
 			instance = go.GetComponent<RectTransform>();
 		}
 		instance.SetParent(parent, false);
@@ -247,7 +247,7 @@ public class OptionsDialog : MonoBehaviour {
 		var y = 0f;
 		foreach (Settings.KeyBinding key in
 						Enum.GetValues(typeof(Settings.KeyBinding))) {
-			var panel = ((GameObject)Instantiate(keyPanelPrefab.gameObject)).GetComponent<KeyBindingPanel>();
+			var panel = Instantiate(keyPanelPrefab.gameObject).GetComponent<KeyBindingPanel>();
 			panel.keyBinding = key;
 			panel.title.text = key.ToString();
 			panel.title.ProcessLocale();
