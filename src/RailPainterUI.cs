@@ -75,14 +75,14 @@ public class RailPainterUI : MonoBehaviour {
 		// Cells under the cursor are excluded; the eraser call above already draws those.
 		var restCells = It.Except(cellsWithDeletables, deletablesUnderCursor);
 		for (int i = 0; i < restCells.Count; i++) {
-			var c = restCells[i];
+			var cell = restCells[i];
 			var price = 0;
-			for (int b = 0; b < c.deletables.Count; b++) {
-				var d = c.deletables[b];
-				price += d.penalty;
+			for (int b = 0; b < cell.deletables.Count; b++) {
+				var deletable = cell.deletables[b];
+				price += deletable.penalty;
 			}
 			if (price > 0) {
-				DrawCellPriceLabel(c.Bounds.center, -price);
+				DrawCellPriceLabel(cell.Bounds.center, -price);
 			}
 		}
 	}
@@ -92,24 +92,23 @@ public class RailPainterUI : MonoBehaviour {
 	/// in use.
 	/// </summary>
 	public void DrawCellPriceLabel(Vector3 position, int price) {
-		Transform tyoe = null;
+		Transform label = null;
 		for (int i = 0; i < _priceLabels.Count; i++) {
 			var t = _priceLabels[i];
 			if (!t.gameObject.activeSelf) {
-				tyoe = t;
+				label = t;
 				break;
 			}
 		}
-		if (tyoe == null) {
-			var first = Instantiate(UIRoot.instance.penaltyLabelPrefab);
-			tyoe = first.transform;
-			tyoe.SetParent(UIRoot.instance.infoLayer, false);
-			_priceLabels.Add(tyoe);
+		if (label == null) {
+			label = Instantiate(UIRoot.instance.penaltyLabelPrefab).transform;
+			label.SetParent(UIRoot.instance.infoLayer, false);
+			_priceLabels.Add(label);
 		}
 		var color = GetColorForPrice(price);
-		tyoe.position = UIUtils.WorldToUI(position);
-		tyoe.Find("Background").GetComponent<Image>().color = color;
-		tyoe.Find("Text").GetComponent<Text>().text = Money.Prepare(price, true);
-		tyoe.gameObject.SetActive(true);
+		label.position = UIUtils.WorldToUI(position);
+		label.Find("Background").GetComponent<Image>().color = color;
+		label.Find("Text").GetComponent<Text>().text = Money.Prepare(price, true);
+		label.gameObject.SetActive(true);
 	}
 }
