@@ -94,10 +94,10 @@ public class SideScreenBonusInfo : MonoBehaviour
         notifierBackground.gameObject.SetActive(true);
 
         CommonAudio.MovePanel();
-        _animation = Tweener.Start(0.5f, PlayAnimationTweenerA, null, null, failed); 
+        _animation = Tweener.Start(0.5f, SlideInTweener, null, null, failed); 
     }
 
-    void PlayAnimationTweenerA(float t, Tweener.Info info)
+    void SlideInTweener(float t, Tweener.Info info)
     {
         var width = notifierBackground.GetComponent<RectTransform>().rect.width;
         notifierBackground.GetComponent<RectTransform>().SetAnchoredPositionX(width * (1 - t));
@@ -118,17 +118,17 @@ public class SideScreenBonusInfo : MonoBehaviour
             }
             // The handle is reassigned at each stage so Animating stays true across the 1.5-second
             // pause.
-            _animation = Tweener.Delay(1.5f, PlayAnimationTweenerB); 
+            _animation = Tweener.Delay(1.5f, StartSlideOut); 
         }
     }
 
-    void PlayAnimationTweenerB(float t)
+    void StartSlideOut(float t)
     {
         CommonAudio.MovePanel();
-        _animation = Tweener.Start(1, PlayAnimationTweenerC);        
+        _animation = Tweener.Start(1, SlideOutTweener);        
     }
 
-    void PlayAnimationTweenerC(float t, Tweener.Info info)
+    void SlideOutTweener(float t, Tweener.Info info)
     {
         var width = notifierBackground.GetComponent<RectTransform>().rect.width;
         notifierBackground.GetComponent<RectTransform>().SetAnchoredPositionX(width * t);
