@@ -71,11 +71,11 @@ public class ToolBar : MonoBehaviour
 		// Both panels are pushed fully off-screen by their own width at t = 0 and rest at x = 0 at
 		// t = 1, left one leftwards and right one rightwards.
 		var width = leftPanel.rect.width;
-		var height = rightPanel.rect.width;
+		var rightWidth = rightPanel.rect.width;
 		var leftX = 0;
 		var rightX = 0;
 		leftPanel.SetAnchoredPositionX(leftX - width * (1 - t));
-		rightPanel.SetAnchoredPositionX(rightX + height * (1 - t));
+		rightPanel.SetAnchoredPositionX(rightX + rightWidth * (1 - t));
 		// The gauge slides diagonally from (82, -82) at t = 0 to (0, 0) at t = 1, matching the
 		// instant hidden position set in Hide.
 		gauge.GetComponent<RectTransform>().SetAnchoredPosition(new Vector2(1,-1) * 82 * (1 - t));
@@ -84,12 +84,12 @@ public class ToolBar : MonoBehaviour
 	public void Hide(bool instant)
 	{
 		var width = leftPanel.rect.width;
-		var height = rightPanel.rect.width;
+		var rightWidth = rightPanel.rect.width;
 
 		if (instant)
 		{
 			leftPanel.SetAnchoredPositionX(-width);
-			rightPanel.SetAnchoredPositionX(height);
+			rightPanel.SetAnchoredPositionX(rightWidth);
 			gauge.GetComponent<RectTransform>().SetAnchoredPosition(new Vector2(82, -82));
             // Only the instant path moves the iOS gauge; the animated paths move the gauge object
             // alone.
@@ -105,11 +105,11 @@ public class ToolBar : MonoBehaviour
 	void HidePanels(float t)
 	{
 		var width = leftPanel.rect.width;
-		var height = rightPanel.rect.width;
+		var rightWidth = rightPanel.rect.width;
 		var leftX = 0;
 		var rightX = 0;
 		leftPanel.SetAnchoredPositionX(leftX - t * width);
-		rightPanel.SetAnchoredPositionX(rightX + t * height);
+		rightPanel.SetAnchoredPositionX(rightX + t * rightWidth);
 		gauge.GetComponent<RectTransform>().SetAnchoredPosition(new Vector2(1, -1) * 82 * t);
 	}
 
@@ -481,19 +481,19 @@ public class ToolBar : MonoBehaviour
                 {
                     // Assumes bonusInfos holds at least as many entries as LevelBonuses, or the
                     // index throws.
-                    SideScreenBonusInfo scB = UIRoot.instance.toolbar.bonusInfos[i];
+                    SideScreenBonusInfo bonusInfo = UIRoot.instance.toolbar.bonusInfos[i];
                     LevelBonus bonus = The.Game.LevelBonuses[i];
                     if (bonus != null)
                     {
-                        scB.image.sprite = bonus.Icon;
+                        bonusInfo.image.sprite = bonus.Icon;
                         string message = bonus.BriefingMessage;
                         if (bonus.PercentageValue)
                         {
-                            string passed = (Money.FormatNum(Mathf.CeilToInt(bonus.PassedPart)));
+                            string passed = Money.FormatNum(Mathf.CeilToInt(bonus.PassedPart));
                             string total = Money.FormatNum(Mathf.CeilToInt(bonus.TotalPart));
                             message += String.Format("\n{0} / {1}", passed, total);
                         }
-                        scB.label.text = message;
+                        bonusInfo.label.text = message;
                     }
                 }
             }
