@@ -36,18 +36,18 @@ public class Tooltip : MonoBehaviour {
 	{
 		// Looks up a static Locale property named "Tooltip" plus the text set in the inspector; a
 		// missing property throws here.
-		var prop = (string)typeof(Locale).GetProperty("Tooltip" + _originalText).GetGetMethod().Invoke(null, null);
+		var localized = (string)typeof(Locale).GetProperty("Tooltip" + _originalText).GetGetMethod().Invoke(null, null);
 
 		var hotkey = GetComponent<Hotkey>();
 		if(hotkey)
 		{
 			foreach(var key in hotkey.keyBind)
 			{
-				prop = prop + " [" + KeyBindingPanel.GetKeyName(Settings.GetKey(key, true)) + "]"; 
+				localized = localized + " [" + KeyBindingPanel.GetKeyName(Settings.GetKey(key, true)) + "]"; 
 			}
 		}
 
-		text = prop;
+		text = localized;
 	}
 
 	void Awake()
@@ -75,10 +75,9 @@ public class Tooltip : MonoBehaviour {
 
 	public void OnPointerEnter(BaseEventData data)
 	{
-		var delay = 0.7f;
 		// Shows after 0.7 seconds of hovering and auto-hides after 5 seconds; the show delay
 		// handle is not stopped first.
-		_timeout = Tweener.Delay(delay, ShowTooltip);
+		_timeout = Tweener.Delay(0.7f, ShowTooltip);
 		Tweener.Stop(_hideTimeout);
 		_hideTimeout = Tweener.Delay(5, HideTooltip);
 	}
