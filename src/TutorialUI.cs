@@ -31,7 +31,7 @@ public class TutorialUI : MonoBehaviour
 	/// First step fires after three seconds of level time; zero means waiting on an event rather
 	/// than on the clock.
 	/// </summary>
-	float _nextTriggerTime = 1.0f * 3;
+	float _nextTriggerTime = 3.0f;
 	TutorialDialog _dialog;
 
 	RectTransform _tooltipSource;
@@ -49,7 +49,7 @@ public class TutorialUI : MonoBehaviour
 	{
 		The.Game.PauseTrainScheduling = true;
 
-		_tooltip = ( Instantiate( tooltipPrototype.gameObject ) as GameObject ).GetComponent<TooltipPrototype>();
+		_tooltip = Instantiate( tooltipPrototype.gameObject ).GetComponent<TooltipPrototype>();
 		_tooltip.Hide();
 		_tooltip.transform.SetParent( UIRoot.instance.tooltipsLayer, false );
 
@@ -254,7 +254,7 @@ public class TutorialUI : MonoBehaviour
 		{
 			if ( _pointer == null || !_pointer )
 			{
-				_pointer = ( Instantiate( pointerPrefab.gameObject ) as GameObject ).transform;
+				_pointer = Instantiate( pointerPrefab.gameObject ).transform;
 				_pointer.transform.SetParent( UIRoot.instance.dialogsLayer, false );
 				_pointer.gameObject.SetActive( false );
 			}
@@ -316,11 +316,11 @@ public class TutorialUI : MonoBehaviour
 		{
 			// _pathPosition counts segments: 1.4 means 40% of the way from point 1 to point 2,
 			// moving one segment per second of game time.
-			int greatest = Mathf.FloorToInt( _pathPosition );
-			int lowest = greatest + 1;
-			_pointer.transform.position = RectTransformUtility.WorldToScreenPoint( Camera.main, Vector3.Lerp( path[greatest].position, path[lowest].position, _pathPosition - greatest ));
+			int point = Mathf.FloorToInt( _pathPosition );
+			int nextPoint = point + 1;
+			_pointer.transform.position = RectTransformUtility.WorldToScreenPoint( Camera.main, Vector3.Lerp( path[point].position, path[nextPoint].position, _pathPosition - point ));
 			_pathPosition += The.Game.TimeDelta;
-			// Wraps once past the last point, so the lowest index stays within the list.
+			// Wraps once past the last point, so the next point's index stays within the list.
 			if ( _pathPosition > path.Count - 1 )
 			{
 				_pathPosition = 0.0f;
@@ -382,7 +382,7 @@ public class TutorialUI : MonoBehaviour
 	void ShowDialog( string text, bool allowClose, bool image = false )
 	{
 		CloseDialog();
-		_dialog = ( Instantiate( image ? imageDialogPrefab.gameObject : textDialogPrefab.gameObject ) as GameObject ).GetComponent<TutorialDialog>();
+		_dialog = Instantiate( image ? imageDialogPrefab.gameObject : textDialogPrefab.gameObject ).GetComponent<TutorialDialog>();
 		_dialog.text = text;
 		_dialog.canBeClosed = allowClose;
 		_dialog.transform.SetParent( UIRoot.instance.dialogsLayer, false );
