@@ -207,11 +207,11 @@ public class UIRoot : MonoBehaviour
 			_movingCamera = false;
 
 			// Any left click that hits no usable cell becomes a camera drag.
-			bool dirty = false;
+			bool cellHit = false;
 
 			Ray ray = Utils.GetRayFromCursor( Utils.MousePos );
 
-			if ( !dirty )
+			if ( !cellHit )
 			{
 				{
 					// Get under cursor
@@ -258,10 +258,10 @@ public class UIRoot : MonoBehaviour
 					}
 				}
 
-				dirty = ( _interactiveCell != null );
+				cellHit = ( _interactiveCell != null );
 			}
 
-			if ( !dirty )
+			if ( !cellHit )
 			{
 				_movingCamera = true;
 			}
@@ -387,11 +387,11 @@ public class UIRoot : MonoBehaviour
 						if ( _interactiveCell != null && !_interactiveCell.deleteRestricted && !_interactiveCell.OutOfBuildArea )
 						{
 							int penalty = 0;
-							var all = _interactiveCell.deletables;
-							for ( int i = 0; i < all.Count; ++i )
+							var deletables = _interactiveCell.deletables;
+							for ( int i = 0; i < deletables.Count; ++i )
 							{
-								Deletable els = all[i];
-								penalty += els.penalty;
+								Deletable deletable = deletables[i];
+								penalty += deletable.penalty;
 							}
 
 							// Erasing happens only when the summed penalties are less than the
