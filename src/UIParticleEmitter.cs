@@ -84,7 +84,7 @@ public abstract class UIParticleEmitter : MonoBehaviour
 			// preserving its world position.
 			particle.transform.SetParent( transform, false );
 			particle.transform.localPosition = Vector3.zero;
-			Tweener.Start( UnityEngine.Random.Range(particleLifeTimeMin, particleLifeTimeMax), new Tweener.TickerEx(ParticleTweener), null, null, particle );
+			Tweener.Start( UnityEngine.Random.Range(particleLifeTimeMin, particleLifeTimeMax), ParticleTweener, null, null, particle );
 		}
 	}
 
